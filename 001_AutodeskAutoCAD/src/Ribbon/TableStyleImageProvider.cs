@@ -1,0 +1,28 @@
+using System;
+using System.Windows;
+using System.Windows.Media;
+
+namespace Autodesk.AutoCAD.Ribbon
+{
+    using ImageSource = System.Windows.Media.ImageSource;
+    using Bitmap = System.Windows.Media.Imaging.BitmapSource;
+
+    public class TableStyleImageProvider : GalleryNonCacheableImage
+    {
+        protected override ImageSource CreateImage(Autodesk.AutoCAD.DatabaseServices.ObjectId id, int imageWidth, int imageHeight, System.Windows.Media.Color backgroundColor)
+        {
+            Autodesk.AutoCAD.Colors.Color acadBackgroundColor = Autodesk.AutoCAD.Colors.Color.FromRgb(backgroundColor.R, backgroundColor.G, backgroundColor.B);
+            // Unlike the dimension and multileader providers, this renders at the plain gallery
+            // size without scaling.
+            IntPtr hbitmap = Autodesk.AutoCAD.Internal.Utils.GetTableStyleImage(id, imageWidth, imageHeight, acadBackgroundColor);
+            if (hbitmap == System.IntPtr.Zero)
+            {
+                return null;
+            }
+            Bitmap retBitmap = RibbonUtil.GetTransparentBitmapSourceFromHBitmap(hbitmap, backgroundColor);
+            // The GDI handle is native, so it is freed after it has been converted.
+            Win32.DeleteObject(hbitmap);
+            return retBitmap;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Autodesk.AutoCAD.Colors;
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.AutoCAD.BoundaryRepresentation;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    // BooleanOperationType
+    //
+    [Wrapper("AcDb::BoolOperType")]
+    public enum BooleanOperationType
+    {
+        /// <summary>
+        /// BoolIntersect is 1 and BoolSubtract is 2 by implicit increment.
+        /// </summary>
+        BoolUnite = 0,
+        BoolIntersect,
+        BoolSubtract
+    }
+}

@@ -1,0 +1,23 @@
+using Autodesk.AutoCAD.Colors;
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.AutoCAD.SceneGraphManaged;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    /// <summary>
+    /// Wraps the native AcDbGroundPlane; every reflection property is write-only in this wrapper.
+    /// </summary>
+    [Wrapper("AcDbGroundPlane")]
+    public class GroundPlane : DBObject
+    {
+        public bool Reflection { set { } }
+        public int ReflectionTransparency { set { } }
+        public int ReflectionBlur { set { } }
+        public int ReflectionFallOff { set { } }
+        public Color ReflectionColor { set { } }
+        /// <summary>
+        /// Typed as double, unlike the integer reflection settings above it.
+        /// </summary>
+        public double ReflectionLocation { set { } }
+    }
+}

@@ -1,0 +1,16 @@
+using Autodesk.AutoCAD.Colors;
+using Autodesk.AutoCAD.Runtime;
+
+namespace Autodesk.AutoCAD.GraphicsInterface
+{
+    /// <summary>
+    /// Abstract wrapper for AcGiContextualAttributes; method names stay lower case as on the native
+    /// class.
+    /// </summary>
+    [Wrapper("AcGiContextualAttributes")]
+    public abstract class ContextualAttributes : RXObject
+    {
+        public abstract Color color(ContextualColor type);
+        public abstract int flag(ContextualFlag flag);
+    }
+}

@@ -1,0 +1,18 @@
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.AutoCAD.SceneGraphManaged;
+
+namespace Autodesk.AutoCAD.GraphicsInterface
+{
+    /// <summary>
+    /// Managed name expands IBL from the file name; it wraps
+    /// AcGiImageBasedLightingBackgroundTraits.
+    /// </summary>
+    [Wrapper("AcGiImageBasedLightingBackgroundTraits")]
+    public abstract class ImageBasedLightingBackgroundTraits : NonEntityTraits
+    {
+        public abstract string Name { get; set; }
+        public abstract int Scale { get; set; }
+        public abstract int Rotation { get; set; }
+        public abstract bool DisplaySceneImage { get; set; }
+    }
+}

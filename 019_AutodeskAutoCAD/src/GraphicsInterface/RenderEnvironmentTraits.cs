@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.InteropServices;
+using Autodesk.AutoCAD.Runtime;
+
+namespace Autodesk.AutoCAD.GraphicsInterface {
+    /// <summary>
+    /// Abstract wrapper over the fog settings and environment map.
+    /// </summary>
+    [Wrapper("AcGiRenderEnvironmentTraits")]
+    public abstract class RenderEnvironmentTraits : NonEntityTraits {
+        public abstract bool Enable { [return: MarshalAs(UnmanagedType.U1)] get; [param: MarshalAs(UnmanagedType.U1)] set; }
+        public abstract bool IsBackground { [return: MarshalAs(UnmanagedType.U1)] get; [param: MarshalAs(UnmanagedType.U1)] set; }
+        /// <summary>
+        /// Colors.EntityColor is fully qualified, since this file imports no Colors namespace.
+        /// </summary>
+        public abstract Autodesk.AutoCAD.Colors.EntityColor FogColor { get; set; }
+        public abstract double NearDistance { get; set; }
+        public abstract double FarDistance { get; set; }
+        public abstract double NearPercentage { get; set; }
+        public abstract double FarPercentage { get; set; }
+        /// <summary>
+        /// Returns a MaterialTexture wrapper around the native texture.
+        /// </summary>
+        public abstract MaterialTexture EnvironmentMap { get; set; }
+
+        /// <summary>
+        /// Narrows the base pointer to the native environment type.
+        /// </summary>
+        internal unsafe AcGiRenderEnvironmentTraits* GetImpObj() {
+            return (AcGiRenderEnvironmentTraits*)base.GetImpObj();
+        }
+
+        protected internal RenderEnvironmentTraits(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete) {
+        }
+    }
+
+    internal sealed class ImpRenderEnvironmentTraits : RenderEnvironmentTraits {
+        public ImpRenderEnvironmentTraits(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete) {
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.DatabaseServices;
+using SUBENTPATH = Autodesk.AutoCAD.DatabaseServices.FullSubentityPath;
+using IntPtr = System.IntPtr;
+namespace Autodesk.AutoCAD.Runtime
+{
+	public sealed class Marshaler 
+	{
+		/// <summary>
+		/// The constructor is private, so every member is reached statically.
+		/// </summary>
+		private Marshaler() {}
+        public static void CopyToUnmanagedFullSubentityPath(SUBENTPATH path, IntPtr newPath)
+        {
+            path.CopyToUnmanagedObject(newPath);
+        }
+        public static SUBENTPATH CopyToManagedFullSubentityPath(IntPtr path)
+        {
+            return SUBENTPATH.CopyFromUnmanagedObject(path);
+        }
+        /// <summary>
+        /// For Point2dCollection and Vector2dCollection this returns the live backing array, not a
+        /// copy. Its length is Capacity, and only the first Count slots are elements.
+        /// </summary>
+        public static Vector3d[] GetInternalArray(Vector3dCollection col)
+        {
+            return col.GetInternalArray();
+        }
+
+        public static Vector2d[] GetInternalArray(Vector2dCollection col)
+        {
+            return col.GetInternalArray();
+        }
+
+        public static Point2d[] GetInternalArray(Point2dCollection col)
+        {
+            return col.GetInternalArray();
+        }
+
+        public static int[] GetInternalArray(IntegerCollection col)
+        {
+            return col.GetInternalArray();
+        }
+
+        public static double[] GetInternalArray(DoubleCollection col)
+        {
+            return col.GetInternalArray();
+        }
+
+        /// <summary>
+        /// For the 2d collections, newArray becomes the storage without copying and count becomes
+        /// Count. count must not exceed newArray.Length.
+        /// </summary>
+        public static void SetInternalArray(Vector3dCollection col,
+            Vector3d[] newArray, int count)
+        {
+            col.SetInternalArray(newArray, count);
+        }
+
+        public static void SetInternalArray(Vector2dCollection col,
+            Vector2d[] newArray, int count)
+        {
+            col.SetInternalArray(newArray, count);
+        }
+
+        public static void SetInternalArray(Point2dCollection col,
+            Point2d[] newArray, int count)
+        {
+            col.SetInternalArray(newArray, count);
+        }
+
+        public static void SetInternalArray(IntegerCollection col,
+            int[] newArray, int count)
+        {
+            col.SetInternalArray(newArray, count);
+        }
+
+        public static void SetInternalArray(DoubleCollection col,
+            double[] newArray, int count)
+        {
+            col.SetInternalArray(newArray, count);
+        }
+
+        /// <summary>
+        /// params lets callers list values inline, and passing none gives an empty array.
+        /// </summary>
+        public static unsafe IntPtr TypedValuesToResbuf(params TypedValue[] values)
+        {
+            IntPtr ans = new IntPtr(ResultBuffer.TypedValuesToResbuf(values));
+            return ans;
+        }
+
+        /// <summary>
+        /// rb is reinterpreted as a resbuf pointer, with no check here on what it points to.
+        /// </summary>
+        public static unsafe TypedValue[] ResbufToTypedValues(IntPtr rb)
+        {
+            return ResultBuffer.ResbufToTypedValues((resbuf*)rb.ToPointer());
+        }
+
+        public static unsafe object ResbufToObject(IntPtr rb)
+        {
+            return ResultBuffer.ResbufToObject((resbuf*)rb.ToPointer());
+        }
+    }
+}
