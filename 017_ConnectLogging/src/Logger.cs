@@ -73,9 +73,10 @@ namespace Connect.Logging
         #region Fields (1) 
 
         /// <summary>
-        ///     Create a log4net logger based on the name of the executing module
+        ///     Create a log4net logger based on the name of the entry module (of this module where
+        ///     there is none, as under a test host)
         /// </summary>
-        private static readonly ILog m_log = LogManager.GetLogger(Assembly.GetEntryAssembly().GetName().Name);
+        private static readonly ILog m_log = LogManager.GetLogger((Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Name);
 
         #endregion Fields 
 

@@ -627,6 +627,21 @@ namespace Connect.Service.Contracts.Currency
     //
 
     /// <summary>
+    /// One named value of the server-wide status monitoring
+    /// </summary>
+    public class Statistic
+    {
+      /// <summary>
+      /// Gets/sets the name of the statistic
+      /// </summary>
+      public string Name { get; set; }
+      /// <summary>
+      /// Gets/sets the value of the statistic
+      /// </summary>
+      public object Value { get; set; }
+    }
+
+    /// <summary>
     /// Represents server-wide status monitoring
     /// <!-- same as R2012 -->
     /// </summary>

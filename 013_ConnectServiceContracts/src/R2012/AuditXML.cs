@@ -161,6 +161,35 @@ namespace Connect.Service.Contracts.R2012
         #endregion
     }
 
+    [DataContract(Name = "Statistic", Namespace = "http://schemas.datacontract.org/2004/07/Connect.Services")]
+    public class Statistic : IDataMemberTranslator
+    {
+        [DataMember]
+        public string Name { get; set; }
+        [DataMember]
+        public object Value { get; set; }
+
+        #region IDataMemberTranslator Members
+
+        public object ToService(object currencyobj)
+        {
+            Currency.Statistic storage = currencyobj as Currency.Statistic;
+            if (storage != null)
+                return new Statistic() { Name = storage.Name, Value = storage.Value };
+            else return null;
+        }
+
+        public object ToCurrency(object serviceobj)
+        {
+            Statistic storage = serviceobj as Statistic;
+            if (storage != null)
+                return new Currency.Statistic() { Name = storage.Name, Value = storage.Value };
+            else return null;
+        }
+
+        #endregion
+    }
+
     [DataContract(Name = "CurrentProcessingEntity", Namespace = "http://schemas.datacontract.org/2004/07/Connect.Services")]
     public class CurrentProcessingEntity : IDataMemberTranslator
     {

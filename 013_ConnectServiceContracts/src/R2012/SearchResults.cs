@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using Connect.Service.Contracts.Event;
 
 namespace Connect.Service.Contracts.R2012
 {
