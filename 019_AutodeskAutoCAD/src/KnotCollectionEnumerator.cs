@@ -24,6 +24,14 @@ internal class KnotCollectionEnumerator : IEnumerator
         return hasNext;
     }
 
+    public virtual object Current
+    {
+        get
+        {
+            return ((IList)m_col)[m_i];
+        }
+    }
+
     public virtual void Reset()
     {
         this.m_i = -1;

@@ -142,7 +142,7 @@ namespace Autodesk.AutoCAD.Colors
         }
 
         /// <summary>
-        /// The getter boxes the value; this explicit indexer has no setter.
+        /// The getter boxes the value; the setter unboxes it into the typed indexer.
         /// </summary>
         object IList.this[int index]
         {
@@ -150,7 +150,17 @@ namespace Autodesk.AutoCAD.Colors
             {
                 return this[index];
             }
+            set
+            {
+                this[index] = (EntityColor)value;
+            }
         }
+
+        int IList.Add(object value) { return Add((EntityColor)value); }
+        bool IList.Contains(object value) { return Contains((EntityColor)value); }
+        int IList.IndexOf(object value) { return IndexOf((EntityColor)value); }
+        void IList.Insert(int index, object value) { Insert(index, (EntityColor)value); }
+        void IList.Remove(object value) { Remove((EntityColor)value); }
 
         IEnumerator IEnumerable.GetEnumerator()
         {

@@ -16,7 +16,7 @@ namespace Autodesk.AutoCAD.Colors
         /// Reads one int from the native object; the pointer must be non-null and point at readable
         /// memory of at least four bytes.
         /// </summary>
-        internal unsafe Transparency(nint unmanagedObjPtr)
+        internal unsafe Transparency(IntPtr unmanagedObjPtr)
         {
             int* source = (int*)unmanagedObjPtr.ToPointer();
             mWhole = *source;

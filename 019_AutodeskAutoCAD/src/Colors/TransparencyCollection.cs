@@ -137,7 +137,17 @@ namespace Autodesk.AutoCAD.Colors
             {
                 return this[index];
             }
+            set
+            {
+                this[index] = (Transparency)value;
+            }
         }
+
+        int IList.Add(object value) { return Add((Transparency)value); }
+        bool IList.Contains(object value) { return Contains((Transparency)value); }
+        int IList.IndexOf(object value) { return IndexOf((Transparency)value); }
+        void IList.Insert(int index, object value) { Insert(index, (Transparency)value); }
+        void IList.Remove(object value) { Remove((Transparency)value); }
 
         IEnumerator IEnumerable.GetEnumerator()
         {

@@ -5,7 +5,7 @@ namespace Autodesk.AutoCAD.ComponentModel;
 /// <summary>
 /// Subclasses must still implement the other abstract PropertyDescriptor members.
 /// </summary>
-public abstract class PropertyDescriptorBase<TComponent, TPropertyValue> : PropertyDescriptor
+public abstract partial class PropertyDescriptorBase<TComponent, TPropertyValue> : PropertyDescriptor
 {
 	public override void ResetValue(object component)
 	{

@@ -156,6 +156,16 @@ namespace Autodesk.AutoCAD.Geometry
     Chamfer = 1, // kChamfer
     Extend = 2, // kExtend
   }
+  /// <summary>
+  /// On which side of an intersection curve a surface lies.
+  /// </summary>
+  public enum SurfaceSurfaceIntersectorConfiguration : int
+  {
+    Unknown = 0,
+    Outside = 1,
+    Inside = 2,
+    Coincident = 3,
+  }
   [Wrapper("AcGe::ssiType")]
   public enum SurfaceSurfaceIntersectorType : int
   {
@@ -177,6 +187,33 @@ namespace Autodesk.AutoCAD.Geometry
     internal double mTolArr4;
     internal double mTolArr5;
     internal int mAbs;
+
+    private static readonly Tolerance s_global = new Tolerance(1e-10, 1e-10);
+
+    public Tolerance(double equalVector, double equalPoint)
+    {
+      mTolArr1 = equalPoint;
+      mTolArr2 = equalVector;
+      mTolArr3 = 0.0;
+      mTolArr4 = 0.0;
+      mTolArr5 = 0.0;
+      mAbs = 0;
+    }
+
+    /// <summary>
+    /// The tolerance used wherever none is given: 1e-10 for both points and vectors.
+    /// </summary>
+    public static Tolerance Global => s_global;
+
+    /// <summary>
+    /// Two points are equal when their distance is at most this value.
+    /// </summary>
+    public double EqualPoint => mTolArr1;
+
+    /// <summary>
+    /// Two vectors are equal when the length of their difference is at most this value.
+    /// </summary>
+    public double EqualVector => mTolArr2;
   }
 }
 namespace Autodesk.AutoCAD.GraphicsInterface

@@ -34,7 +34,14 @@ namespace Autodesk.AutoCAD.Geometry
         object IList.this[int index]
         {
             get { return this[index]; }
+            set { this[index] = (nint)value; }
         }
+
+        int IList.Add(object value) { return Add((nint)value); }
+        bool IList.Contains(object value) { return Contains((nint)value); }
+        int IList.IndexOf(object value) { return IndexOf((nint)value); }
+        void IList.Insert(int index, object value) { Insert(index, (nint)value); }
+        void IList.Remove(object value) { Remove((nint)value); }
 
         IEnumerator IEnumerable.GetEnumerator()
         { return GetEnumerator(); }

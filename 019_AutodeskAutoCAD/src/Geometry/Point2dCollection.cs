@@ -113,7 +113,17 @@ namespace Autodesk.AutoCAD.Geometry
       {
         return this[index];
       }
+      set
+      {
+        this[index] = (Point2d)value;
+      }
     }
+
+    int IList.Add(object value) { return Add((Point2d)value); }
+    bool IList.Contains(object value) { return Contains((Point2d)value); }
+    int IList.IndexOf(object value) { return IndexOf((Point2d)value); }
+    void IList.Insert(int index, object value) { Insert(index, (Point2d)value); }
+    void IList.Remove(object value) { Remove((Point2d)value); }
 
     IEnumerator IEnumerable.GetEnumerator()
     {

@@ -25,6 +25,14 @@ namespace Autodesk.AutoCAD.Geometry
 			return hasNext;
 		}
 
+		public virtual object Current
+		{
+			get
+			{
+				return ((IList)m_col)[m_i];
+			}
+		}
+
 		public virtual void Reset()
 		{
 			this.m_i = -1;

@@ -57,7 +57,14 @@ namespace Autodesk.AutoCAD.Geometry
         object IList.this[int index]
         {
             get { return this[index]; }
+            set { this[index] = (uint)value; }
         }
+
+        int IList.Add(object value) { return Add((uint)value); }
+        bool IList.Contains(object value) { return Contains((uint)value); }
+        int IList.IndexOf(object value) { return IndexOf((uint)value); }
+        void IList.Insert(int index, object value) { Insert(index, (uint)value); }
+        void IList.Remove(object value) { Remove((uint)value); }
 
         IEnumerator IEnumerable.GetEnumerator()
         { return GetEnumerator(); }

@@ -112,7 +112,17 @@ namespace Autodesk.AutoCAD.Geometry
       {
         return this[index];
       }
+      set
+      {
+        this[index] = (Vector2d)value;
+      }
     }
+
+    int IList.Add(object value) { return Add((Vector2d)value); }
+    bool IList.Contains(object value) { return Contains((Vector2d)value); }
+    int IList.IndexOf(object value) { return IndexOf((Vector2d)value); }
+    void IList.Insert(int index, object value) { Insert(index, (Vector2d)value); }
+    void IList.Remove(object value) { Remove((Vector2d)value); }
 
     IEnumerator IEnumerable.GetEnumerator()
     {

@@ -124,7 +124,17 @@ namespace Autodesk.AutoCAD.Geometry
 			{
 				return this[index];
 			}
+			set
+			{
+				this[index] = (Vector3d)value;
+			}
 		}
+
+		int IList.Add(object value) { return Add((Vector3d)value); }
+		bool IList.Contains(object value) { return Contains((Vector3d)value); }
+		int IList.IndexOf(object value) { return IndexOf((Vector3d)value); }
+		void IList.Insert(int index, object value) { Insert(index, (Vector3d)value); }
+		void IList.Remove(object value) { Remove((Vector3d)value); }
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{

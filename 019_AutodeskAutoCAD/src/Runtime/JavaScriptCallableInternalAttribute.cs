@@ -4,6 +4,14 @@ using Autodesk.AutoCAD.DatabaseServices;
 namespace Autodesk.AutoCAD.Runtime
 {
   /// <summary>
+  /// The JavaScript entry point of a method.
+  /// </summary>
+  public interface IJavaScriptCallableInternal
+  {
+    string EntryPoint { get; }
+  }
+
+  /// <summary>
   /// Attribute indicating that a method is callable by JavaScript.
   /// </summary>
   [AttributeUsage(AttributeTargets.Method, AllowMultiple = true, Inherited = false)]
