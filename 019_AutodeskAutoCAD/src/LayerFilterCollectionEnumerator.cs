@@ -32,6 +32,14 @@ internal partial class LayerFilterCollectionEnumerator : IEnumerator
 		return result;
 	}
 
+	public virtual object Current
+	{
+		get
+		{
+			return m_col[m_i];
+		}
+	}
+
 	public virtual void Reset()
 	{
 		m_i = -1;

@@ -26,6 +26,14 @@ internal partial class LinetypeCollectionEnumerator : IEnumerator
 		return result;
 	}
 
+	public virtual object Current
+	{
+		get
+		{
+			return ((IList)m_col)[m_i];
+		}
+	}
+
 	public virtual void Reset()
 	{
 		m_i = -1;

@@ -7,7 +7,7 @@ namespace Autodesk.AutoCAD.Runtime
 	/// Wrapper for ObjectARX AcRxDynamicLinker class
 	/// </summary>
 	[Wrapper("AcRxDynamicLinker")]
-	public sealed class DynamicLinker : RXObject
+	public sealed partial class DynamicLinker : RXObject
 	{
 		/// <summary>
 		/// Each handler field holds its event's delegate chain. Null means the matching native mask

@@ -4,6 +4,13 @@ namespace Autodesk.AutoCAD.Runtime
     /// Event argument class, containing the name of a module
     /// in its 'FileName' property.
     /// </summary>
+    public delegate void ModuleLoadingEventHandler(object sender, DynamicLinkerEventArgs e);
+    public delegate void ModuleLoadedEventHandler(object sender, DynamicLinkerEventArgs e);
+    public delegate void ModuleLoadAbortedEventHandler(object sender, DynamicLinkerEventArgs e);
+    public delegate void ModuleUnloadingEventHandler(object sender, DynamicLinkerEventArgs e);
+    public delegate void ModuleUnloadedEventHandler(object sender, DynamicLinkerEventArgs e);
+    public delegate void ModuleUnloadAbortedEventHandler(object sender, DynamicLinkerEventArgs e);
+
     public class DynamicLinkerEventArgs : System.EventArgs
     {
         ///<summary>Constructor for the DynamicLinkerEventArgs object.</summary>

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Autodesk.AutoCAD.DatabaseServices;
 using AcDb = Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 
 using AcRuntime = Autodesk.AutoCAD.Runtime;
@@ -13,6 +12,10 @@ namespace Autodesk.AutoCAD.Runtime
   /// Represents the state of file operations, referenced in conjunction with
   /// FileOperations.
   /// </summary>
+  public delegate void FileWillOpenEventHandler(FileOperationsEventArgs e);
+  public delegate void FileOpenAbortedEventHandler(FileOperationsEventArgs e);
+  public delegate void FileHasClosedEventHandler(FileOperationsEventArgs e);
+
   public sealed class FileOperationsEventArgs : EventArgs, IDisposable
   {
     public enum VetoStatusType

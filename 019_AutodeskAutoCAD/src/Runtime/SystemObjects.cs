@@ -11,6 +11,19 @@ namespace Autodesk.AutoCAD.Runtime
 		{
 		}
 
+		public static unsafe DynamicLinker DynamicLinker
+		{
+			get
+			{
+				if (m_dynamicLinker == null)
+				{
+					m_dynamicLinker = new DynamicLinker((IntPtr)MgReactorRefCounter.getDynamicLinker(), false);
+				}
+
+				return m_dynamicLinker;
+			}
+		}
+
 		public static unsafe Variables Variables
 		{
 			get
