@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.Colors
 {
@@ -22,7 +24,8 @@ namespace Autodesk.AutoCAD.Colors
     /// 255-entry palette (ACI), a pen index, the foreground colour, or none; optionally named from
     /// a colour book. Instances are compared by value.
     /// </summary>
-    public sealed class Color
+    [Wrapper("AcCmColor")]
+    public sealed class Color : DisposableWrapper
     {
         // ACI values that stand for a method rather than a palette entry.
         private const short IndexByBlock = 0;
@@ -30,21 +33,27 @@ namespace Autodesk.AutoCAD.Colors
         private const short IndexByLayer = 256;
         private const short IndexNone = 257;
 
-        private ColorMethod m_method;
+        // The colour is a native object: its values stand in its native state, which native
+        // calls fill (getters) and read (setters) through GetImpObj.
+        private NativeState State => NativeHeap.State(UnmanagedObject);
+
+        internal unsafe AcCmColor* GetImpObj() => (AcCmColor*)UnmanagedObject.ToPointer();
+
+        private ColorMethod m_method { get => State.Get("Color.Method", ColorMethod.ByColor); set => State.Set("Color.Method", value); }
 
         // Palette or pen index; unused (0) for a true colour.
-        private short m_index;
+        private short m_index { get => State.Get<short>("Color.Index"); set => State.Set("Color.Index", value); }
 
         // Set only for a true colour; the other methods read their RGB from the palette.
-        private byte m_red;
-        private byte m_green;
-        private byte m_blue;
+        private byte m_red { get => State.Get<byte>("Color.Red"); set => State.Set("Color.Red", value); }
+        private byte m_green { get => State.Get<byte>("Color.Green"); set => State.Set("Color.Green", value); }
+        private byte m_blue { get => State.Get<byte>("Color.Blue"); set => State.Set("Color.Blue", value); }
 
         /// <summary>
         /// A true colour, black. The callers that use this constructor have the native side fill
         /// the colour in afterwards.
         /// </summary>
-        public Color()
+        public Color() : base(NativeHeap.New("AcCmColor"), true)
         {
             m_method = ColorMethod.ByColor;
         }
@@ -53,7 +62,7 @@ namespace Autodesk.AutoCAD.Colors
         /// An index colour; index 0, 256 and 257 given with ByAci mean by block, by layer and none,
         /// so they become those methods, as in the host.
         /// </summary>
-        internal Color(ColorMethod method, short index)
+        internal Color(ColorMethod method, short index) : this()
         {
             if (method == ColorMethod.ByColor)
             {
@@ -117,9 +126,9 @@ namespace Autodesk.AutoCAD.Colors
         /// <summary>
         /// Names from a colour book; null unless the native side names the colour.
         /// </summary>
-        public string ColorName { get; internal set; }
+        public string ColorName { get => State.Get<string>("Color.ColorName"); internal set => State.Set("Color.ColorName", value); }
 
-        public string BookName { get; internal set; }
+        public string BookName { get => State.Get<string>("Color.BookName"); internal set => State.Set("Color.BookName", value); }
 
         public bool HasColorName => !string.IsNullOrEmpty(ColorName);
 

@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Windows.Media.Media3D;
-using System.Windows.Media;
-using System.Windows;
 using System.ComponentModel;
 using Microsoft.VisualBasic.CompilerServices;
+using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
@@ -25,6 +23,23 @@ namespace Autodesk.AutoCAD.DatabaseServices
             : base(unmanagedObjPtr, autoDelete)
         {
         }
+
+        public Circle()
+            : base(NativeMethods.ObjectNew("AcDbCircle"), true)
+        {
+        }
+
+        public Circle(Point3d center, Vector3d normal, double radius)
+            : this()
+        {
+            Center = center;
+            Normal = normal;
+            Radius = radius;
+        }
+
+        public Point3d Center { get => ObjectGet("Circle.Center", Point3d.Origin); set => ObjectSet("Circle.Center", value); }
+
+        public Vector3d Normal { get => ObjectGet("Circle.Normal", Vector3d.ZAxis); set => ObjectSet("Circle.Normal", value); }
 
         [UnitType(UnitType.Distance)]
         [Category("Geometry")]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.CladesInterop;
 using Autodesk.AutoCAD.GraphicsSystem;
 using Autodesk.AutoCAD.GraphicsInterface;
 using Autodesk.AutoCAD.Geometry;

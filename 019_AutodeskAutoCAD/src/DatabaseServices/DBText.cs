@@ -33,6 +33,15 @@ public class DBText : Entity
     {
     }
 
+    public DBText()
+        : base(NativeMethods.ObjectNew("AcDbText"), true)
+    {
+    }
+
+    public Point3d Position { get => ObjectGet("DBText.Position", Point3d.Origin); set => ObjectSet("DBText.Position", value); }
+
+    public string TextString { get => ObjectGet("DBText.TextString", string.Empty); set => ObjectSet("DBText.TextString", value); }
+
     /// <summary>
     /// This is read-only here; the alignment it reports follows from HorizontalMode and
     /// VerticalMode, which are set separately.

@@ -3,10 +3,7 @@ using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsSystem;
-using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Colors;
-using Autodesk.AutoCAD.PlottingServices;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
   /// <summary>

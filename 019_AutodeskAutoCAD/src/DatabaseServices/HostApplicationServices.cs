@@ -19,10 +19,35 @@ namespace Autodesk.AutoCAD.DatabaseServices
 		{
 		}
 
+		/// <summary>A host's own services: a new native services object that calls back this one.</summary>
+		protected unsafe HostApplicationServices()
+			: base((nint)impl.acdbNewHostApplicationServices(), true)
+		{
+			impl.acdbBindHostApplicationServices(GetImpObj(), this);
+		}
+
 		/// <summary>
 		/// Each read wraps the process-wide services object without taking ownership, so disposing
 		/// the wrapper leaves the native object alive.
 		/// </summary>
+		/// <summary>The registry key (under the current user) of the running product's settings.</summary>
+		public virtual unsafe string UserRegistryProductRootKey
+		{
+			get { return impl.acdbHostServicesValue(GetImpObj(), "UserRegistryProductRootKey"); }
+		}
+
+		/// <summary>The name of the running product.</summary>
+		public virtual unsafe string Product
+		{
+			get { return impl.acdbHostServicesValue(GetImpObj(), "Product"); }
+		}
+
+		/// <summary>The short name of the running program.</summary>
+		public virtual unsafe string Program
+		{
+			get { return impl.acdbHostServicesValue(GetImpObj(), "Program"); }
+		}
+
 		public static unsafe HostApplicationServices Current
 		{
 			get
@@ -52,6 +77,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
 		public static unsafe Database WorkingDatabase
 		{
+			get
+			{
+				AcDbHostApplicationServices* unmanagedObject = impl.acdbHostApplicationServices();
+				return unmanagedObject == null ? null : Database.Create((nint)impl.acdbHostWorkingDatabase(unmanagedObject), false);
+			}
 			set
 			{
 				// Null detaches the working database; the native call returns no status, so

@@ -1,8 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Windows.Media.Media3D;
-using System.Windows.Media;
-using System.Windows;
 using System.ComponentModel;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
@@ -28,6 +25,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
         protected internal Line(IntPtr unmanagedObjPtr, [MarshalAs(UnmanagedType.U1)] bool autoDelete)
             : base(unmanagedObjPtr, autoDelete)
         {
+        }
+
+        public Line()
+            : base(NativeMethods.ObjectNew("AcDbLine"), true)
+        {
+        }
+
+        public Line(Point3d pointer1, Point3d pointer2)
+            : this()
+        {
+            StartPoint = pointer1;
+            EndPoint = pointer2;
         }
 
         public override Point3d StartPoint

@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.Runtime;
 using System.ComponentModel;
-using Autodesk.AutoCAD.BoundaryRepresentation;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using Autodesk.AutoCAD.Runtime;
 using System.Runtime.Versioning;
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Geometry;
 using acgi = Autodesk.AutoCAD.GraphicsInterface;
 using Autodesk.AutoCAD.Colors;
@@ -50,6 +49,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
         // The point is read straight from the start of the native fragment, so the location must
         // be its first member; the value is copied into a managed Point3d.
         Point3d retValue = new Point3d((AcGePoint3d*)GetImpObj());
+        GC.KeepAlive(this);
+        return retValue;
+      }
+    }
+
+    /// <summary>The fragment's text, without formatting; it follows the location in the native fragment.</summary>
+    unsafe public string Text
+    {
+      get
+      {
+        string retValue = new string(*(char**)((byte*)GetImpObj() + sizeof(Point3d)));
         GC.KeepAlive(this);
         return retValue;
       }

@@ -12,11 +12,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
     [StructLayout(LayoutKind.Sequential)]
     public struct ObjectId : IEquatable<ObjectId>
     {
-        private IntPtr m_id;
+        internal IntPtr m_id;
 
-        internal ObjectId(IntPtr id)
+        public ObjectId(IntPtr id)
         {
             m_id = id;
+        }
+
+        /// <summary>The native id.</summary>
+        internal IntPtr OldIdPtr
+        {
+            get { return m_id; }
         }
 
         public static ObjectId Null
@@ -27,6 +33,63 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsNull
         {
             get { return m_id == IntPtr.Zero; }
+        }
+
+        /// <summary>True for an id that stands for an object of a live database, erased or not.</summary>
+        public bool IsValid
+        {
+            get { return !IsNull && NativeMethods.ObjectIdIsValid(m_id); }
+        }
+
+        public bool IsErased
+        {
+            get { return !IsNull && NativeMethods.ObjectIdIsErased(m_id); }
+        }
+
+        public Handle Handle
+        {
+            get { return new Handle(IsNull ? 0 : NativeMethods.ObjectIdHandle(m_id)); }
+        }
+
+        /// <summary>The database the object belongs to; null for the null id.</summary>
+        public Database Database
+        {
+            get { return IsNull ? null : Database.Create(NativeMethods.ObjectIdDatabase(m_id), false); }
+        }
+
+        /// <summary>The runtime class of the object, without opening it.</summary>
+        public RXClass ObjectClass
+        {
+            get { return IsNull ? null : new RXClass(NativeMethods.ObjectIdClassName(m_id)); }
+        }
+
+        /// <summary>
+        /// Opens the object outside any transaction; the caller closes it (Close or Dispose).
+        /// </summary>
+        [Obsolete("Use Transaction instead")]
+        public DBObject Open(OpenMode mode)
+        {
+            return Open(mode, false, false);
+        }
+
+        [Obsolete("Use Transaction instead")]
+        public DBObject Open(OpenMode mode, [MarshalAs(UnmanagedType.U1)] bool openErased, [MarshalAs(UnmanagedType.U1)] bool forceOpenOnLockedLayer)
+        {
+            IntPtr obj;
+            int status = NativeMethods.ObjectIdOpen(m_id, mode, openErased, out obj);
+            if (status != 0)
+                Runtime.Interop.ThrowExceptionForErrorStatus(status);
+            return (DBObject)RXObject.Create(obj, false);
+        }
+
+        public override string ToString()
+        {
+            return ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        public string ToString(IFormatProvider provider)
+        {
+            return "(" + m_id.ToInt64().ToString(provider) + ")";
         }
 
         public bool Equals(ObjectId other)

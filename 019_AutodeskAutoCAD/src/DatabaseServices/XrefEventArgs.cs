@@ -17,3 +17,15 @@ namespace Autodesk.AutoCAD.DatabaseServices.Internal
 {
     public class ObjectDiffEventArgs : EventArgs { }
 }
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    // Event data of the database's wblock, I/O and entity-alignment notifications; the handlers
+    // declared in DBEnums.cs take them.
+    public class BeginWblockObjectsEventArgs : EventArgs { }
+    public class BeginWblockSelectedObjectsEventArgs : EventArgs { }
+    public class BeginWblockBlockEventArgs : EventArgs { }
+    public class BeginWblockEntireDatabaseEventArgs : EventArgs { }
+    public class DatabaseIOEventArgs : EventArgs { }
+    public class EntityAlignmentEventArgs : EventArgs { }
+}

@@ -711,7 +711,7 @@ namespace Autodesk.AutoCAD.DatabaseServices {
     /// DBObject.
     /// </summary>
     [Wrapper("AcDbSymbolTableRecord")]
-    public abstract class SymbolTableRecord : DBObject {
+    public abstract partial class SymbolTableRecord : DBObject {
         
         /// <summary>
         /// This hides the base GetImpObj and casts the same native pointer to the record type. A

@@ -39,6 +39,21 @@ namespace Autodesk.AutoCAD.Geometry
 			Array.Copy(source, sourceIndex, destination, destinationIndex, length);
 		}
 
+		/// <summary>The native knot vector; the native core fills the collection through it.</summary>
+		internal unsafe AcGeKnotVector* GetImpObj()
+		{
+			NativeHeap.State(UnmanagedObject).Set("Array.Wrapper", this);
+			return (AcGeKnotVector*)UnmanagedObject.ToPointer();
+		}
+
+		/// <summary>Wraps a native knot vector made by the native core, taking its knots.</summary>
+		internal KnotCollection(IntPtr unmanagedPointer, bool autoDelete, bool unused) : base(unmanagedPointer, autoDelete)
+		{
+			double[] knots = NativeHeap.State(unmanagedPointer).Get("Knots", new double[0]);
+			m_imp = (double[])knots.Clone();
+			m_count = knots.Length;
+		}
+
 		internal double[] GetInternalArray()
 		{
 			return m_imp;

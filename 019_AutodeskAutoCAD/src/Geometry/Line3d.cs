@@ -4,7 +4,7 @@ using Autodesk.AutoCAD.Runtime;
 namespace Autodesk.AutoCAD.Geometry
 {
   [Wrapper("AcGeLine3d")]
-  public sealed class Line3d : LinearEntity3d
+  public sealed partial class Line3d : LinearEntity3d
   {
     internal unsafe AcGeLine3d* GetImpObj() { return (AcGeLine3d*)base.GetImpObj(); }
     internal unsafe Line3d(IntPtr unmanagedPointer, bool autoDelete)

@@ -26,7 +26,7 @@ namespace Autodesk.AutoCAD.Geometry
         {
             unsafe
             {
-                AcGeLinearEnt3d* impObj = (AcGeLinearEnt3d*)unmanagedPointer.ToPointer();
+                AcGeLinearEnt3d* impObj = (AcGeLinearEnt3d*)((System.IntPtr)unmanagedPointer).ToPointer();
 
                 AcGe.EntityId entityId = Module1.GetEntityType((AcGeEntity3d*)impObj);
 

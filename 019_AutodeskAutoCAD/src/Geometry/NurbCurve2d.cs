@@ -12,7 +12,7 @@ namespace Autodesk.AutoCAD.Geometry
     /// code still uses its raw pointer.
     /// </summary>
     [Wrapper("AcGeNurbCurve2d")]
-    public sealed class NurbCurve2d : SplineEntity2d
+    public sealed partial class NurbCurve2d : SplineEntity2d
     {
         /// <summary>
         /// Narrows the base pointer to this type. The pointer is only usable while this wrapper is

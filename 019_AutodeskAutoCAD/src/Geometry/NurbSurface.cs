@@ -11,7 +11,7 @@ namespace Autodesk.AutoCAD.Geometry
     /// native call, so the wrapper stays reachable while its pointer is in use.
     /// </summary>
     [Wrapper("AcGeNurbSurface")]
-    public sealed class NurbSurface : Surface
+    public sealed partial class NurbSurface : Surface
     {
         internal unsafe AcGeNurbSurface* GetImpObj()
         {

@@ -6,7 +6,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 namespace Autodesk.AutoCAD.Geometry
 {
     [Wrapper("AcGePlanarEnt")]
-    public abstract class PlanarEntity : Surface
+    public abstract partial class PlanarEntity : Surface
     {
         internal unsafe AcGePlanarEnt* GetImpObj()
         {

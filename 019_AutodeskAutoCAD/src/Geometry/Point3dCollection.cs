@@ -39,6 +39,13 @@ namespace Autodesk.AutoCAD.Geometry
 			Array.Copy(source, sourceIndex, destination, destinationIndex, length);
 		}
 
+		/// <summary>The native array; the native core fills the collection through it.</summary>
+		internal unsafe gj* GetImpObj()
+		{
+			NativeHeap.State(UnmanagedObject).Set("Array.Wrapper", this);
+			return (gj*)UnmanagedObject.ToPointer();
+		}
+
 		internal Point3d[] GetInternalArray()
 		{
 			return m_imp;

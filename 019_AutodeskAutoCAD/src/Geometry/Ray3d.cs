@@ -4,7 +4,7 @@ namespace Autodesk.AutoCAD.Geometry
     using System;
 
     [Wrapper("AcGeRay3d")]
-    public sealed class Ray3d : LinearEntity3d
+    public sealed partial class Ray3d : LinearEntity3d
     {
         /// <summary>
         /// The native pointer is reinterpreted as AcGeRay3d; it is only valid while the base

@@ -10,7 +10,7 @@ namespace Autodesk.AutoCAD.Geometry
     /// Managed view of a native sphere, with a radius and angle ranges in U and V.
     /// </summary>
     [Wrapper("AcGeSphere")]
-    public sealed class Sphere : Surface
+    public sealed partial class Sphere : Surface
     {
         internal unsafe AcGeSphere* GetImpObj()
         {

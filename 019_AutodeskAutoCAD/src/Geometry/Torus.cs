@@ -11,7 +11,7 @@ namespace Autodesk.AutoCAD.Geometry
     /// V.
     /// </summary>
     [Wrapper("AcGeTorus")]
-    public sealed class Torus : Surface
+    public sealed partial class Torus : Surface
     {
         internal unsafe AcGeTorus* GetImpObj()
         {

@@ -40,7 +40,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 
         #region ICloneable Members
 
-        public override sealed unsafe object Clone()
+        public unsafe object Clone()
         {
             ImageFileTexture imageFileTexture = new ImageFileTexture();
             AcGiImageFileTexture* imp = GetImpObj();

@@ -3,7 +3,6 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.BoundaryRepresentation;
 
 using acge = Autodesk.AutoCAD.Geometry;
 

@@ -91,7 +91,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     
     public global::System.Collections.IEnumerator GetEnumerator()
     {
-      return new global::Autodesk.AutoCAD.GraphicsInterface.LinetypeCollectionEnumerator(this);
+      return new global::LinetypeCollectionEnumerator(this);
     }
   }
 }
@@ -100,7 +100,7 @@ namespace Autodesk.AutoCAD.Geometry
 {
   public sealed partial class Curve2dCollection : global::Autodesk.AutoCAD.Runtime.DisposableWrapper, global::System.Collections.IList
   {
-    internal Curve2dCollection(global::System.IntPtr unamanagedPointer, bool autoDelete)
+    internal Curve2dCollection(global::System.IntPtr unamanagedPointer, bool autoDelete) : base(unamanagedPointer, autoDelete)
     {
     }
     

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -36,5 +37,20 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     internal sealed class ImpContext : Context
     {
         public ImpContext(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)]bool autoDelete) : base(unmanagedPointer, autoDelete) { }
+
+        public override bool IsPlotGeneration
+        {
+            get { return Gi.Get<bool>(this, "AcGiContext.IsPlotGeneration"); }
+        }
+
+        public override Database Database
+        {
+            get { return Gi.Get<Database>(this, "AcGiContext.Database"); }
+        }
+
+        public override bool IsBoundaryClipping
+        {
+            get { return Gi.Get<bool>(this, "AcGiContext.IsBoundaryClipping"); }
+        }
     }
 }

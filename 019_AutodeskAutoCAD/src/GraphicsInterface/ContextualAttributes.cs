@@ -10,6 +10,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     [Wrapper("AcGiContextualAttributes")]
     public abstract class ContextualAttributes : RXObject
     {
+        protected ContextualAttributes(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
         public abstract Color color(ContextualColor type);
         public abstract int flag(ContextualFlag flag);
     }

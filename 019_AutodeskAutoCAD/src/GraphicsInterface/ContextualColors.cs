@@ -5,6 +5,7 @@ using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.ComponentModel;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
     /// <summary>
@@ -65,5 +66,105 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     internal class ImpContextualColors : ContextualColors
     {
         public ImpContextualColors(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)]bool autoDelete) : base(unmanagedPointer, autoDelete) { }
+
+        public override void SetContextFlags(int flag, bool set)
+        {
+            Gi.SetFlags(this, "AcGiContextualColors.Flags", flag, set);
+        }
+
+        public override bool FlagsSet(int flag)
+        {
+            return (Gi.Get<int>(this, "AcGiContextualColors.Flags") & flag) == flag;
+        }
+
+        public override int GridMajorLines
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.GridMajorLines"); }
+        }
+
+        public override int GridMinorLines
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.GridMinorLines"); }
+        }
+
+        public override int GridAxisLines
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.GridAxisLines"); }
+        }
+
+        public override int GridMajorLineTintXYZ
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.GridMajorLineTintXYZ"); }
+        }
+
+        public override int GridMinorLineTintXYZ
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.GridMinorLineTintXYZ"); }
+        }
+
+        public override int GridAxisLineTintXYZ
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.GridAxisLineTintXYZ"); }
+        }
+
+        public override int LightGlyphs
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.LightGlyphs"); }
+        }
+
+        public override int LightHotspot
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.LightHotspot"); }
+        }
+
+        public override int LightFalloff
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.LightFalloff"); }
+        }
+
+        public override int LightStartLimit
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.LightStartLimit"); }
+        }
+
+        public override int LightEndLimit
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.LightEndLimit"); }
+        }
+
+        public override int CameraGlyphs
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.CameraGlyphs"); }
+        }
+
+        public override int CameraFrustrum
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.CameraFrustrum"); }
+        }
+
+        public override int CameraClipping
+        {
+            get { return Gi.Get<int>(this, "AcGiContextualColors.CameraClipping"); }
+        }
+
+        public override Color WebMeshColor
+        {
+            get { return Gi.Get<Color>(this, "AcGiContextualColors.WebMeshColor"); }
+        }
+
+        public override Color WebMeshMissingColor
+        {
+            get { return Gi.Get<Color>(this, "AcGiContextualColors.WebMeshMissingColor"); }
+        }
+
+        public override Color LightShapeColor
+        {
+            get { return Gi.Get<Color>(this, "AcGiContextualColors.LightShapeColor"); }
+        }
+
+        public override Color LightDistanceColor
+        {
+            get { return Gi.Get<Color>(this, "AcGiContextualColors.LightDistanceColor"); }
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Windows;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 	
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -66,5 +67,59 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         /// The concrete wrapper for a native distant-light object.
         /// </summary>
         public ImpDistantLightTraits(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+
+        public override Vector3d LightDirection
+        {
+            get { return Gi.Get<Vector3d>(this, "AcGiDistantLightTraits.LightDirection"); }
+            set { Gi.Set(this, "AcGiDistantLightTraits.LightDirection", value); }
+        }
+
+        public override bool IsSunlight
+        {
+            get { return Gi.Get<bool>(this, "AcGiDistantLightTraits.IsSunlight"); }
+            set { Gi.Set(this, "AcGiDistantLightTraits.IsSunlight", value); }
+        }
+
+        public override double PhysicalIntensity
+        {
+            get { return Gi.Get<double>(this, "AcGiDistantLightTraits.PhysicalIntensity"); }
+            set { Gi.Set(this, "AcGiDistantLightTraits.PhysicalIntensity", value); }
+        }
+
+        public override ColorRGB LampColor
+        {
+            get { return Gi.Get<ColorRGB>(this, "AcGiDistantLightTraits.LampColor"); }
+            set { Gi.Set(this, "AcGiDistantLightTraits.LampColor", value); }
+        }
+
+        public override SkyParameters SkyParameters
+        {
+            get { return Gi.Get<SkyParameters>(this, "AcGiDistantLightTraits.SkyParameters"); }
+            set { Gi.Set(this, "AcGiDistantLightTraits.SkyParameters", value); }
+        }
+
+        public override double Intensity
+        {
+            get { return Gi.Get<double>(this, "AcGiStandardLightTraits.Intensity"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.Intensity", value); }
+        }
+
+        public override Color LightColor
+        {
+            get { return Gi.Get<Color>(this, "AcGiStandardLightTraits.LightColor"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.LightColor", value); }
+        }
+
+        public override ShadowParameters Shadow
+        {
+            get { return Gi.Get<ShadowParameters>(this, "AcGiStandardLightTraits.Shadow"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.Shadow", value); }
+        }
+
+        public override bool On
+        {
+            get { return Gi.Get<bool>(this, "AcGiLightTraits.On"); }
+            set { Gi.Set(this, "AcGiLightTraits.On", value); }
+        }
     };
 }

@@ -5,6 +5,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
     /// <summary>
@@ -61,5 +62,10 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         /// Empty body: this wrapper draws nothing itself in a viewport.
         /// </summary>
         protected internal sealed override void SubViewportDraw(ViewportDraw vd) { }
+
+        public override void SetLocation(Point3d point)
+        {
+            Gi.Set(this, "AcGiGlyph.Location", point);
+        }
     }
 }

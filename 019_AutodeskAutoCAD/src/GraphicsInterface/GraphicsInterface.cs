@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.GraphicsInterface;

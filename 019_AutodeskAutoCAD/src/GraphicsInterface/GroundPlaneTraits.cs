@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.SceneGraphManaged;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -10,6 +9,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     [Wrapper("AcGiGroundPlaneTraits")]
     public abstract class GroundPlaneTraits : NonEntityTraits
     {
+        protected internal GroundPlaneTraits(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
         public abstract bool Reflection { get; set; }
         public abstract int ReflectionTransparency { get; set; }
         public abstract int ReflectionBlur { get; set; }

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.DatabaseServices;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -42,6 +43,36 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     {
         public ImpIBLBackgroundTraits(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete)
         {
+        }
+
+        public override bool Enable
+        {
+            get { return Gi.Get<bool>(this, "AcGiIBLBackgroundTraits.Enable"); }
+            set { Gi.Set(this, "AcGiIBLBackgroundTraits.Enable", value); }
+        }
+
+        public override string IBLImageName
+        {
+            get { return Gi.Get<string>(this, "AcGiIBLBackgroundTraits.IBLImageName"); }
+            set { Gi.Set(this, "AcGiIBLBackgroundTraits.IBLImageName", value); }
+        }
+
+        public override double Rotation
+        {
+            get { return Gi.Get<double>(this, "AcGiIBLBackgroundTraits.Rotation"); }
+            set { Gi.Set(this, "AcGiIBLBackgroundTraits.Rotation", value); }
+        }
+
+        public override bool DisplayImage
+        {
+            get { return Gi.Get<bool>(this, "AcGiIBLBackgroundTraits.DisplayImage"); }
+            set { Gi.Set(this, "AcGiIBLBackgroundTraits.DisplayImage", value); }
+        }
+
+        public override ObjectId SecondaryBackground
+        {
+            get { return Gi.Get<ObjectId>(this, "AcGiIBLBackgroundTraits.SecondaryBackground"); }
+            set { Gi.Set(this, "AcGiIBLBackgroundTraits.SecondaryBackground", value); }
         }
     }
 }

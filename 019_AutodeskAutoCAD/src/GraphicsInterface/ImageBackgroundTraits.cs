@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface {
     /// <summary>
@@ -41,6 +42,54 @@ namespace Autodesk.AutoCAD.GraphicsInterface {
 
     internal sealed class ImpImageBackgroundTraits : ImageBackgroundTraits {
         public ImpImageBackgroundTraits(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete) {
+        }
+
+        public override string ImageFilename
+        {
+            get { return Gi.Get<string>(this, "AcGiImageBackgroundTraits.ImageFilename"); }
+            set { Gi.Set(this, "AcGiImageBackgroundTraits.ImageFilename", value); }
+        }
+
+        public override bool FitToScreen
+        {
+            get { return Gi.Get<bool>(this, "AcGiImageBackgroundTraits.FitToScreen"); }
+            set { Gi.Set(this, "AcGiImageBackgroundTraits.FitToScreen", value); }
+        }
+
+        public override bool MaintainAspectRatio
+        {
+            get { return Gi.Get<bool>(this, "AcGiImageBackgroundTraits.MaintainAspectRatio"); }
+            set { Gi.Set(this, "AcGiImageBackgroundTraits.MaintainAspectRatio", value); }
+        }
+
+        public override bool UseTiling
+        {
+            get { return Gi.Get<bool>(this, "AcGiImageBackgroundTraits.UseTiling"); }
+            set { Gi.Set(this, "AcGiImageBackgroundTraits.UseTiling", value); }
+        }
+
+        public override double XOffset
+        {
+            get { return Gi.Get<double>(this, "AcGiImageBackgroundTraits.XOffset"); }
+            set { Gi.Set(this, "AcGiImageBackgroundTraits.XOffset", value); }
+        }
+
+        public override double YOffset
+        {
+            get { return Gi.Get<double>(this, "AcGiImageBackgroundTraits.YOffset"); }
+            set { Gi.Set(this, "AcGiImageBackgroundTraits.YOffset", value); }
+        }
+
+        public override double XScale
+        {
+            get { return Gi.Get<double>(this, "AcGiImageBackgroundTraits.XScale"); }
+            set { Gi.Set(this, "AcGiImageBackgroundTraits.XScale", value); }
+        }
+
+        public override double YScale
+        {
+            get { return Gi.Get<double>(this, "AcGiImageBackgroundTraits.YScale"); }
+            set { Gi.Set(this, "AcGiImageBackgroundTraits.YScale", value); }
         }
     }
 }

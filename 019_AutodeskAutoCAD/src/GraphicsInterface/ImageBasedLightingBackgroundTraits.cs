@@ -1,5 +1,4 @@
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.SceneGraphManaged;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -10,6 +9,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     [Wrapper("AcGiImageBasedLightingBackgroundTraits")]
     public abstract class ImageBasedLightingBackgroundTraits : NonEntityTraits
     {
+        protected internal ImageBasedLightingBackgroundTraits(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
         public abstract string Name { get; set; }
         public abstract int Scale { get; set; }
         public abstract int Rotation { get; set; }

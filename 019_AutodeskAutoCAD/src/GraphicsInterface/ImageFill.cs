@@ -1,10 +1,8 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.SceneGraphManaged;
 using System;
 using System.Drawing;
-using System.Windows.Media;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -14,8 +12,8 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     [Wrapper("AcGiImageFill")]
     public class ImageFill : Fill
     {
-        public ImageFill() { }
-        internal ImageFill(System.IntPtr unmanagedPointer, bool autoDelete) { }
+        public ImageFill() : base(NativeCore.NativeHeap.New("AcGiImageFill"), true) { }
+        internal ImageFill(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
         public Vector2d Size { set { } }
         public Mapper ImageMapper { set { } }
         /// <summary>

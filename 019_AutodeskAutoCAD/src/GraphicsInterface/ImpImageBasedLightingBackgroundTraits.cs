@@ -1,5 +1,6 @@
 using Autodesk.AutoCAD.Runtime;
 using System;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -9,10 +10,30 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     /// </summary>
     internal sealed class ImpImageBasedLightingBackgroundTraits : ImageBasedLightingBackgroundTraits
     {
-        public ImpImageBasedLightingBackgroundTraits(IntPtr unmanagedPointer, bool autoDelete) { }
-        public sealed override string Name { set { } }
-        public sealed override int Scale { set { } }
-        public sealed override int Rotation { set { } }
-        public sealed override bool DisplaySceneImage { set { } }
+        public ImpImageBasedLightingBackgroundTraits(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
+
+        public override string Name
+        {
+            get { return Gi.Get<string>(this, "AcGiImageBasedLightingBackgroundTraits.Name"); }
+            set { Gi.Set(this, "AcGiImageBasedLightingBackgroundTraits.Name", value); }
+        }
+
+        public override int Scale
+        {
+            get { return Gi.Get<int>(this, "AcGiImageBasedLightingBackgroundTraits.Scale"); }
+            set { Gi.Set(this, "AcGiImageBasedLightingBackgroundTraits.Scale", value); }
+        }
+
+        public override int Rotation
+        {
+            get { return Gi.Get<int>(this, "AcGiImageBasedLightingBackgroundTraits.Rotation"); }
+            set { Gi.Set(this, "AcGiImageBasedLightingBackgroundTraits.Rotation", value); }
+        }
+
+        public override bool DisplaySceneImage
+        {
+            get { return Gi.Get<bool>(this, "AcGiImageBasedLightingBackgroundTraits.DisplaySceneImage"); }
+            set { Gi.Set(this, "AcGiImageBasedLightingBackgroundTraits.DisplaySceneImage", value); }
+        }
     }
 }

@@ -4,6 +4,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.DatabaseServices;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -34,5 +35,11 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         /// is abstract.
         /// </summary>
         public ImpLightTraits(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+
+        public override bool On
+        {
+            get { return Gi.Get<bool>(this, "AcGiLightTraits.On"); }
+            set { Gi.Set(this, "AcGiLightTraits.On", value); }
+        }
     };
 }

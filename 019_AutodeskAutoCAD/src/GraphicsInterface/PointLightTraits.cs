@@ -3,6 +3,7 @@ using System.Windows;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -74,5 +75,65 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         /// class.
         /// </summary>
         public ImpPointLightTraits(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+
+        public override Point3d Position
+        {
+            get { return Gi.Get<Point3d>(this, "AcGiPointLightTraits.Position"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.Position", value); }
+        }
+
+        public override LightAttenuation Attenuation
+        {
+            get { return Gi.Get<LightAttenuation>(this, "AcGiPointLightTraits.Attenuation"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.Attenuation", value); }
+        }
+
+        public override double PhysicalIntensity
+        {
+            get { return Gi.Get<double>(this, "AcGiPointLightTraits.PhysicalIntensity"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.PhysicalIntensity", value); }
+        }
+
+        public override ColorRGB LampColor
+        {
+            get { return Gi.Get<ColorRGB>(this, "AcGiPointLightTraits.LampColor"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.LampColor", value); }
+        }
+
+        public override Point3d TargetLocation
+        {
+            get { return Gi.Get<Point3d>(this, "AcGiPointLightTraits.TargetLocation"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.TargetLocation", value); }
+        }
+
+        public override bool HasTarget
+        {
+            get { return Gi.Get<bool>(this, "AcGiPointLightTraits.HasTarget"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.HasTarget", value); }
+        }
+
+        public override double Intensity
+        {
+            get { return Gi.Get<double>(this, "AcGiStandardLightTraits.Intensity"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.Intensity", value); }
+        }
+
+        public override Color LightColor
+        {
+            get { return Gi.Get<Color>(this, "AcGiStandardLightTraits.LightColor"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.LightColor", value); }
+        }
+
+        public override ShadowParameters Shadow
+        {
+            get { return Gi.Get<ShadowParameters>(this, "AcGiStandardLightTraits.Shadow"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.Shadow", value); }
+        }
+
+        public override bool On
+        {
+            get { return Gi.Get<bool>(this, "AcGiLightTraits.On"); }
+            set { Gi.Set(this, "AcGiLightTraits.On", value); }
+        }
     };
 }

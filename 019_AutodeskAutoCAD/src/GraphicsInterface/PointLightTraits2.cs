@@ -2,10 +2,10 @@ using System;
 using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Internal;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -26,29 +26,9 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 		// Mark: Properties
 
 		/// <summary>
-		/// Gets or sets the PhysicalIntensity (when not supported by specialized getter/setter pairs).
-		/// </summary>
-		public abstract double PhysicalIntensity { get; set; }
-
-		/// <summary>
-		/// Gets or sets the LampColor (when not supported by specialized getter/setter pairs).
-		/// </summary>
-		public abstract ColorRGB LampColor { get; set; }
-
-		/// <summary>
 		/// Gets or sets the ShadowParameters (when not supported by specialized getter/setter pairs).
 		/// </summary>
 		public abstract ShadowParameters2 ShadowParameters { get; set; }
-
-		/// <summary>
-		/// Gets or sets the TargetLocation (when not supported by specialized getter/setter pairs).
-		/// </summary>
-		public abstract Point3d TargetLocation { get; set; }
-
-		/// <summary>
-		/// Gets or sets the HasTarget (when not supported by specialized getter/setter pairs).
-		/// </summary>
-		public abstract bool HasTarget { get; set; }
 
 		// Mark: Constructor
 
@@ -71,6 +51,72 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 		public ImpPointLightTraits2(IntPtr unmanagedPointer, bool autoDelete)
 		: base(unmanagedPointer, autoDelete)
 		{
+		}
+
+		public override ShadowParameters2 ShadowParameters
+		{
+			get { return Gi.Get<ShadowParameters2>(this, "AcGiPointLightTraits2.ShadowParameters"); }
+			set { Gi.Set(this, "AcGiPointLightTraits2.ShadowParameters", value); }
+		}
+
+		public override Point3d Position
+		{
+			get { return Gi.Get<Point3d>(this, "AcGiPointLightTraits.Position"); }
+			set { Gi.Set(this, "AcGiPointLightTraits.Position", value); }
+		}
+
+		public override LightAttenuation Attenuation
+		{
+			get { return Gi.Get<LightAttenuation>(this, "AcGiPointLightTraits.Attenuation"); }
+			set { Gi.Set(this, "AcGiPointLightTraits.Attenuation", value); }
+		}
+
+		public override double PhysicalIntensity
+		{
+			get { return Gi.Get<double>(this, "AcGiPointLightTraits.PhysicalIntensity"); }
+			set { Gi.Set(this, "AcGiPointLightTraits.PhysicalIntensity", value); }
+		}
+
+		public override ColorRGB LampColor
+		{
+			get { return Gi.Get<ColorRGB>(this, "AcGiPointLightTraits.LampColor"); }
+			set { Gi.Set(this, "AcGiPointLightTraits.LampColor", value); }
+		}
+
+		public override Point3d TargetLocation
+		{
+			get { return Gi.Get<Point3d>(this, "AcGiPointLightTraits.TargetLocation"); }
+			set { Gi.Set(this, "AcGiPointLightTraits.TargetLocation", value); }
+		}
+
+		public override bool HasTarget
+		{
+			get { return Gi.Get<bool>(this, "AcGiPointLightTraits.HasTarget"); }
+			set { Gi.Set(this, "AcGiPointLightTraits.HasTarget", value); }
+		}
+
+		public override double Intensity
+		{
+			get { return Gi.Get<double>(this, "AcGiStandardLightTraits.Intensity"); }
+			set { Gi.Set(this, "AcGiStandardLightTraits.Intensity", value); }
+		}
+
+		public override Color LightColor
+		{
+			get { return Gi.Get<Color>(this, "AcGiStandardLightTraits.LightColor"); }
+			set { Gi.Set(this, "AcGiStandardLightTraits.LightColor", value); }
+		}
+
+		public override ShadowParameters Shadow
+		{
+			get { return Gi.Get<ShadowParameters>(this, "AcGiStandardLightTraits.Shadow"); }
+			set { Gi.Set(this, "AcGiStandardLightTraits.Shadow", value); }
+		}
+
+		public override bool On
+		{
+			get { return Gi.Get<bool>(this, "AcGiLightTraits.On"); }
+			set { Gi.Set(this, "AcGiLightTraits.On", value); }
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface {
     /// <summary>
@@ -75,6 +76,48 @@ namespace Autodesk.AutoCAD.GraphicsInterface {
 
     internal sealed class ImpRapidRTRenderSettingsTraits : RapidRTRenderSettingsTraits {
         public ImpRapidRTRenderSettingsTraits(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete) {
+        }
+
+        public override RapidRTQuitCondition QuitCondition
+        {
+            get { return Gi.Get<RapidRTQuitCondition>(this, "AcGiRapidRTRenderSettingsTraits.QuitCondition"); }
+            set { Gi.Set(this, "AcGiRapidRTRenderSettingsTraits.QuitCondition", value); }
+        }
+
+        public override int RenderTime
+        {
+            get { return Gi.Get<int>(this, "AcGiRapidRTRenderSettingsTraits.RenderTime"); }
+            set { Gi.Set(this, "AcGiRapidRTRenderSettingsTraits.RenderTime", value); }
+        }
+
+        public override int RenderLevel
+        {
+            get { return Gi.Get<int>(this, "AcGiRapidRTRenderSettingsTraits.RenderLevel"); }
+            set { Gi.Set(this, "AcGiRapidRTRenderSettingsTraits.RenderLevel", value); }
+        }
+
+        public override RapidRTLightingMode LightingMode
+        {
+            get { return Gi.Get<RapidRTLightingMode>(this, "AcGiRapidRTRenderSettingsTraits.LightingMode"); }
+            set { Gi.Set(this, "AcGiRapidRTRenderSettingsTraits.LightingMode", value); }
+        }
+
+        public override RapidRTFilterType FilterType
+        {
+            get { return Gi.Get<RapidRTFilterType>(this, "AcGiRapidRTRenderSettingsTraits.FilterType"); }
+            set { Gi.Set(this, "AcGiRapidRTRenderSettingsTraits.FilterType", value); }
+        }
+
+        public override float FilterWidth
+        {
+            get { return Gi.Get<float>(this, "AcGiRapidRTRenderSettingsTraits.FilterWidth"); }
+            set { Gi.Set(this, "AcGiRapidRTRenderSettingsTraits.FilterWidth", value); }
+        }
+
+        public override float FilterHeight
+        {
+            get { return Gi.Get<float>(this, "AcGiRapidRTRenderSettingsTraits.FilterHeight"); }
+            set { Gi.Set(this, "AcGiRapidRTRenderSettingsTraits.FilterHeight", value); }
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface {
     /// <summary>
@@ -36,6 +37,54 @@ namespace Autodesk.AutoCAD.GraphicsInterface {
 
     internal sealed class ImpRenderEnvironmentTraits : RenderEnvironmentTraits {
         public ImpRenderEnvironmentTraits(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete) {
+        }
+
+        public override bool Enable
+        {
+            get { return Gi.Get<bool>(this, "AcGiRenderEnvironmentTraits.Enable"); }
+            set { Gi.Set(this, "AcGiRenderEnvironmentTraits.Enable", value); }
+        }
+
+        public override bool IsBackground
+        {
+            get { return Gi.Get<bool>(this, "AcGiRenderEnvironmentTraits.IsBackground"); }
+            set { Gi.Set(this, "AcGiRenderEnvironmentTraits.IsBackground", value); }
+        }
+
+        public override Autodesk.AutoCAD.Colors.EntityColor FogColor
+        {
+            get { return Gi.Get<Autodesk.AutoCAD.Colors.EntityColor>(this, "AcGiRenderEnvironmentTraits.FogColor"); }
+            set { Gi.Set(this, "AcGiRenderEnvironmentTraits.FogColor", value); }
+        }
+
+        public override double NearDistance
+        {
+            get { return Gi.Get<double>(this, "AcGiRenderEnvironmentTraits.NearDistance"); }
+            set { Gi.Set(this, "AcGiRenderEnvironmentTraits.NearDistance", value); }
+        }
+
+        public override double FarDistance
+        {
+            get { return Gi.Get<double>(this, "AcGiRenderEnvironmentTraits.FarDistance"); }
+            set { Gi.Set(this, "AcGiRenderEnvironmentTraits.FarDistance", value); }
+        }
+
+        public override double NearPercentage
+        {
+            get { return Gi.Get<double>(this, "AcGiRenderEnvironmentTraits.NearPercentage"); }
+            set { Gi.Set(this, "AcGiRenderEnvironmentTraits.NearPercentage", value); }
+        }
+
+        public override double FarPercentage
+        {
+            get { return Gi.Get<double>(this, "AcGiRenderEnvironmentTraits.FarPercentage"); }
+            set { Gi.Set(this, "AcGiRenderEnvironmentTraits.FarPercentage", value); }
+        }
+
+        public override MaterialTexture EnvironmentMap
+        {
+            get { return Gi.Get<MaterialTexture>(this, "AcGiRenderEnvironmentTraits.EnvironmentMap"); }
+            set { Gi.Set(this, "AcGiRenderEnvironmentTraits.EnvironmentMap", value); }
         }
     }
 }

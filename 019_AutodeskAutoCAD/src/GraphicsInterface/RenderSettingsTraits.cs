@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface {
     /// <summary>
@@ -31,6 +32,42 @@ namespace Autodesk.AutoCAD.GraphicsInterface {
         /// Forwards the pointer and the ownership flag unchanged to the base.
         /// </summary>
         public ImpRenderSettingsTraits(IntPtr umanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(umanagedPointer, autoDelete) {
+        }
+
+        public override bool MaterialEnabled
+        {
+            get { return Gi.Get<bool>(this, "AcGiRenderSettingsTraits.MaterialEnabled"); }
+            set { Gi.Set(this, "AcGiRenderSettingsTraits.MaterialEnabled", value); }
+        }
+
+        public override bool TextureSampling
+        {
+            get { return Gi.Get<bool>(this, "AcGiRenderSettingsTraits.TextureSampling"); }
+            set { Gi.Set(this, "AcGiRenderSettingsTraits.TextureSampling", value); }
+        }
+
+        public override bool BackFacesEnabled
+        {
+            get { return Gi.Get<bool>(this, "AcGiRenderSettingsTraits.BackFacesEnabled"); }
+            set { Gi.Set(this, "AcGiRenderSettingsTraits.BackFacesEnabled", value); }
+        }
+
+        public override bool ShadowsEnabled
+        {
+            get { return Gi.Get<bool>(this, "AcGiRenderSettingsTraits.ShadowsEnabled"); }
+            set { Gi.Set(this, "AcGiRenderSettingsTraits.ShadowsEnabled", value); }
+        }
+
+        public override bool DiagnosticBackgroundEnabled
+        {
+            get { return Gi.Get<bool>(this, "AcGiRenderSettingsTraits.DiagnosticBackgroundEnabled"); }
+            set { Gi.Set(this, "AcGiRenderSettingsTraits.DiagnosticBackgroundEnabled", value); }
+        }
+
+        public override double ModelScaleFactor
+        {
+            get { return Gi.Get<double>(this, "AcGiRenderSettingsTraits.ModelScaleFactor"); }
+            set { Gi.Set(this, "AcGiRenderSettingsTraits.ModelScaleFactor", value); }
         }
     }
 }

@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.SceneGraphManaged;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -10,6 +9,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     [Wrapper("AcGiSceneStyleTraits")]
     public abstract class SceneStyleTraits : NonEntityTraits
     {
+        protected internal SceneStyleTraits(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
         public abstract VSDisplayShadowType ShadowType { get; set; }
         public abstract bool AmbientShadingOn { get; set; }
         public abstract int ShadowSoftness { get; set; }

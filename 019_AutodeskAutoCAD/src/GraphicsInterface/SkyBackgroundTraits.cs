@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface {
     /// <summary>
@@ -26,6 +27,12 @@ namespace Autodesk.AutoCAD.GraphicsInterface {
     /// </summary>
     internal sealed class ImpSkyBackgroundTraits : SkyBackgroundTraits {
         public ImpSkyBackgroundTraits(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete) {
+        }
+
+        public override SkyParameters SkyParameters
+        {
+            get { return Gi.Get<SkyParameters>(this, "AcGiSkyBackgroundTraits.SkyParameters"); }
+            set { Gi.Set(this, "AcGiSkyBackgroundTraits.SkyParameters", value); }
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.DatabaseServices;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface {
     /// <summary>
@@ -27,6 +28,12 @@ namespace Autodesk.AutoCAD.GraphicsInterface {
 
     internal sealed class ImpSolidBackgroundTraits : SolidBackgroundTraits {
         public ImpSolidBackgroundTraits(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete) {
+        }
+
+        public override Autodesk.AutoCAD.Colors.EntityColor ColorSolid
+        {
+            get { return Gi.Get<Autodesk.AutoCAD.Colors.EntityColor>(this, "AcGiSolidBackgroundTraits.ColorSolid"); }
+            set { Gi.Set(this, "AcGiSolidBackgroundTraits.ColorSolid", value); }
         }
     }
 }

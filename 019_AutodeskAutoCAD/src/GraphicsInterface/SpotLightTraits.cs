@@ -4,6 +4,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.DatabaseServices;
+using NativeCore;
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
 	/// <summary>Defines spot light traits.</summary>
@@ -81,5 +82,74 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         /// The concrete wrapper for a native spot-light object.
         /// </summary>
         public ImpSpotLightTraits(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+
+        public override bool SetHotspotAndFalloff(double hotspot, double falloff)
+        {
+            return Gi.SetHotspotAndFalloff(this, hotspot, falloff);
+        }
+
+        public override Point3d Position
+        {
+            get { return Gi.Get<Point3d>(this, "AcGiSpotLightTraits.Position"); }
+            set { Gi.Set(this, "AcGiSpotLightTraits.Position", value); }
+        }
+
+        public override Point3d TargetLocation
+        {
+            get { return Gi.Get<Point3d>(this, "AcGiSpotLightTraits.TargetLocation"); }
+            set { Gi.Set(this, "AcGiSpotLightTraits.TargetLocation", value); }
+        }
+
+        public override double Hotspot
+        {
+            get { return Gi.Get<double>(this, "AcGiSpotLightTraits.Hotspot"); }
+        }
+
+        public override double Falloff
+        {
+            get { return Gi.Get<double>(this, "AcGiSpotLightTraits.Falloff"); }
+        }
+
+        public override LightAttenuation Attenuation
+        {
+            get { return Gi.Get<LightAttenuation>(this, "AcGiSpotLightTraits.Attenuation"); }
+            set { Gi.Set(this, "AcGiSpotLightTraits.Attenuation", value); }
+        }
+
+        public override double PhysicalIntensity
+        {
+            get { return Gi.Get<double>(this, "AcGiSpotLightTraits.PhysicalIntensity"); }
+            set { Gi.Set(this, "AcGiSpotLightTraits.PhysicalIntensity", value); }
+        }
+
+        public override ColorRGB LampColor
+        {
+            get { return Gi.Get<ColorRGB>(this, "AcGiSpotLightTraits.LampColor"); }
+            set { Gi.Set(this, "AcGiSpotLightTraits.LampColor", value); }
+        }
+
+        public override double Intensity
+        {
+            get { return Gi.Get<double>(this, "AcGiStandardLightTraits.Intensity"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.Intensity", value); }
+        }
+
+        public override Color LightColor
+        {
+            get { return Gi.Get<Color>(this, "AcGiStandardLightTraits.LightColor"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.LightColor", value); }
+        }
+
+        public override ShadowParameters Shadow
+        {
+            get { return Gi.Get<ShadowParameters>(this, "AcGiStandardLightTraits.Shadow"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.Shadow", value); }
+        }
+
+        public override bool On
+        {
+            get { return Gi.Get<bool>(this, "AcGiLightTraits.On"); }
+            set { Gi.Set(this, "AcGiLightTraits.On", value); }
+        }
     };
 }

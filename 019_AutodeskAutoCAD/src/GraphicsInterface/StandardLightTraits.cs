@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -53,5 +54,29 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         /// The sealed concrete wrapper used when the native object is exactly a standard light.
         /// </summary>
         public ImpStandardLightTraits(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+
+        public override double Intensity
+        {
+            get { return Gi.Get<double>(this, "AcGiStandardLightTraits.Intensity"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.Intensity", value); }
+        }
+
+        public override Color LightColor
+        {
+            get { return Gi.Get<Color>(this, "AcGiStandardLightTraits.LightColor"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.LightColor", value); }
+        }
+
+        public override ShadowParameters Shadow
+        {
+            get { return Gi.Get<ShadowParameters>(this, "AcGiStandardLightTraits.Shadow"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.Shadow", value); }
+        }
+
+        public override bool On
+        {
+            get { return Gi.Get<bool>(this, "AcGiLightTraits.On"); }
+            set { Gi.Set(this, "AcGiLightTraits.On", value); }
+        }
     };
 }

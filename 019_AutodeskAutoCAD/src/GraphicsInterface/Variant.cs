@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Internal;
@@ -107,7 +106,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 			{
 				// Color has only a setter, so a stored color cannot be read back through this
 				// wrapper.
-				AcGi.Interop.wvr(GetImpObj(), value.GetImpObj());
+				AcGi.Interop.wvr(GetImpObj(), value);
 			}
 		}
 		

@@ -3,6 +3,7 @@ using System.Windows;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;
+using NativeCore;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
@@ -69,5 +70,101 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         /// The concrete wrapper for a native web-light object.
         /// </summary>
         public ImpWebLightTraits(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+
+        public override string WebFile
+        {
+            get { return Gi.Get<string>(this, "AcGiWebLightTraits.WebFile"); }
+            set { Gi.Set(this, "AcGiWebLightTraits.WebFile", value); }
+        }
+
+        public override Vector3d WebRotation
+        {
+            get { return Gi.Get<Vector3d>(this, "AcGiWebLightTraits.WebRotation"); }
+            set { Gi.Set(this, "AcGiWebLightTraits.WebRotation", value); }
+        }
+
+        public override double WebFlux
+        {
+            get { return Gi.Get<double>(this, "AcGiWebLightTraits.WebFlux"); }
+            set { Gi.Set(this, "AcGiWebLightTraits.WebFlux", value); }
+        }
+
+        public override WebFileType WebFileType
+        {
+            get { return Gi.Get<WebFileType>(this, "AcGiWebLightTraits.WebFileType"); }
+            set { Gi.Set(this, "AcGiWebLightTraits.WebFileType", value); }
+        }
+
+        public override WebSymmetry WebSymmetry
+        {
+            get { return Gi.Get<WebSymmetry>(this, "AcGiWebLightTraits.WebSymmetry"); }
+            set { Gi.Set(this, "AcGiWebLightTraits.WebSymmetry", value); }
+        }
+
+        public override bool WebHorzAng90to270
+        {
+            get { return Gi.Get<bool>(this, "AcGiWebLightTraits.WebHorzAng90to270"); }
+            set { Gi.Set(this, "AcGiWebLightTraits.WebHorzAng90to270", value); }
+        }
+
+        public override Point3d Position
+        {
+            get { return Gi.Get<Point3d>(this, "AcGiPointLightTraits.Position"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.Position", value); }
+        }
+
+        public override LightAttenuation Attenuation
+        {
+            get { return Gi.Get<LightAttenuation>(this, "AcGiPointLightTraits.Attenuation"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.Attenuation", value); }
+        }
+
+        public override double PhysicalIntensity
+        {
+            get { return Gi.Get<double>(this, "AcGiPointLightTraits.PhysicalIntensity"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.PhysicalIntensity", value); }
+        }
+
+        public override ColorRGB LampColor
+        {
+            get { return Gi.Get<ColorRGB>(this, "AcGiPointLightTraits.LampColor"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.LampColor", value); }
+        }
+
+        public override Point3d TargetLocation
+        {
+            get { return Gi.Get<Point3d>(this, "AcGiPointLightTraits.TargetLocation"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.TargetLocation", value); }
+        }
+
+        public override bool HasTarget
+        {
+            get { return Gi.Get<bool>(this, "AcGiPointLightTraits.HasTarget"); }
+            set { Gi.Set(this, "AcGiPointLightTraits.HasTarget", value); }
+        }
+
+        public override double Intensity
+        {
+            get { return Gi.Get<double>(this, "AcGiStandardLightTraits.Intensity"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.Intensity", value); }
+        }
+
+        public override Color LightColor
+        {
+            get { return Gi.Get<Color>(this, "AcGiStandardLightTraits.LightColor"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.LightColor", value); }
+        }
+
+        public override ShadowParameters Shadow
+        {
+            get { return Gi.Get<ShadowParameters>(this, "AcGiStandardLightTraits.Shadow"); }
+            set { Gi.Set(this, "AcGiStandardLightTraits.Shadow", value); }
+        }
+
+        public override bool On
+        {
+            get { return Gi.Get<bool>(this, "AcGiLightTraits.On"); }
+            set { Gi.Set(this, "AcGiLightTraits.On", value); }
+        }
     };
 }

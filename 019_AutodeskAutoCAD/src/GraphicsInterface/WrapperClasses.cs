@@ -1,6 +1,5 @@
 using System;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
 namespace Autodesk.AutoCAD.GraphicsInterface
@@ -468,6 +467,40 @@ namespace Autodesk.AutoCAD.DatabaseServices
     protected internal Transaction(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete)
     {
     }
+    /// <summary>
+    /// Ends the transaction and keeps what it changed; an enclosing transaction can still undo it.
+    /// </summary>
+    public virtual unsafe void Commit()
+    {
+      int status = NativeMethods.TransactionEnd(GetImpObj(), true);
+      if (status != 0)
+        Autodesk.AutoCAD.Runtime.Interop.ThrowExceptionForErrorStatus(status);
+      GC.KeepAlive(this);
+    }
+    /// <summary>
+    /// Ends the transaction and undoes what it changed: objects opened for write get back their
+    /// state and objects it added leave the database.
+    /// </summary>
+    public virtual unsafe void Abort()
+    {
+      int status = NativeMethods.TransactionEnd(GetImpObj(), false);
+      if (status != 0)
+        Autodesk.AutoCAD.Runtime.Interop.ThrowExceptionForErrorStatus(status);
+      GC.KeepAlive(this);
+    }
+    /// <summary>Raises eNotTopTransaction unless this is the innermost open transaction.</summary>
+    protected internal unsafe void CheckTopTransaction()
+    {
+      if (!NativeMethods.TransactionIsTop(GetImpObj()))
+        Autodesk.AutoCAD.Runtime.Interop.ThrowExceptionForErrorStatus((int)Autodesk.AutoCAD.Runtime.ErrorStatus.NotTopTransaction);
+    }
+    /// <summary>A transaction disposed before Commit is aborted.</summary>
+    protected override unsafe void DeleteUnmanagedObject()
+    {
+      if (NativeMethods.TransactionIsActive(GetImpObj()))
+        NativeMethods.TransactionEnd(GetImpObj(), false);
+      base.DeleteUnmanagedObject();
+    }
 
     public virtual unsafe DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayer)
     {
@@ -539,6 +572,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
       return (AcMgOpenCloseTransaction*) (this.UnmanagedObject.ToPointer());
     }
+    public OpenCloseTransaction() : base(NativeMethods.OpenCloseTransactionNew(), true)
+    {
+    }
+    public override unsafe DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayer)
+    {
+      DBObject res = Autodesk.AutoCAD.DatabaseServices.TransactionManager.GetObjectInternal((AcTransaction*)GetImpObj(), id, mode, openErased);
+      GC.KeepAlive(this);
+      return res;
+    }
 
     /// <summary>
     /// Both shorter overloads forward to the four-argument GetObject, so all reads here take the
@@ -602,6 +644,57 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// <summary>
     /// Each call returns a new transaction, and nothing in this method records it in this manager.
     /// </summary>
+    /// <summary>Starts a transaction nested in the current one, which becomes the top transaction.</summary>
+    public virtual unsafe Autodesk.AutoCAD.DatabaseServices.Transaction StartTransaction()
+    {
+      var tr = (Autodesk.AutoCAD.DatabaseServices.Transaction)RXObject.Create(NativeMethods.TransactionManagerStart(GetImpObj()), true);
+      GC.KeepAlive(this);
+      return tr;
+    }
+    /// <summary>The innermost open transaction, or null.</summary>
+    public virtual unsafe Autodesk.AutoCAD.DatabaseServices.Transaction TopTransaction
+    {
+      get
+      {
+        IntPtr top = NativeMethods.TransactionManagerTop(GetImpObj());
+        GC.KeepAlive(this);
+        return top == IntPtr.Zero ? null : (Autodesk.AutoCAD.DatabaseServices.Transaction)RXObject.Create(top, false);
+      }
+    }
+    public virtual unsafe int NumberOfActiveTransactions
+    {
+      get
+      {
+        int count = NativeMethods.TransactionManagerCount(GetImpObj());
+        GC.KeepAlive(this);
+        return count;
+      }
+    }
+    /// <summary>
+    /// An object made by the caller joins the top transaction: Abort takes it out of the database
+    /// again. With add false it stays the caller's.
+    /// </summary>
+    public virtual unsafe void AddNewlyCreatedDBObject(DBObject obj, bool add)
+    {
+      int status = NativeMethods.TransactionManagerAddNewlyCreated(GetImpObj(), obj.GetImpObj(), add);
+      if (status != 0)
+        Autodesk.AutoCAD.Runtime.Interop.ThrowExceptionForErrorStatus(status);
+      obj.AutoDelete = !add;
+      GC.KeepAlive(this);
+    }
+    /// <summary>
+    /// Opens an object through the top transaction of a manager (or through an open-close
+    /// transaction): eNullObjectId, eWasErased (unless openErased) and eNoActiveTransactions
+    /// are raised.
+    /// </summary>
+    internal static unsafe DBObject GetObjectInternal(void* transactionOrManager, ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayer = false)
+    {
+      IntPtr obj;
+      int status = NativeMethods.TransactionGetObject(transactionOrManager, id.OldIdPtr, mode, openErased, out obj);
+      if (status != 0)
+        Autodesk.AutoCAD.Runtime.Interop.ThrowExceptionForErrorStatus(status);
+      return (DBObject)RXObject.Create(obj, false);
+    }
     public virtual Autodesk.AutoCAD.DatabaseServices.OpenCloseTransaction StartOpenCloseTransaction()
     {
       return new OpenCloseTransaction();

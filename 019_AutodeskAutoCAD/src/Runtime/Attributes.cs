@@ -24,6 +24,15 @@ namespace Autodesk.AutoCAD.Runtime
             m_unitType = unitType;
         }
 
+        /// <summary>
+        /// The form the database files use: inside DatabaseServices, UnitType names that
+        /// namespace's enum, whose members carry the same names.
+        /// </summary>
+        public UnitTypeAttribute(Autodesk.AutoCAD.DatabaseServices.UnitType unitType)
+        {
+            m_unitType = (UnitType)Enum.Parse(typeof(UnitType), unitType.ToString());
+        }
+
         public UnitType Unit
         {
             get { return m_unitType; }

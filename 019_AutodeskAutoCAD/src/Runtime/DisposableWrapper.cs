@@ -36,7 +36,7 @@ namespace Autodesk.AutoCAD.Runtime
         public bool AutoDelete
         {
             get { return m_autoDelete; }
-            protected set { m_autoDelete = value; }
+            protected internal set { m_autoDelete = value; }
         }
 
         public bool IsDisposed
@@ -51,6 +51,13 @@ namespace Autodesk.AutoCAD.Runtime
         protected virtual unsafe void DeleteUnmanagedObject()
         {
             NativeHeap.Delete(m_imp.ToPointer());
+        }
+
+        /// <summary>Lets go of the native object without deleting it.</summary>
+        protected internal void Detach()
+        {
+            m_imp = IntPtr.Zero;
+            GC.SuppressFinalize(this);
         }
 
         protected virtual void Dispose(bool disposing)

@@ -16,6 +16,18 @@ namespace Autodesk.AutoCAD.Runtime
         eObjectToBeDeleted = 3,
         FileSharingViolation = 4,
         MessageTranslationError = 5,
+        InvalidInput = 6,
+        WasErased = 7,
+        NullObjectId = 8,
+        NotInDatabase = 9,
+        AlreadyInDb = 10,
+        KeyNotFound = 11,
+        DuplicateRecordName = 12,
+        NoActiveTransactions = 13,
+        NotTopTransaction = 14,
+        InvalidExtents = 15,
+        FileNotFound = 16,
+        BadDwgHeader = 17,
     }
 
     /// <summary>The exception that carries a native status.</summary>

@@ -39,6 +39,10 @@ namespace Autodesk.AutoCAD.Runtime
         {
             if (unmanagedPointer == IntPtr.Zero)
                 return null;
+            // A native object made for a managed one (a drawable, the host's services) gives it back.
+            RXObject bound = NativeHeap.State(unmanagedPointer).Get<RXObject>("Managed");
+            if (bound != null)
+                return bound;
             Type type = RXClass.GetWrapperType(NativeHeap.State(unmanagedPointer).ClassName);
             if (type == null)
                 throw new Exception(ErrorStatus.NotImplementedYet);
@@ -55,7 +59,12 @@ namespace Autodesk.AutoCAD.Runtime
                     foreach (Type type in typeof(RXObject).Assembly.GetTypes())
                     {
                         var wrapper = type.GetCustomAttribute<WrapperAttribute>(false);
-                        if (wrapper != null && !type.IsAbstract && typeof(RXObject).IsAssignableFrom(type))
+                        if (wrapper == null || type.IsAbstract || !typeof(RXObject).IsAssignableFrom(type))
+                            continue;
+                        // Where a class and a class derived from it name one native class, the
+                        // base wraps it.
+                        Type known;
+                        if (!map.TryGetValue(wrapper.WrappedClass, out known) || known.IsSubclassOf(type))
                             map[wrapper.WrappedClass] = type;
                     }
                     s_wrappers = map;
