@@ -1,0 +1,28 @@
+using System.Xml;
+
+
+namespace Autodesk.Gis.ObjectModels.LayerDefinition
+{
+	/// <summary>
+	/// Base of the point symbolizations (PointSymbolization2D); it holds no elements of its own.
+	/// </summary>
+	public abstract class PointSymbolization
+		: LayerDefinitionObject
+	{
+		public PointSymbolization()
+		{
+		}
+
+		public PointSymbolization(System.Xml.XmlNode node)
+			: base(node)
+		{
+		}
+
+		/// <summary>
+		/// Writes nothing; subclasses add their own elements.
+		/// </summary>
+		public override void AddToDom(System.Xml.XmlDocument doc, System.Xml.XmlElement node) 
+		{
+		}
+	}
+}
