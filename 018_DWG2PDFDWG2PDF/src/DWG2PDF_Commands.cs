@@ -10,12 +10,12 @@ using System.IO;
 using System.Linq;
 using Autodesk.AutoCAD.Interop;
 using Autodesk.AutoCAD.Interop.Common;
-using GisSharpBlog.NetTopologySuite.Geometries;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 using Exception = System.Exception;
+using OpenMode = Autodesk.AutoCAD.DatabaseServices.OpenMode;
 
 namespace DWG2PDF.DWG2PDF
 {
@@ -23,15 +23,15 @@ namespace DWG2PDF.DWG2PDF
     {
         private AcadPlotConfiguration oplot;
         private int MediaIndex;
-        private List<IEnvelope> topLevelExtents; //存储图形页
-        private string foxitPdfFolder;
-        private Form1 frm;
+        internal List<Envelope> topLevelExtents; //存储图形页
+        internal string foxitPdfFolder;
+        internal Form1 frm;
         private Dictionary<string, string> LocalMediaNames; //自定义图框名
         private int RightNumber;
 
         public DWG2PDF_Commands()
         {
-            topLevelExtents = new List<IEnvelope>();
+            topLevelExtents = new List<Envelope>();
             LocalMediaNames = new Dictionary<string, string>();
             RightNumber = -1;
         }
@@ -118,7 +118,7 @@ namespace DWG2PDF.DWG2PDF
         /// <summary>
         /// 执行转换
         /// </summary>
-        private void ExecuteConvert()
+        internal void ExecuteConvert()
         {
             try
             {
@@ -263,7 +263,7 @@ namespace DWG2PDF.DWG2PDF
                     }
 
                     int FileNumber = 1;
-                    foreach (GeoAPI.Geometries.IEnvelope rect in topLevelExtents)
+                    foreach (Envelope rect in topLevelExtents)
                     {
                         string TuFu = "";
                         bool done;
@@ -357,7 +357,7 @@ namespace DWG2PDF.DWG2PDF
         /// 初始化对话框
         /// </summary>
         /// <returns></returns>
-        private bool InitForm()
+        internal bool InitForm()
         {
             bool done = true;
             try
@@ -501,7 +501,7 @@ namespace DWG2PDF.DWG2PDF
         /// Pads the number to three digits: 1 gives "-001", 12 gives "-012", 123 gives "-123". It
         /// then moves the counter on for the next sheet.
         /// </summary>
-        private string GetDesFileName(string FileName, IEnvelope rect, ref int FileNumber)
+        internal string GetDesFileName(string FileName, Envelope rect, ref int FileNumber)
         {
             if (FileNumber < 10)
             {
@@ -523,7 +523,7 @@ namespace DWG2PDF.DWG2PDF
         /// 图纸分割
         /// </summary>
         /// <param name="doc"></param>
-        private bool SeparateDrawing(Document doc)
+        internal bool SeparateDrawing(Document doc)
         {
             try
             {
@@ -545,7 +545,7 @@ namespace DWG2PDF.DWG2PDF
 
                 // Zero-width or zero-height boxes are dropped first. Then any box that lies inside
                 // another box is removed, so only the outermost frames stay as sheets.
-                List<IEnvelope> topExtents = topLevelExtents.Where(x => x.MinX != x.MaxX & x.MinY != x.MaxY).ToList();
+                List<Envelope> topExtents = topLevelExtents.Where(x => x.MinX != x.MaxX & x.MinY != x.MaxY).ToList();
                 topLevelExtents.Clear();
                 for (int i = 0; i <= topExtents.Count - 1; i++)
                 {
@@ -595,7 +595,7 @@ namespace DWG2PDF.DWG2PDF
         /// </summary>
         /// <param name="ent"></param>
         /// <returns></returns>
-        private bool AddBoxInList(Entity ent)
+        internal bool AddBoxInList(Entity ent)
         {
             if (ent != null)
             {
@@ -605,12 +605,12 @@ namespace DWG2PDF.DWG2PDF
                 // nothing.
                 if (curEx3d.MinPoint.Equals(curEx3d.MaxPoint)) return false;
 
-                IEnvelope curEnvelope = ToEnvelope(curEx3d);
-                IEnvelope CombineEnvelope = curEnvelope;
-                List<IEnvelope> RemoveExtentsList = new List<IEnvelope>();
-                foreach (IEnvelope existsEx3d in topLevelExtents)
+                Envelope curEnvelope = ToEnvelope(curEx3d);
+                Envelope CombineEnvelope = curEnvelope;
+                List<Envelope> RemoveExtentsList = new List<Envelope>();
+                foreach (Envelope existsEx3d in topLevelExtents)
                 {
-                    IEnvelope Intersection = existsEx3d.Intersection(curEnvelope);
+                    Envelope Intersection = existsEx3d.Intersection(curEnvelope);
                     // C# binds | tighter than &&, so this reads as (degenerate intersection |
                     // overlap area) && not a block reference. A non-block entity that overlaps or
                     // touches an existing box is merged with it. A block reference never merges
@@ -622,9 +622,9 @@ namespace DWG2PDF.DWG2PDF
                         continue;
                     }
                 }
-                foreach (IEnvelope item in RemoveExtentsList)
+                foreach (Envelope item in RemoveExtentsList)
                 {
-                    CombineEnvelope = CombineEnvelope.Union(item);
+                    CombineEnvelope = CombineEnvelope.ExpandedBy(item);
                     topLevelExtents.Remove(item);
                 }
                 topLevelExtents.Add(CombineEnvelope);
@@ -684,7 +684,7 @@ namespace DWG2PDF.DWG2PDF
                         {
                             // The first member with non-zero size seeds the union. Members whose
                             // box equals the seed are skipped.
-                            IEnvelope FirstExtent = null;
+                            Envelope FirstExtent = null;
                             foreach (Entity item in coll)
                             {
                                 Extents3d ext = GetExent3d(item, false);
@@ -704,9 +704,9 @@ namespace DWG2PDF.DWG2PDF
                                 {
                                     Extents3d extents3d = GetExent3d(item, false);
                                     if (extents3d.MinPoint.Equals(extents3d.MaxPoint)) continue;
-                                    IEnvelope envelope2 = ToEnvelope(extents3d);
+                                    Envelope envelope2 = ToEnvelope(extents3d);
                                     if (FirstExtent.Equals(envelope2)) continue;
-                                    FirstExtent = FirstExtent.Union(envelope2);
+                                    FirstExtent = FirstExtent.ExpandedBy(envelope2);
                                 }
                                 Point3d ext1 = new Point3d(FirstExtent.MinX, FirstExtent.MinY, 0);
                                 Point3d ext2 = new Point3d(FirstExtent.MaxX, FirstExtent.MaxY, 0);
@@ -738,7 +738,7 @@ namespace DWG2PDF.DWG2PDF
         /// <param name="ThisDrawing"></param>
         /// <param name="rect"></param>
         /// <returns></returns>
-        private bool ConvertPDF(AcadDocument ThisDrawing, IEnvelope rect, ref string TuFu)
+        private bool ConvertPDF(AcadDocument ThisDrawing, Envelope rect, ref string TuFu)
         {
             try
             {
@@ -821,7 +821,7 @@ namespace DWG2PDF.DWG2PDF
         /// </summary>
         /// <param name="rect"></param>
         /// <returns></returns>
-        private string GetTuFu(IEnvelope rect)
+        internal string GetTuFu(Envelope rect)
         {
             string TuFu = "";
             try
@@ -856,7 +856,7 @@ namespace DWG2PDF.DWG2PDF
             return TuFu;
         }
 
-        private int IsStandTuFu(int sl, int ll)
+        internal int IsStandTuFu(int sl, int ll)
         {
             //根据短边和长边判定标准图幅A4~A0，否则返回-1
             if (Math.Abs(sl - 210) < 0.1 & Math.Abs(ll - 297) < 0.1 | (sl.ToString()).Contains("210") & (ll.ToString()).Contains("297"))
@@ -882,15 +882,15 @@ namespace DWG2PDF.DWG2PDF
             return -1;
         }
 
-        private string GetApproachTuFu(double v)
+        internal string GetApproachTuFu(double v)
         {
             string umedia;
             string iniFile = System.Reflection.Assembly.GetExecutingAssembly().Location;//插件所在文件夹
             iniFile = System.IO.Path.GetDirectoryName(iniFile);//去掉尾部的DLL文件名
-            if (iniFile.Substring(iniFile.Length - 1, 1) == "\\") iniFile = iniFile.Substring(0, iniFile.Length - 1);
+            if (iniFile.Substring(iniFile.Length - 1, 1) == System.IO.Path.DirectorySeparatorChar.ToString()) iniFile = iniFile.Substring(0, iniFile.Length - 1);
             // The ini file lives one folder above the plug-in's own folder. When it is missing the
             // result is "", and ConvertPDF then uses A4 on the "dwg2pdf" media.
-            iniFile = iniFile.Substring(0, iniFile.LastIndexOf("\\")) + "\\DWG2PDF.ini";
+            iniFile = iniFile.Substring(0, iniFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar)) + System.IO.Path.DirectorySeparatorChar + "DWG2PDF.ini";
             if (!File.Exists(iniFile)) return "";
             string sRetvalue = "A4";
             StreamReader oRead = new StreamReader(iniFile);
@@ -992,9 +992,9 @@ namespace DWG2PDF.DWG2PDF
         /// </summary>
         /// <param name="ext1"></param>
         /// <returns></returns>
-        private GisSharpBlog.NetTopologySuite.Geometries.Envelope ToEnvelope(Extents3d ext1)
+        private Envelope ToEnvelope(Extents3d ext1)
         {
-            return new GisSharpBlog.NetTopologySuite.Geometries.Envelope(ToCoordinate(ext1.MinPoint), ToCoordinate(ext1.MaxPoint));
+            return new Envelope(ToCoordinate(ext1.MinPoint), ToCoordinate(ext1.MaxPoint));
         }
         #endregion
 
@@ -1006,7 +1006,7 @@ namespace DWG2PDF.DWG2PDF
         /// <param name="env1"></param>
         /// <param name="env2"></param>
         /// <returns></returns>
-        private bool AnyLikeMapBorder(IEnvelope env1, IEnvelope env2)
+        private bool AnyLikeMapBorder(Envelope env1, Envelope env2)
         {
             // Counts as a possible map border when either box has an area over 10.
             return (env1.Area > 10 || env2.Area > 10);
@@ -1015,7 +1015,7 @@ namespace DWG2PDF.DWG2PDF
         /// <summary>
         /// True unless one box contains the other's centre.
         /// </summary>
-        private bool OuterTouches(IEnvelope env1, IEnvelope env2)
+        private bool OuterTouches(Envelope env1, Envelope env2)
         {
             if (env1.Contains(env2.Centre) || env2.Contains(env1.Centre))
             {

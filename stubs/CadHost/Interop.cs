@@ -238,7 +238,7 @@ namespace CadHost
         public bool PlotToDevice(object plotConfiguration)
         {
             ComPlotConfiguration plot = m_layout;
-            if (!Settings.List("PlotDevices", "Adobe PDF").Contains(plot.ConfigName) || !Settings.List("PlotMedia", "A0;A1;A2;A3;A4").Contains(plot.CanonicalMediaName))
+            if (!Settings.List("PlotDevices", "Adobe PDF").Contains(plot.ConfigName) || !Settings.List("PlotMedia", "A0;A1;A2;A3;A4;DWG2PDF").Contains(plot.CanonicalMediaName))
                 return false;
             Directory.CreateDirectory(Settings.PdfFolder);
             string file = System.IO.Path.Combine(Settings.PdfFolder, System.IO.Path.GetFileNameWithoutExtension(m_document.Name) + ".pdf");
@@ -318,7 +318,7 @@ namespace CadHost
 
         public object GetPlotDeviceNames() => Settings.List("PlotDevices", "Adobe PDF");
         public object GetPlotStyleTableNames() => Settings.List("PlotStyleTables", "monochrome.ctb;grayscale.ctb;monochrome.stb");
-        public object GetCanonicalMediaNames() => Settings.List("PlotMedia", "A0;A1;A2;A3;A4");
+        public object GetCanonicalMediaNames() => Settings.List("PlotMedia", "A0;A1;A2;A3;A4;DWG2PDF");
 
         // The printer's paper sizes are named the same in every language.
         public string GetLocaleMediaName(string name) => name;
