@@ -113,9 +113,40 @@ namespace Autodesk.AutoCAD.WelcomeScreen
 
         private void LoadStartupOptionFromRegistry()
         {
+            // Nothing read (no key, or a value that is not a DWORD) leaves the checkbox unset.
+            bool? showAtStartup = StartupOption.Load();
+            if (showAtStartup.HasValue)
+            {
+                chkShowAtStartup.IsChecked = showAtStartup.Value;
+            }
+        }
+        private void SaveStartupOptionToRegistry(bool bShowAtStartup)
+        {
+            StartupOption.Save(bShowAtStartup);
+        }
+
+        public bool IsLT
+        {
+            get
+            {
+                // Distinguishes the LT product by the host program name to pick the banner image.
+                return Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.Current.Program.Equals("acadlt");
+            }
+        }
+    }
+
+    /// <summary>
+    /// The "show at startup" choice of the window's checkbox, kept as the LaunchNFW value under
+    /// the product's registry key of the current user.
+    /// </summary>
+    internal static class StartupOption
+    {
+        /// <summary>The stored choice; null when it can't be read, which leaves the checkbox unset.</summary>
+        internal static bool? Load()
+        {
             string pdKey = HostApplicationServices.Current.UserRegistryProductRootKey;
 
-            Autodesk.AutoCAD.Runtime.RegistryKey loadKey = Autodesk.AutoCAD.Runtime.Registry.CurrentUser.OpenSubKey(pdKey, false);
+            Microsoft.Win32.RegistryKey loadKey = Autodesk.AutoCAD.Runtime.Registry.CurrentUser.OpenSubKey(pdKey, false);
             // A null key from OpenSubKey makes GetValue throw; the catch swallows it and the
             // checkbox keeps its XAML default.
             try
@@ -125,11 +156,11 @@ namespace Autodesk.AutoCAD.WelcomeScreen
                 int showAtStartup = (int)loadKey.GetValue("LaunchNFW", -1);
                 // Only the value 3 turns startup display off; any other stored number, including
                 // -1, shows the window.
-                chkShowAtStartup.IsChecked = showAtStartup != 3 ? true : false;
+                return showAtStartup != 3 ? true : false;
             }
             catch (System.Exception)
             {
-
+                return null;
             }
             finally
             {
@@ -139,16 +170,14 @@ namespace Autodesk.AutoCAD.WelcomeScreen
                     loadKey = null;
                 }
             }
-
-
         }
-        private void SaveStartupOptionToRegistry(bool bShowAtStartup)
+        internal static void Save(bool bShowAtStartup)
         {
             //Save the startup value into registry
             string pdKey = HostApplicationServices.Current.UserRegistryProductRootKey;
             // Opened writable; if the key is missing the SetValue throws and the choice is
             // silently lost.
-            Autodesk.AutoCAD.Runtime.RegistryKey saveKey = Autodesk.AutoCAD.Runtime.Registry.CurrentUser.OpenSubKey(pdKey, true);
+            Microsoft.Win32.RegistryKey saveKey = Autodesk.AutoCAD.Runtime.Registry.CurrentUser.OpenSubKey(pdKey, true);
             try
             {
                 // Written as 1 or 3 so the load side, which treats only 3 as "off", reads it back
@@ -167,15 +196,6 @@ namespace Autodesk.AutoCAD.WelcomeScreen
                     saveKey.Close();
                     saveKey = null;
                 }
-            }
-        }
-
-        public bool IsLT
-        {
-            get
-            {
-                // Distinguishes the LT product by the host program name to pick the banner image.
-                return Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.Current.Program.Equals("acadlt");
             }
         }
     }

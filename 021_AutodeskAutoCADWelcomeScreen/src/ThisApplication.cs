@@ -4,7 +4,6 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Acrx=Autodesk.AutoCAD.Runtime;
 using Ap=Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.Windows;
 
 namespace Autodesk.AutoCAD.WelcomeScreen
 {

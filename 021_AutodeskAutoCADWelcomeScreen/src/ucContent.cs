@@ -88,36 +88,10 @@ namespace Autodesk.AutoCAD.WelcomeScreen
                 links[i].Content = data.WindowProperties.LinkText[i];
 
                 string uri = data.WindowProperties.LinkUrl[i];
-                // Relative strings also pass this check, so a plain file name is stored as-is and
-                // never reaches the path branch below.
-                if (Uri.IsWellFormedUriString(uri, UriKind.RelativeOrAbsolute))
+                string target = ItemReader.GetLinkTarget(uri);
+                if (target != null)
                 {
-                    links[i].Tag = data.WindowProperties.LinkUrl[i]; //valid uri
-                }
-                else    //Might be a path
-                {
-                    // A rooted path that is not a well formed uri gets no Tag, so its label does
-                    // nothing when clicked.
-                    if (!Path.IsPathRooted(uri))
-                    {
-                        try
-                        {
-                            string test = FilePathsHelper.GetFullPath(uri);
-                            if (test != null)
-                            {
-                                if (File.Exists(test))
-                                {
-                                    // A relative path is kept only if the file exists under the
-                                    // data folder; otherwise the label shows text and a tooltip
-                                    // but has no target.
-                                    links[i].Tag = test; //This must be a file to execute, i.e. htm, pdf, whatever..
-                                }
-                            }
-                        }
-                        catch
-                        {}
-                    }
-
+                    links[i].Tag = target;
                 }
                 links[i].ToolTip = data.WindowProperties.LinkToolTip[i];
             }
@@ -141,7 +115,47 @@ namespace Autodesk.AutoCAD.WelcomeScreen
             }
         }
 
-        string GetTitle(XmlDocument doc)
+        string GetTitle(XmlDocument doc) { return ItemReader.GetTitle(doc); }
+        string GetIcon(XmlDocument doc) { return ItemReader.GetIcon(doc); }
+        string GetDescImage(XmlDocument doc) { return ItemReader.GetDescImage(doc); }
+        public static string GetVidName(XmlDocument doc) { return ItemReader.GetVidName(doc); }
+        int GetHeight(XmlDocument doc) { return ItemReader.GetHeight(doc); }
+        int GetWidth(XmlDocument doc) { return ItemReader.GetWidth(doc); }
+        string GetDescription(XmlDocument doc) { return ItemReader.GetDescription(doc); }
+
+        private void HandleRequestNavigate(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ProcessStartInfo browserProcess = new ProcessStartInfo((sender as Hyperlink).NavigateUri.ToString());
+                Process.Start(browserProcess);
+            }
+            catch { }
+            finally { e.Handled = true;}
+        }
+
+        private void LinkClick(Object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                // Tag holds a url or a full file path; the shell opens it with its default
+                // handler, and any failure, including a null Tag, is ignored.
+                ProcessStartInfo browserProcess = new ProcessStartInfo((sender as Label).Tag.ToString());
+                Process.Start(browserProcess);
+            }
+            catch { }
+            finally { e.Handled = true; }
+        }
+    }
+
+
+    /// <summary>
+    /// What the window shows of the data file: the parts of one item (its list entry, description
+    /// and video) and the targets of the links.
+    /// </summary>
+    static class ItemReader
+    {
+        public static string GetTitle(XmlDocument doc)
         {
 
             // With PreserveWhitespace set, FirstChild is the item element only because OuterXml
@@ -149,12 +163,12 @@ namespace Autodesk.AutoCAD.WelcomeScreen
             try { return doc.FirstChild.Attributes["title"].Value; }
             catch { return null; }
         }
-        string GetIcon(XmlDocument doc)
+        public static string GetIcon(XmlDocument doc)
         {
             try { return FilePathsHelper.GetFullPath(doc.FirstChild.Attributes["icon"].Value); }
             catch { return null; }
         }
-        string GetDescImage(XmlDocument doc)
+        public static string GetDescImage(XmlDocument doc)
         {
             try { return FilePathsHelper.GetFullPath(doc.FirstChild.Attributes["descImage"].Value); }
             catch { return null; }
@@ -182,7 +196,7 @@ namespace Autodesk.AutoCAD.WelcomeScreen
             catch { return defaultPath; }
         }
 
-        int GetHeight(XmlDocument doc)
+        public static int GetHeight(XmlDocument doc)
         {
 
             // A missing or non-numeric height falls back to 10; width below does the same.
@@ -190,14 +204,14 @@ namespace Autodesk.AutoCAD.WelcomeScreen
             catch { return 10; }
         }
 
-        int GetWidth(XmlDocument doc)
+        public static int GetWidth(XmlDocument doc)
         {
 
             try { return int.Parse(doc.FirstChild.Attributes["width"].Value); }
             catch { return 10; }
         }
 
-        string GetDescription(XmlDocument doc)
+        public static string GetDescription(XmlDocument doc)
         {
 
             // Whitespace is kept on load, so the trim removes the indentation around the item's
@@ -206,31 +220,43 @@ namespace Autodesk.AutoCAD.WelcomeScreen
             catch { return null; }
         }
 
-        private void HandleRequestNavigate(object sender, RoutedEventArgs e)
+        /// <summary>What a link label opens (its Tag): the url, or a file of the data folder; null for nothing.</summary>
+        public static string GetLinkTarget(string uri)
         {
-            try
+            // Relative strings also pass this check, so a plain file name is stored as-is and
+            // never reaches the path branch below.
+            if (Uri.IsWellFormedUriString(uri, UriKind.RelativeOrAbsolute))
             {
-                ProcessStartInfo browserProcess = new ProcessStartInfo((sender as Hyperlink).NavigateUri.ToString());
-                Process.Start(browserProcess);
+                return uri; //valid uri
             }
-            catch { }
-            finally { e.Handled = true;}
-        }
+            else    //Might be a path
+            {
+                // A rooted path that is not a well formed uri gets no Tag, so its label does
+                // nothing when clicked.
+                if (!Path.IsPathRooted(uri))
+                {
+                    try
+                    {
+                        string test = FilePathsHelper.GetFullPath(uri);
+                        if (test != null)
+                        {
+                            if (File.Exists(test))
+                            {
+                                // A relative path is kept only if the file exists under the
+                                // data folder; otherwise the label shows text and a tooltip
+                                // but has no target.
+                                return test; //This must be a file to execute, i.e. htm, pdf, whatever..
+                            }
+                        }
+                    }
+                    catch
+                    {}
+                }
 
-        private void LinkClick(Object sender, MouseButtonEventArgs e)
-        {
-            try
-            {
-                // Tag holds a url or a full file path; the shell opens it with its default
-                // handler, and any failure, including a null Tag, is ignored.
-                ProcessStartInfo browserProcess = new ProcessStartInfo((sender as Label).Tag.ToString());
-                Process.Start(browserProcess);
             }
-            catch { }
-            finally { e.Handled = true; }
+            return null;
         }
     }
-
 
     /// <summary>
     /// Loads the welcome screen data file and creates one xmlDoc object

@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Xunit;
+
+namespace Tests.Plugins
+{
+    /// <summary>
+    /// Tests that use the host stand-in's process-wide state (its services, documents and command
+    /// queue): they run alone, not beside other tests.
+    /// </summary>
+    [CollectionDefinition(Name, DisableParallelization = true)]
+    public class HostState
+    {
+        public const string Name = "Host state";
+
+        /// <summary>Opens a new empty drawing as the host's active document.</summary>
+        public static Document OpenDrawing()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "plugin-" + Guid.NewGuid().ToString("N") + ".dwg");
+            using (var db = new Database(true, true))
+                db.SaveAs(path);
+            return Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.Open(path, false);
+        }
+
+        /// <summary>Takes what is queued on the host's command line (what SendStringToExecute queued).</summary>
+        public static List<string> TakeQueued()
+        {
+            var queue = (Queue<string>)typeof(Document).Assembly.GetType("CadHost.CommandLine")
+                .GetField("s_queue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            var words = new List<string>(queue);
+            queue.Clear();
+            return words;
+        }
+    }
+
+    /// <summary>The host's services with a product registry key of the test's own.</summary>
+    sealed class TestHostServices : HostApplicationServices
+    {
+        public TestHostServices(string productKey)
+        {
+            ProductKey = productKey;
+        }
+
+        public string ProductKey { get; }
+
+        public override string UserRegistryProductRootKey => ProductKey;
+
+        public override string Program => "cadhost";
+
+        public override string FindFile(string fileName, Database database, FindFileHint hint) => fileName;
+    }
+}
