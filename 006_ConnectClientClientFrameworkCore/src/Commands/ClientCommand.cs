@@ -162,7 +162,7 @@ namespace Connect.Client.ClientFramework.Core.Commands
 						}
 						catch (Exception exc)
 						{
-							throw new ClientFrameworkException(exc, Resources.Resources.PhysicalizeEntityFailed);
+							throw new ClientFrameworkException(exc, Resources.PhysicalizeEntityFailed);
 						}
 					}
 

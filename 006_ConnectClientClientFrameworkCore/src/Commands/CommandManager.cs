@@ -10,7 +10,6 @@ using Connect.Client.HostFramework.Currency.Interfaces;
 using Connect.Client.ClientFramework.Currency.Exceptions;
 using Connect.Client.ClientFramework.Core.Resources;
 using System.Collections.Specialized;
-using Connect.Client.ClientFramework.Currency.Entites;
 using System.IO;
 using Connect.Client.ClientFramework.Currency.Entities;
 

@@ -10,7 +10,7 @@ namespace Connect.Client.ClientFramework.Core.Utilities
     public class ConfigUtil
     {
         static string m_configFile = string.Empty;
-        static Configuration m_config = null;
+        static System.Configuration.Configuration m_config = null;
         public static void SetConfigurationFile(string configFile)
         {
             // Cleared first so that a failed open leaves no stale configuration and GetSection
@@ -34,7 +34,7 @@ namespace Connect.Client.ClientFramework.Core.Utilities
         }
 
         public static string GetConfigurationFile { get { return m_configFile; } }
-        public static Configuration GetConfiguration { get { return m_config; } }
+        public static System.Configuration.Configuration GetConfiguration { get { return m_config; } }
 
 
         public static object GetSection(string sectionName)

@@ -1,0 +1,53 @@
+namespace Connect.Client.ClientFramework.Core.Configuration
+{
+    using System.Configuration;
+
+    /// <summary>
+    /// The Property elements of a Service element, in the order of the file, keyed by their Name.
+    /// </summary>
+    public sealed class RuntimeServicePropertyCollection : ConfigurationElementCollection
+    {
+        public override ConfigurationElementCollectionType CollectionType
+        {
+            get { return ConfigurationElementCollectionType.BasicMap; }
+        }
+
+        protected override string ElementName
+        {
+            get { return "Property"; }
+        }
+
+        public RuntimeServicePropertyElement this[int index]
+        {
+            get { return (RuntimeServicePropertyElement)BaseGet(index); }
+        }
+
+        protected override ConfigurationElement CreateNewElement()
+        {
+            return new RuntimeServicePropertyElement();
+        }
+
+        protected override object GetElementKey(ConfigurationElement element)
+        {
+            return ((RuntimeServicePropertyElement)element).Name;
+        }
+    }
+
+    /// <summary>
+    /// A name/value pair handed to a service when it is made: &lt;Property Name="..." Value="..." /&gt;.
+    /// </summary>
+    public sealed class RuntimeServicePropertyElement : ConfigurationElement
+    {
+        [ConfigurationProperty("Name", IsKey = true, IsRequired = true)]
+        public string Name
+        {
+            get { return (string)this["Name"]; }
+        }
+
+        [ConfigurationProperty("Value", DefaultValue = "")]
+        public string Value
+        {
+            get { return (string)this["Value"]; }
+        }
+    }
+}
