@@ -744,13 +744,13 @@ namespace Connect.Client.Service
                     FileExtension = "DWG",
                     FriendlyName = "AutoCAD Drawing",
                     Enabled = true,
-                    DeepIndexStatus = Connect.Service.Contracts.Currency.FileTypeExtractionSettings.IndexingCapabilityStatus.NotSupported,
-                    FullContentsStatus = Connect.Service.Contracts.Currency.FileTypeExtractionSettings.IndexingCapabilityStatus.NotSupported,
+                    DeepIndexStatus = Connect.Service.Contracts.Currency.FileTypeExtractionSettings.IndexingCapabilityStatus.Unsupported,
+                    FullContentsStatus = Connect.Service.Contracts.Currency.FileTypeExtractionSettings.IndexingCapabilityStatus.Unsupported,
                     ExtractorSignature = new Connect.Service.Contracts.Currency.ExtractorSignature()
                     {
                         Name = "AutoCAD",
                         FriendlyName = Resource.ContentServiceAutoCADExtractor,
-                        Version = new Version(0,9,0)
+                        Version = new System.Version(0,9,0)
                     },
                     ExtractorRegistration = new Connect.Service.Contracts.Currency.ExtractorRegistration()
                     {
@@ -764,13 +764,13 @@ namespace Connect.Client.Service
                     FileExtension = "DWT",
                     FriendlyName = "AutoCAD Drawing Template",
                     Enabled = true,
-                    DeepIndexStatus = Connect.Service.Contracts.Currency.FileTypeExtractionSettings.IndexingCapabilityStatus.NotSupported,
-                    FullContentsStatus = Connect.Service.Contracts.Currency.FileTypeExtractionSettings.IndexingCapabilityStatus.NotSupported,
+                    DeepIndexStatus = Connect.Service.Contracts.Currency.FileTypeExtractionSettings.IndexingCapabilityStatus.Unsupported,
+                    FullContentsStatus = Connect.Service.Contracts.Currency.FileTypeExtractionSettings.IndexingCapabilityStatus.Unsupported,
                     ExtractorSignature = new Connect.Service.Contracts.Currency.ExtractorSignature()
                     {
                         Name = "AutoCAD",
                         FriendlyName = Resource.ContentServiceAutoCADExtractor,
-                        Version = new Version(0,9,0)
+                        Version = new System.Version(0,9,0)
                     },
                     ExtractorRegistration = new Connect.Service.Contracts.Currency.ExtractorRegistration()
                     {
