@@ -176,7 +176,8 @@ namespace Connect.FileStore
             // process.
             if (string.IsNullOrEmpty(m_imagelocation))
             {
-                m_imagelocation = FileStoreConfig.Instance.ImageStore.Location;
+                // Made absolute: StoreImage's Uri of a relative path fails after the folder is made.
+                m_imagelocation = Path.GetFullPath(FileStoreConfig.Instance.ImageStore.Location);
             }
             return m_imagelocation;
         }

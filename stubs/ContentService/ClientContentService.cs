@@ -22,7 +22,10 @@ namespace ContentService
         public const string LocaleHeaderNamespace = "ContentExplorer";
 
         /// <summary>The file types the server indexes.</summary>
-        public static readonly string[] FileExtensions = { "dwg", "dwt" };
+        private string[] FileExtensions
+        {
+            get { return m_server.Index.FileExtensions; }
+        }
 
         /// <summary>The properties a basic (name) search looks at.</summary>
         public static readonly string[] BasicSearchProperties = { Properties.SysProp_Name_PropertyID };
@@ -181,7 +184,7 @@ namespace ContentService
 
         public void SetManagedLocation(string path, string description, string mappeddrive)
         {
-            Call("SetManagedLocation", () => Store.SetLocation(path, description, mappeddrive));
+            Call("SetManagedLocation", () => { Store.SetLocation(path, description, mappeddrive); m_server.Reindex(); });
         }
 
         public void UpdateManagedLocation(string path, string networkpath, string description, string mappeddrive)
@@ -191,7 +194,7 @@ namespace ContentService
 
         public void DeleteManagedLocation(string path)
         {
-            Call("DeleteManagedLocation", () => Store.DeleteLocation(path));
+            Call("DeleteManagedLocation", () => { Store.DeleteLocation(path); m_server.Reindex(); });
         }
 
         #endregion

@@ -6,7 +6,10 @@
 // Program runs it as a console program; tests can run it inside their own process.
 using System;
 using System.IO;
+using System.Linq;
 using System.ServiceModel;
+using Connect.Extraction;
+using Connect.FileStore;
 using Connect.Service.Contracts.Information;
 using Connect.Service.Contracts.R2013;
 
@@ -27,20 +30,34 @@ namespace ContentService
         {
             Port = port;
             Store = new ContentStore(dataFolder);
+            Extraction = ExtractionManagerFactory.GetExtractionManager();
+            Index = new ContentIndex(Extraction);
             BaseAddress = new Uri(string.Format("http://127.0.0.1:{0}/", port));
         }
 
         public int Port { get; private set; }
         public Uri BaseAddress { get; private set; }
         public ContentStore Store { get; private set; }
+        /// <summary>Part 014's extraction manager, from the Connect/Extraction configuration section.</summary>
+        public IExtractionManager Extraction { get; private set; }
+        public ContentIndex Index { get; private set; }
+
+        /// <summary>How many entities a page of search results holds.</summary>
+        public int PageSize { get; set; } = 100;
 
         /// <summary>The log file that GetConfiguration reports; the program sets it.</summary>
         public string LogFilePath { get; set; }
 
-        /// <summary>The folder of the image store (thumbnails), under the data folder.</summary>
+        /// <summary>The folder of part 016's image store (thumbnails), from the Connect/FileStore configuration section.</summary>
         public string ImageStoreLocation
         {
-            get { return Path.Combine(Store.DataFolder, "images"); }
+            get { return ImageStore.GetClientVisableImageStorePath(); }
+        }
+
+        /// <summary>Indexes the managed locations again.</summary>
+        public void Reindex()
+        {
+            Index.Crawl(Store.Locations.Select(l => l.LocalPath).ToArray());
         }
 
         /// <summary>
@@ -59,6 +76,7 @@ namespace ContentService
 
         public void Start()
         {
+            Reindex();
             m_informationHost = Open(new InformationService(), typeof(IServiceInformationContract), InformationPath);
             m_clientContentHost = Open(new ClientContentService(this), typeof(IClientContentContract), ClientContentPath);
         }
@@ -75,6 +93,7 @@ namespace ContentService
         {
             Close(ref m_clientContentHost);
             Close(ref m_informationHost);
+            Index.Stop();
         }
 
         private static void Close(ref ServiceHost host)

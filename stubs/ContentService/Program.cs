@@ -1,11 +1,14 @@
 // Stand-in for the content server (README, "Stand-ins"): the program. It serves the content
 // service on 127.0.0.1 until "quit" is typed, Ctrl+C or the process is ended:
 //   mono ContentService.exe --port N --data DIR [--manage FOLDER]...
-// DIR holds what the server keeps (ContentService.xml, its log ContentService.log, the image
-// store); each --manage FOLDER becomes a managed location, as SetManagedLocation would make it.
+// DIR holds what the server keeps (ContentService.xml, its log ContentService.log, and, as the
+// relative paths of ContentService.exe.config name them, the file types SupportedFileTypes.xml
+// and the image store images/): the program runs in it. Each --manage FOLDER becomes a managed
+// location, as SetManagedLocation would make it.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.ServiceModel;
 using System.Threading;
 using Connect.Logging;
@@ -44,6 +47,8 @@ namespace ContentService
                 return Usage("--data DIR is missing");
 
             Directory.CreateDirectory(data);
+            data = Path.GetFullPath(data);
+            Directory.SetCurrentDirectory(data);
             ConfigureLogging(Path.Combine(Path.GetFullPath(data), "ContentService.log"));
 
             using (var server = new ContentServer(port, data) { LogFilePath = Logger.FilePath })
@@ -68,7 +73,8 @@ namespace ContentService
 
                 Logger.Info("content service started at " + server.BaseAddress);
                 Console.WriteLine("Content service at {0}{1} (information: {0}{2})", server.BaseAddress, ContentServer.ClientContentPath, ContentServer.InformationPath);
-                Console.WriteLine("Data folder {0}; managed locations: {1}", server.Store.DataFolder, server.Store.Locations.Length);
+                Console.WriteLine("Data folder {0}; managed locations: {1}; {2}", server.Store.DataFolder, server.Store.Locations.Length,
+                    string.Join(", ", server.Index.Statistics(0).Take(3).Select(s => s.Value + " " + s.Name.ToLowerInvariant())));
                 Console.WriteLine("Type quit (or press Ctrl+C) to stop.");
                 WaitForStop();
                 Logger.Info("content service stopping");

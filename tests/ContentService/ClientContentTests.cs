@@ -54,7 +54,7 @@ namespace Tests.ContentService
                 Assert.Equal(location.Id, Assert.Single(client.GetManagedLocations()).Id);
                 Assert.Equal(run.Host, source.NetworkName);
                 Assert.Equal(Environment.MachineName, source.MachineName);
-                Assert.Equal(Path.Combine(run.DataFolder, "images"), source.ImageStoreLocation);
+                Assert.Equal(Connect.FileStore.ImageStore.GetImageStoreLocation(), source.ImageStoreLocation);
                 Assert.Contains("dwg", source.FileExtensions);
                 Assert.Equal(new[] { "Name@system" }, source.BasicSearchProperties);
             }
@@ -79,16 +79,6 @@ namespace Tests.ContentService
                 client.SetManagedLocation(outer, "", "");
                 error = Assert.Throws<CEException>(() => client.SetManagedLocation(inner, "", ""));
                 Assert.Equal(string.Format(ErrorText("ContentServiceErrCode:5:LocationOverlaps"), inner, outer), error.Message);
-            }
-        }
-
-        [Fact]
-        public void OperationsOfTheIndexAnswerNotSupported()
-        {
-            using (var run = new ContentServerRun())
-            {
-                var error = Assert.Throws<CEException>(() => new ClientContent(run.Host).GetStatistics());
-                Assert.Equal(string.Format(ErrorText("ContentServiceErrCode:2:OperationNotSupported"), "GetStatistics"), error.Message);
             }
         }
 
