@@ -89,6 +89,19 @@ internal partial class CellIterator : IEnumerator<CellReference>
         return cellRef;
     }
 
+    /// <summary>
+    /// Goes back before the first cell: a range of more than one cell gets a new native iterator
+    /// over its bounds.
+    /// </summary>
+    unsafe void InternalReset()
+    {
+        InternalFreeIterator();
+        m_atFirstPosition = true;
+        if (!TheRangeIsCell())
+            m_pAcTableIterator = Acdbmgd.AcDbTableIterator_create(m_cellRange.m_table.GetImpObj(), m_cellRange.mnTopRow,
+                m_cellRange.mnLeftColumn, m_cellRange.mnBottomRow, m_cellRange.mnRightColumn);
+    }
+
     unsafe void InternalFreeIterator()
     {
         // Runs the native destructor and then frees the memory. The pointer is set to null so a

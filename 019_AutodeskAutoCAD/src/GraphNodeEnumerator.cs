@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Windows.Forms;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -30,5 +29,17 @@ internal partial class GraphNodeEnumerator : IEnumerator
   public virtual void Reset()
   {
     m_i = -1;
+  }
+
+  public virtual object Current
+  {
+    get
+    {
+      if (m_i < 0 || m_i >= m_col.Count)
+        throw new InvalidOperationException();
+      GraphNode result = m_col[m_i];
+      GC.KeepAlive(this);
+      return result;
+    }
   }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using Autodesk.AutoCAD.Geometry;
 
 using Autodesk.AutoCAD.Runtime;
@@ -34,5 +33,17 @@ internal partial class HyperLinkEnumerator : IEnumerator
   public virtual void Reset()
   {
     m_i = -1;
+  }
+
+  public virtual object Current
+  {
+    get
+    {
+      if (m_i < 0 || m_i >= m_col.Count)
+        throw new InvalidOperationException();
+      HyperLink result = m_col[m_i];
+      GC.KeepAlive(this);
+      return result;
+    }
   }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using System.Windows.Forms;
 using Autodesk.AutoCAD.Geometry;
 
 using Autodesk.AutoCAD.Runtime;
@@ -20,5 +19,35 @@ internal sealed partial class IdMappingEnumerator : RXObject, IEnumerator
     void* pImp = UnmanagedObject.ToPointer();
     GC.KeepAlive(this);
     return (AcDbIdMappingIter*)pImp;
+  }
+
+  internal IdMappingEnumerator(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete)
+  {
+    m_bBeforeFirst = true;
+  }
+
+  public unsafe bool MoveNext()
+  {
+    if (m_bBeforeFirst)
+      NativeMethods.IdMappingIterStart(GetImpObj());
+    else
+      NativeMethods.IdMappingIterNext(GetImpObj());
+    m_bBeforeFirst = false;
+    return !NativeMethods.IdMappingIterDone(GetImpObj());
+  }
+
+  public void Reset()
+  {
+    m_bBeforeFirst = true;
+  }
+
+  public unsafe object Current
+  {
+    get
+    {
+      if (m_bBeforeFirst || NativeMethods.IdMappingIterDone(GetImpObj()))
+        throw new InvalidOperationException();
+      return NativeMethods.IdMappingIterPair(GetImpObj());
+    }
   }
 }

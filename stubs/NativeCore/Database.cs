@@ -24,7 +24,7 @@ internal struct AcMgOpenCloseTransaction { }
 internal struct AcDbTransactionManager { }
 internal struct AcDbSymbolTable { }
 internal struct AcDbSymbolTableRecord { }
-internal struct AcDbSymbolTableIterator { }
+internal partial struct AcDbSymbolTableIterator { }
 internal struct AcDbHostApplicationServices { }
 internal struct AcDbDictionaryIterator { }
 internal struct AcDbTableStyle { }
@@ -116,6 +116,16 @@ internal static unsafe partial class NativeMethods
     internal static long ObjectIdHandle(IntPtr id) => ObjectTable.StubHandle(id);
     internal static IntPtr ObjectIdDatabase(IntPtr id) => ObjectTable.StubDatabase(id);
     internal static string ObjectIdClassName(IntPtr id) => ObjectTable.StubObject(id) == IntPtr.Zero ? null : NativeHeap.State(ObjectTable.StubObject(id)).ClassName;
+
+    // A native id array whose items are the given list (an ObjectIdCollection's own list).
+    internal static IntPtr ObjectIdArrayNew(List<IntPtr> ids)
+    {
+        var state = new NativeState();
+        state.Set("Array.Items", ids);
+        return NativeHeap.New("AcDbObjectIdArray", state);
+    }
+
+    internal static void ObjectIdArrayDelete(IntPtr array) => NativeHeap.Delete(array.ToPointer());
 
     internal static int ObjectIdOpen(IntPtr id, OpenMode mode, bool openErased, out IntPtr obj)
     {
@@ -476,7 +486,29 @@ internal static unsafe partial class NativeMethods
         NativeState s = S(curve);
         if (s.ClassName == "AcDbCircle")
             return s.Get<Point3d>("Circle.Center") + new Vector3d(s.Get<double>("Circle.Radius"), 0, 0);
+        if (s.ClassName == "AcDbPolyline")
+        {
+            double[] v = s.Get("Polyline.Vertices", new double[0]);
+            int at = v.Length == 0 ? -1 : start ? 0 : v.Length - PolylineVertexSize;
+            return at < 0 ? Point3d.Origin : new Point3d(v[at], v[at + 1], s.Get<double>("Polyline.Elevation"));
+        }
         return s.Get<Point3d>(start ? "Curve.StartPoint" : "Curve.EndPoint");
+    }
+
+    /// <summary>
+    /// A curve made closed or open (its "Closed" value set) is what it was made; another one, but
+    /// for a polyline, is closed when it ends where it starts; a circle always is.
+    /// </summary>
+    internal static bool CurveIsClosed(AcDbCurve* curve)
+    {
+        NativeState s = S(curve);
+        if (s.ClassName == "AcDbCircle")
+            return true;
+        foreach (var p in s.Props)
+            if (p.Key.EndsWith(".Closed", StringComparison.Ordinal) && p.Value is IConvertible)
+                return Convert.ToBoolean(p.Value);
+        // A polyline is closed only when made so.
+        return s.ClassName != "AcDbPolyline" && CurvePoint(curve, true).IsEqualTo(CurvePoint(curve, false));
     }
 
     /// <summary>A line's end points can be set; a closed curve's are fixed by its shape (eNotApplicable).</summary>
@@ -484,6 +516,15 @@ internal static unsafe partial class NativeMethods
     {
         if (S(curve).ClassName == "AcDbCircle")
             return (int)ErrorStatus.NotApplicable;
+        if (S(curve).ClassName == "AcDbPolyline")
+        {
+            // a polyline's end points are its first and last vertices
+            int count = PolylineVertexCount((AcDbPolyline*)curve);
+            if (count == 0)
+                return (int)ErrorStatus.NotApplicable;
+            PolylineSetVertex((AcDbPolyline*)curve, start ? 0 : count - 1, 0, point.X);
+            return PolylineSetVertex((AcDbPolyline*)curve, start ? 0 : count - 1, 1, point.Y);
+        }
         Transactions.UpgradedToWrite((IntPtr)curve);
         return S(curve).Set(start ? "Curve.StartPoint" : "Curve.EndPoint", point);
     }

@@ -132,8 +132,9 @@ namespace NativeCore
                     points.Add(new Point3d(at.X + th * 0.6 * contents.Split('\n').Max(l => l.Length), at.Y - th * contents.Split('\n').Length, at.Z));
                     break;
                 case "AcDbPolyline":
-                    foreach (Point2d v in s.Get("Polyline.Vertices", new List<Point2d>()))
-                        points.Add(new Point3d(v.X, v.Y, s.Get<double>("Polyline.Elevation")));
+                    double[] vertices = s.Get("Polyline.Vertices", new double[0]);
+                    for (int i = 0; i + 1 < vertices.Length; i += NativeMethods.PolylineVertexSize)
+                        points.Add(new Point3d(vertices[i], vertices[i + 1], s.Get<double>("Polyline.Elevation")));
                     break;
                 case "AcDbBlockReference":
                     if (depth > 16)

@@ -216,8 +216,9 @@ namespace NativeCore
         }
 
         /// <summary>
-        /// The text form of a stored value: primitives, strings, enums, structs of doubles, object
-        /// references by handle, lists and maps of references. Other values are not saved.
+        /// The text form of a stored value: primitives, strings, enums, structs of doubles, arrays of
+        /// doubles, object references by handle, lists and maps of references. Other values are not
+        /// saved.
         /// </summary>
         private static bool Encode(object value, out string type, out string text)
         {
@@ -239,6 +240,8 @@ namespace NativeCore
                     text = string.Join("|", (int)c.Get<Autodesk.AutoCAD.Colors.ColorMethod>("Color.Method"), c.Get<short>("Color.Index"), c.Get<byte>("Color.Red"),
                         c.Get<byte>("Color.Green"), c.Get<byte>("Color.Blue"), c.Get<string>("Color.ColorName"), c.Get<string>("Color.BookName"));
                     return true;
+                case double[] doubles:
+                    type = "doubles"; text = string.Join(" ", doubles.Select(v => v.ToString("R", CultureInfo.InvariantCulture))); return true;
                 case SortedDictionary<string, IntPtr> map when map.Values.All(IsStub):
                     type = "refmap"; text = string.Join("\n", map.Select(e => Hex(StubHandle(e.Value)) + " " + e.Key)); return true;
             }
@@ -343,6 +346,8 @@ namespace NativeCore
                     c.Set("Color.ColorName", parts[5].Length == 0 ? null : parts[5]);
                     c.Set("Color.BookName", parts[6].Length == 0 ? null : parts[6]);
                     return color;
+                case "doubles":
+                    return text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray();
                 case "refmap":
                     var map = new SortedDictionary<string, IntPtr>(StringComparer.OrdinalIgnoreCase);
                     foreach (string line in text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))

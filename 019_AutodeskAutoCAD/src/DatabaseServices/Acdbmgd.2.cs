@@ -3,7 +3,6 @@ using System.Collections;
 using Autodesk.AutoCAD.Runtime;
 using Acad = Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.AutoCAD.DatabaseServices

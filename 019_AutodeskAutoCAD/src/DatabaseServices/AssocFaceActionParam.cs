@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.EditorInput;
 using System.Runtime.InteropServices;
 using System;
 using System.Runtime;
@@ -8,9 +7,7 @@ using System.Diagnostics.CodeAnalysis;
 using Autodesk.AutoCAD.ComponentModel;
 using Autodesk.AutoCAD.Internal;
 using Autodesk.AutoCAD.GraphicsInterface;
-using Autodesk.AutoCAD.Windows.Data;
 using Autodesk.AutoCAD.Colors;
-using Autodesk.AutoCAD.Internal.Utility;
 
 #pragma warning disable 1591 // disabling warnings until we can provide full documentation
 

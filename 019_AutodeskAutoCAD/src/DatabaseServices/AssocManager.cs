@@ -34,7 +34,7 @@ public class AssocManager : DBObject
     {
         // autoDelete is false because the callback is a persistent global object; disposing this
         // wrapper must never free it. Each call returns a new wrapper.
-        return new ImpAssocEvaluationCallback((nint)NativeMethods.AssocManagerGlobalEvaluationMultiCallback(), autoDelete: false);
+        return new ImpAssocEvaluationCallback((AcDbAssocEvaluationCallback*)NativeMethods.AssocManagerGlobalEvaluationMultiCallback(), autoDelete: false);
     }
 
     public static void Initialize()

@@ -4,12 +4,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
   using System.Runtime.InteropServices;
 
   using Autodesk.AutoCAD.Runtime;
-  using Autodesk.AutoCAD.Internal.PlatformServices;
   using Autodesk.AutoCAD.Internal;
   using Autodesk.AutoCAD.ComponentModel;
   using Autodesk.AutoCAD.Colors;
   using Autodesk.AutoCAD.GraphicsInterface;
-  using Autodesk.AutoCAD.EditorInput;
 
   /// <summary>
   /// Abstract, so it is never created directly; derived action bodies wrap concrete native classes

@@ -23,4 +23,9 @@ public class AssocPersSubentityIdPE : RXObject
     {
         return (AcDbAssocPersSubentIdPE*)(void*)base.UnmanagedObject;
     }
+
+    protected internal AssocPersSubentityIdPE(System.IntPtr unmanagedObjPtr, bool autoDelete)
+        : base(unmanagedObjPtr, autoDelete)
+    {
+    }
 }

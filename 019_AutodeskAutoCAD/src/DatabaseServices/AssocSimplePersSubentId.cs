@@ -32,4 +32,17 @@ public class AssocSimplePersSubentId : AssocPersSubentityId
         : base(unmanagedObjPtr, autoDelete)
     {
     }
+
+    public override unsafe SubentityType SubentType(Entity entity)
+    {
+        SubentityType type = NativeMethods.PersSubentIdType(base.GetImpObj());
+        GC.KeepAlive(this);
+        return type;
+    }
+
+    public override bool IsNull
+    {
+        [return: MarshalAs(UnmanagedType.U1)]
+        get { return SubentType(null) == SubentityType.Null; }
+    }
 }

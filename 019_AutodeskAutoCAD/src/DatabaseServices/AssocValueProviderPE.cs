@@ -22,6 +22,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             return (AcDbAssocValueProviderPE*)base.GetImpObj();
         }
+
+        protected internal AssocValueProviderPE(IntPtr unmanagedObjPtr, bool autoDelete)
+            : base(unmanagedObjPtr, autoDelete)
+        {
+        }
     }
 
     #region ImpAssocValueProviderPE
@@ -37,6 +42,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
             bool autoDelete) 
             : base(unmanagedObjPtr, autoDelete) 
         { 
+        }
+
+        public override unsafe ResultBuffer GetValue(DBObject dbObj, string valueName)
+        {
+            var value = (ResultBuffer)ResultBuffer.ResbufToObject(NativeMethods.ValueProviderGetValue(GetImpObj(), dbObj.GetImpObj(), valueName));
+            GC.KeepAlive(this);
+            return value;
         }
     }
     #endregion

@@ -82,6 +82,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
             : base (unmanagedObjPtr, autoDelete) 
         { 
         }
+
+        public override unsafe bool CanBeErased(AssocVariable variable)
+        {
+            return NativeMethods.VariableCallbackCanBeErased(GetImpObj(), variable.GetImpObj());
+        }
+
+        public override unsafe string ValidateNameAndExpression(AssocVariable variable, string nameToValidate, string expressionToValidate)
+        {
+            return NativeMethods.VariableCallbackValidate(GetImpObj(), variable.GetImpObj(), nameToValidate, expressionToValidate);
+        }
     }
     #endregion
 }

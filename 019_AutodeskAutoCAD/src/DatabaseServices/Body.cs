@@ -7,7 +7,6 @@ using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
 using Autodesk.AutoCAD.ComponentModel;
-using Autodesk.AutoCAD.EditorInput;
 
 using Point3d = Autodesk.AutoCAD.Geometry.Point3d;
 using Vector3d = Autodesk.AutoCAD.Geometry.Vector3d;
@@ -15,10 +14,6 @@ using Plane = Autodesk.AutoCAD.Geometry.Plane;
 using Matrix3d = Autodesk.AutoCAD.Geometry.Matrix3d;
 using Extents2d = Autodesk.AutoCAD.Geometry.Extents2d;
 using Extents3d = Autodesk.AutoCAD.Geometry.Extents3d;
-using EditorPoint3d  = Autodesk.AutoCAD.EditorInput.Point3d;
-using EditorVector3d = Autodesk.AutoCAD.EditorInput.Vector3d;
-using GiPoint= Autodesk.AutoCAD.GraphicsInterface.Point3d;
-using GiVector = Autodesk.AutoCAD.GraphicsInterface.Vector3d;
 
 using OpenMode = Autodesk.AutoCAD.DatabaseServices.OpenMode;
 using AcColor  = Autodesk.AutoCAD.Colors.Color;

@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.BoundaryRepresentation;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Runtime.InteropServices;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-	public class BulgeVertexCollection : System.Collections.CollectionBase
+	public partial class BulgeVertexCollection : System.Collections.CollectionBase, System.Collections.IList
 	{
 		public BulgeVertexCollection()
 		{

@@ -31,6 +31,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
         }
 
+        /// <summary>The merged range the cell belongs to; a cell that is not merged is its own range.</summary>
+        public unsafe CellRange GetMergeRange()
+        {
+            int top, left, bottom, right;
+            NativeMethods.TableMergeRange(this.m_table.GetImpObj(), this.mnTopRow, this.mnLeftColumn, out top, out left, out bottom, out right);
+            GC.KeepAlive(this);
+            return CellRange.Create(this.m_table, top, left, bottom, right);
+        }
+
         public int Row =>
             this.mnTopRow;
 

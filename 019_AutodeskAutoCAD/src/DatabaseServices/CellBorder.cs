@@ -45,7 +45,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     {
                         for (int currCol = this.m_cell.LeftColumn; currCol <= this.m_cell.RightColumn; currCol++)
                         {
-                            Acdbmgd.AcDbTable* obj = this.m_cell.m_table.GetImpObj();
+                            AcDbTable* obj = this.m_cell.m_table.GetImpObj();
                             var pColor = value.GetImpObj();
                             Runtime.Interop.ThrowExceptionForErrorStatus((int)Acdbmgd.AcDbTable_setGridColor(obj, currRow, currCol, m_index, pColor));
                         }

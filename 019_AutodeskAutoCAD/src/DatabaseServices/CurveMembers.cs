@@ -41,8 +41,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
         }
 
-        /// <summary>True when the curve ends where it starts.</summary>
-        public bool Closed => StartPoint.IsEqualTo(EndPoint);
+        /// <summary>True when the curve is closed: made so, or ending where it starts.</summary>
+        public unsafe bool Closed
+        {
+            get
+            {
+                bool closed = NativeMethods.CurveIsClosed(GetImpObj());
+                GC.KeepAlive(this);
+                return closed;
+            }
+        }
 
         /// <summary>The curve as a geometry curve: a line as a segment, a circle as a full arc.</summary>
         public unsafe Curve3d GetGeCurve(Tolerance tolerance)

@@ -1,7 +1,6 @@
 using System;
 using Autodesk.AutoCAD;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.GraphicsInterface;
 

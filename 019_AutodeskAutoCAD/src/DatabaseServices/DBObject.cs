@@ -10,6 +10,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// </summary>
     public abstract partial class DBObject
     {
+        /// <summary>The status of the last native call that failed in a constructor; 0 (eOk) when none.</summary>
+        internal int LastKnownUnmanagedErrorCode { get; set; }
+
         /// <summary>The id of the object; the null id until it is added to a database.</summary>
         public unsafe ObjectId ObjectId
         {

@@ -70,6 +70,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             : base( unmanagedObjPtr, autoDelete )
         {
         }
+
+        protected DataAdapter()
+            : base( IntPtr.Zero, true )
+        {
+        }
     }
 
     /// <summary>
@@ -86,6 +91,29 @@ namespace Autodesk.AutoCAD.DatabaseServices
             : base( unmanagedPointer, autoDelete )
         {
         }
+
+        private static void Check( int status )
+        {
+            if( status != 0 )
+                Interop.ThrowExceptionForErrorStatus( status );
+        }
+
+        // A native adapter: its name, id and description are the native object's, and the data
+        // operations are the native adapter's.
+        public override unsafe string DataAdapterId => NativeMethods.DataAdapterText(GetImpObj(), "Id");
+        public override unsafe string Name => NativeMethods.DataAdapterText(GetImpObj(), "Name");
+        public override unsafe string Description => NativeMethods.DataAdapterText(GetImpObj(), "Description");
+        public override unsafe bool IsValid( DataLink dataLink ) => NativeMethods.DataAdapterIsValid(GetImpObj(), dataLink.GetImpObj());
+        public override unsafe LinkedData CreateDataObject( DataLink dataLink ) =>
+            (LinkedData)RXObject.Create(NativeMethods.DataAdapterCreateDataObject(GetImpObj(), dataLink.GetImpObj()), true);
+        public override unsafe void Update( DataLink dataLink, LinkedData data, UpdateDirection direction, UpdateOption option ) =>
+            Check(NativeMethods.DataAdapterUpdate(GetImpObj(), dataLink.GetImpObj(), data.GetImpObj(), direction, option));
+        public override unsafe ArrayList GetSourceFiles( DataLink dataLink, DataLinkGetSourceContext nContext ) =>
+            new ArrayList(NativeMethods.DataAdapterSourceFiles(GetImpObj(), dataLink.GetImpObj(), nContext));
+        public override unsafe void RepathSourceFiles( DataLink dataLink, string sBasePath, PathOption nOption ) =>
+            Check(NativeMethods.DataAdapterRepath(GetImpObj(), dataLink.GetImpObj(), sBasePath, nOption));
+        public override unsafe void SourceFileModified( DataLink dataLink, string sModifiedFile, out UpdateAction pAction ) =>
+            Check(NativeMethods.DataAdapterSourceFileModified(GetImpObj(), dataLink.GetImpObj(), sModifiedFile, out pAction));
     }
 
     [Wrapper( "AcDbDataAdapterProvider" )]
@@ -113,6 +141,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             : base( unmanagedPointer, autoDelete )
         {
         }
+
+        public override unsafe DataAdapter GetDataAdapter( string adapterId ) =>
+            (DataAdapter)RXObject.Create(NativeMethods.DataAdapterProviderGet(GetImpObj(), adapterId), false);
     }
 
     [Wrapper( "AcDbDataAdapterManager" )]

@@ -24,5 +24,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal DataCell(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)]bool autoDelete) : base(unmanagedPointer, autoDelete)
         {
         }
+
+        /// <summary>A copy of the cell whose pointer a native cell slot holds.</summary>
+        internal static unsafe DataCell CopyFromUnmanagedObject(IntPtr slot)
+        {
+            return new DataCell(NativeMethods.ObjectCopy(*(void**)slot.ToPointer()), true);
+        }
     }
 }

@@ -152,6 +152,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 GC.KeepAlive(this);
                 return ret_val;
             }
+            set
+            {
+                AcDbDataCellArray.setAt(GetImpObj(), index, value.GetImpObj());
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe void RemoveAt(int index)

@@ -1,3 +1,4 @@
+using Autodesk.AutoCAD.Runtime;
 using System;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Geometry;
@@ -174,7 +175,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// </summary>
     internal unsafe HatchLoop(int loopType, AcGePoint2d* verts, double* bulges)
     {
-      m_polyline = new BulgeVertexCollection(verts, bulges);
+      m_polyline = new BulgeVertexCollection((NativePoint2dArray*)verts, (NativeDoubleArray*)bulges);
       m_loopType = (HatchLoopTypes)loopType;
     }
 

@@ -15,6 +15,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
         }
 
+        public unsafe object Clone()
+        {
+            object copy = new DbHomeView(NativeMethods.ObjectCopy(GetImpObj()), true);
+            GC.KeepAlive(this);
+            return copy;
+        }
+
         internal unsafe AcDbHomeView* GetImpObj()
         {
             // Raw pointer to the native home view. Callers follow each native call with

@@ -11,6 +11,18 @@ using System.Diagnostics;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>
+    /// Marks a parameter whose argument gets DBObject.Close called on it after a dynamic method call,
+    /// through a statement block passed to CreateWrapper.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Parameter)]
+    public sealed class DynamicMustCloseAttribute : Attribute
+    {
+        public DynamicMustCloseAttribute()
+        {
+        }
+    }
+
+    /// <summary>
     /// Meta-object for three kinds of value: a plain ObjectId, a DynamicObjectId or a
     /// DynamicSubObject. Every bound member access becomes a rule that opens the owning object,
     /// acts on it and closes it again.

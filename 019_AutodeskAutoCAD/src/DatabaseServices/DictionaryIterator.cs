@@ -26,12 +26,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// A dictionary enumeration here cannot be restarted; callers needing a second pass must
     /// request a new enumerator.
     /// </summary>
-    public override void Reset()
+    public void Reset()
     {
       throw new InvalidOperationException();
     }
 
-    public override System.Collections.DictionaryEntry Entry
+    public System.Collections.DictionaryEntry Entry
     {
       get
       {

@@ -6,21 +6,9 @@ using Autodesk.AutoCAD.Geometry;
 using Microsoft.VisualC;
  
 using AcRx = Autodesk.AutoCAD.Runtime;
-using AcBr = Autodesk.AutoCAD.BoundaryRepresentation;
 using System.Runtime.InteropServices.ComTypes;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
- [Wrapper("AcDbDictionaryWithDefault")]
- public class DictionaryWithDefaultDictionary : DBDictionary
-  {
-   internal unsafe AcDbDictionaryWithDefault* GetImpObj() 
-   { 
-     // The cast assumes the native object behind this wrapper is an AcDbDictionaryWithDefault;
-     // nothing checks it at runtime.
-     return (AcDbDictionaryWithDefault*)base.GetImpObj(); 
-   }
-   protected internal DictionaryWithDefaultDictionary( System.IntPtr unmanagedPointer, bool autoDelete ): base(unmanagedPointer, autoDelete){}
-  }
  [Wrapper("AcArray<AcDbDynBlockReferenceProperty, AcArrayObjectCopyReallocator<AcAcDbDynBlockReferenceProperty> >")]
  public sealed partial class DynamicBlockReferencePropertyCollection : DisposableWrapper, ICollection, IEnumerable
   {

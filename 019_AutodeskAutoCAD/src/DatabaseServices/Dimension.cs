@@ -1,6 +1,4 @@
 using System;
-using System.Windows.Media.Media3D;
-using System.Windows.Media;
 using System.Windows;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
@@ -17,7 +15,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// </summary>
     [Wrapper("AcDbDimension")]
     [TypeDescriptionProvider(typeof(Autodesk.AutoCAD.ComponentModel.TypeDescriptionProvider<Dimension>))]
-    public abstract class Dimension : Entity
+    public abstract partial class Dimension : Entity
     {
         /// <summary>
         /// The cast is unchecked, so it depends on the wrapped native object being a dimension.
@@ -125,6 +123,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     global::Module1.wwa((void*)text);
                 }
                 return result;
+            }
+            set
+            {
+                int status = NativeMethods.DimensionSetText(GetImpObj(), value);
+                if (status != 0)
+                {
+                    Interop.ThrowExceptionForErrorStatus(status);
+                }
+                GC.KeepAlive(this);
             }
         }
 

@@ -1,3 +1,5 @@
+using Autodesk.AutoCAD.Runtime;
+
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public sealed class DynamicDimensionChangedEventArgs : System.EventArgs

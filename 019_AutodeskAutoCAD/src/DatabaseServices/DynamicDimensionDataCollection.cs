@@ -10,7 +10,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal unsafe alx* GetImpObj()
         {
             nint ptr = UnmanagedObject;
-            void* ptr2 = ptr.ToPointer();
+            void* ptr2 = (void*)ptr;
             System.GC.KeepAlive(this);
             return (alx*)ptr2;
         }

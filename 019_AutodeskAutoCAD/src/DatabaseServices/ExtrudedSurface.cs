@@ -2,14 +2,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.EditorInput;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.ComponentModel;
-using System.Windows.Media.Media3D;
 using System.Windows;
 
 #pragma warning disable CS1591

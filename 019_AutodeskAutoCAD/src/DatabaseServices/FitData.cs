@@ -1,3 +1,4 @@
+using Autodesk.AutoCAD.Runtime;
 using System.Runtime.InteropServices;
 
 namespace Autodesk.AutoCAD.DatabaseServices

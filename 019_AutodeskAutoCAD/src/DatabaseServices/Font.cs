@@ -1,7 +1,6 @@
 namespace Autodesk.AutoCAD.DatabaseServices
 {
   using System.Runtime.InteropServices;
-  using System.Runtime.InteropServices.CustomMarshalers;
   using System.Security.Permissions;
 
   public struct Font

@@ -92,7 +92,7 @@ public class GeoLocationData : DBObject
 
 	public unsafe double HorizontalUnitsScale
 	{
-		[Category("Geometry")]
+		[Autodesk.AutoCAD.ComponentModel.Category("Geometry")]
 		get
 		{
 			double result = Module1.acry(GetImpObj());
@@ -112,7 +112,7 @@ public class GeoLocationData : DBObject
 
 	public unsafe double VerticalUnitsScale
 	{
-		[Category("Geometry")]
+		[Autodesk.AutoCAD.ComponentModel.Category("Geometry")]
 		get
 		{
 			double result = Module1.acrv(GetImpObj());
@@ -135,7 +135,7 @@ public class GeoLocationData : DBObject
 	/// </summary>
 	public unsafe double NorthDirection
 	{
-		[Category("Geometry")]
+		[Autodesk.AutoCAD.ComponentModel.Category("Geometry")]
 		get
 		{
 			double result = Module1.acrp(GetImpObj());

@@ -34,8 +34,8 @@ public abstract class GeometryOverrule : Overrule
 		gj* impObj5 = points.GetImpObj();
 		// Markers are passed as raw pointers and never dereferenced here. Zero becomes a null
 		// pointer.
-		void* pointer = thisGsMarker.ToPointer();
-		void* pointer2 = otherGsMarker.ToPointer();
+		void* pointer = (void*)thisGsMarker;
+		void* pointer2 = (void*)otherGsMarker;
 		int num = (int)Module1.ssv((AcMgGeometryOverrule*)impObj, impObj2, impObj3, (AcDb.Intersect)intType, impObj4, impObj5, pointer, pointer2);
 		if (num != 0)
 		{
@@ -54,8 +54,8 @@ public abstract class GeometryOverrule : Overrule
 		AcDbEntity* impObj2 = entity.GetImpObj();
 		AcDbEntity* impObj3 = ent.GetImpObj();
 		gj* impObj4 = points.GetImpObj();
-		void* pointer = thisGsMarker.ToPointer();
-		void* pointer2 = otherGsMarker.ToPointer();
+		void* pointer = (void*)thisGsMarker;
+		void* pointer2 = (void*)otherGsMarker;
 		int num = (int)Module1.ssv((AcMgGeometryOverrule*)impObj, impObj2, impObj3, (AcDb.Intersect)intType, impObj4, pointer, pointer2);
 		if (num != 0)
 		{

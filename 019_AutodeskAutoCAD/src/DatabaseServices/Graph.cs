@@ -33,7 +33,7 @@ public class Graph : DisposableWrapper
 	internal unsafe AcDbGraph* GetImpObj()
 	{
 		nint unmanagedObject = base.UnmanagedObject;
-		void* result = unmanagedObject.ToPointer();
+		void* result = (void*)unmanagedObject;
 		GC.KeepAlive(this);
 		return (AcDbGraph*)result;
 	}
@@ -180,7 +180,7 @@ public sealed partial class GraphNodeCollection : DisposableWrapper, IList, ICol
 	internal unsafe alq* GetImpObj()
 	{
 		nint unmanagedObject = base.UnmanagedObject;
-		void* result = unmanagedObject.ToPointer();
+		void* result = (void*)unmanagedObject;
 		GC.KeepAlive(this);
 		return (alq*)result;
 	}
@@ -344,7 +344,7 @@ public partial class GraphNode : DisposableWrapper
 	internal unsafe AcDbGraphNode* GetImpObj()
 	{
 		nint unmanagedObject = base.UnmanagedObject;
-		void* result = unmanagedObject.ToPointer();
+		void* result = (void*)unmanagedObject;
 		GC.KeepAlive(this);
 		return (AcDbGraphNode*)result;
 	}

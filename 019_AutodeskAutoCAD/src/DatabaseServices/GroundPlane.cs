@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.SceneGraphManaged;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
@@ -10,6 +9,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
     [Wrapper("AcDbGroundPlane")]
     public class GroundPlane : DBObject
     {
+        public GroundPlane() : base(NativeMethods.ObjectNew("AcDbGroundPlane"), true) { }
+        protected internal GroundPlane(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
         public bool Reflection { set { } }
         public int ReflectionTransparency { set { } }
         public int ReflectionBlur { set { } }

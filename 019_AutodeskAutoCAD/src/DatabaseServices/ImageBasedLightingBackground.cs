@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.GraphicsInterface;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.SceneGraphManaged;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
@@ -10,6 +9,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
     [Wrapper("AcDbImageBasedLightingBackground")]
     public class ImageBasedLightingBackground : Background
     {
+        public ImageBasedLightingBackground() : base(NativeMethods.ObjectNew("AcDbImageBasedLightingBackground"), true) { }
+        protected internal ImageBasedLightingBackground(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
         public string Name { set { } }
         /// <summary>
         /// Scale and Rotation are integers, so fractional values cannot be passed through.

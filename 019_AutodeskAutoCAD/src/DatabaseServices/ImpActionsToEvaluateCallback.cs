@@ -11,5 +11,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public unsafe ImpActionsToEvaluateCallback(AcDbActionsToEvaluateCallback* unmanagedObjPtr, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedObjPtr, autoDelete)
     {
     }
+
+    public override unsafe void NeedsToEvaluate(ObjectId objectId, AssocStatus newStatus, [MarshalAs(UnmanagedType.U1)] bool ownedActionsAlso)
+    {
+      NativeMethods.ActionsToEvaluateNeedsToEvaluate(GetImpObj(), objectId.OldIdPtr, newStatus, ownedActionsAlso);
+    }
   }
 }

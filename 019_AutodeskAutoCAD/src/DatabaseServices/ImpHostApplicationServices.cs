@@ -12,5 +12,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
 			: base(unmanagedPointer, false)
 		{
 		}
+
+		public override string FindFile(string fileName, Database database, FindFileHint hint)
+		{
+			return NativeMethods.HostFindFile(fileName);
+		}
 	}
 }

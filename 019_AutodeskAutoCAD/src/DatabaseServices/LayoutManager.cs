@@ -2,13 +2,9 @@ using System;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Media;
 using AcRx = Autodesk.AutoCAD.Runtime;
 using AcGe = Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
-using System.Windows.Forms;
-using Autodesk.AutoCAD.Customization;
 
 // Managed wrapper for AcDbLayoutManager
 
@@ -93,7 +89,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
       private void Release()
       {
-        delete();
+        global::Module1.delete(m_pReactor, 8UL);
+        m_pReactor = null;
       }
 
       #region IDisposable Members
@@ -117,11 +114,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
           // This won't be called unless the currently-being unloaded app
           // was the last to use LayoutManagerReactor
           // unmanaged code.
-          delete();
+          global::Module1.delete(m_pReactor, 8UL);
+          m_pReactor = null;
         }
         else
         {
-          delete();
+          global::Module1.delete(m_pReactor, 8UL);
+          m_pReactor = null;
         }
       }
     }

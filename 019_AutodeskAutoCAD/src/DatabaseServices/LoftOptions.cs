@@ -15,7 +15,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 		internal unsafe AcDbLoftOptions* GetImpObj()
 		{
 			nint unmanagedObject = base.UnmanagedObject;
-			void* result = unmanagedObject.ToPointer();
+			void* result = (void*)unmanagedObject;
 			GC.KeepAlive(this);
 			return (AcDbLoftOptions*)result;
 		}

@@ -13,6 +13,18 @@ public class LoftOptionsCheckCurvesOut
 
 	internal bool m_allPlanar;
 
+	internal unsafe LoftOptionsCheckCurvesOut(LoftOptions options, Entity[] crossSectionCurves, Entity[] guideCurves, Entity pathCurve, [MarshalAs(UnmanagedType.U1)] bool displayErrorMessages)
+	{
+		int status = NativeMethods.LoftOptionsCheckCurves(options.GetImpObj(), crossSectionCurves, guideCurves, pathCurve, out m_allOpen, out m_allClosed, out m_allPlanar, displayErrorMessages);
+		if (status != 0)
+			Autodesk.AutoCAD.Runtime.Interop.ThrowExceptionForErrorStatus(status);
+	}
+
+	internal LoftOptionsCheckCurvesOut(LoftOptions options, Entity[] crossSectionCurves, [MarshalAs(UnmanagedType.U1)] bool displayErrorMessages)
+		: this(options, crossSectionCurves, null, null, displayErrorMessages)
+	{
+	}
+
 	public bool AllOpen
 	{
 		[return: MarshalAs(UnmanagedType.U1)]

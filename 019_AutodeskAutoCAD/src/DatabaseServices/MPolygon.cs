@@ -14,6 +14,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
       return (AcDbMPolygon*)base.GetImpObj();
     }
+
+    public MPolygon() : base(NativeMethods.ObjectNew("AcDbMPolygon"), true)
+    {
+    }
+
+    protected internal MPolygon(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete)
+    {
+    }
   }
 
   /// <summary>

@@ -65,4 +65,14 @@ internal class MPolygonCrossingEnumerator :
   {
     m_i = -1;
   }
+
+  public virtual object Current
+  {
+    get
+    {
+      if (m_i < 0 || m_i >= m_col.Count)
+        throw new System.InvalidOperationException();
+      return m_col[m_i];
+    }
+  }
 }

@@ -61,12 +61,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
       [return: MarshalAs(UnmanagedType.U1)] get { return false; }
     }
 
-    public sealed override unsafe int Count
+    public unsafe int Count
     {
       get { return GetImpObj()->length(); }
     }
 
-    public sealed override System.Collections.IEnumerator GetEnumerator()
+    public System.Collections.IEnumerator GetEnumerator()
     {
       return new MPolygonCrossingEnumerator(this);
     }

@@ -10,7 +10,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
   /// <para> "Represents Mental Ray rendering environment data stored in the database." </para>
   /// </summary>
   [Wrapper("AcDbMentalRayRenderSettings")]
-  public class MentalRayRenderSettings : RenderSettings
+  public unsafe class MentalRayRenderSettings : RenderSettings
   {
     protected internal MentalRayRenderSettings(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete)
     {

@@ -82,6 +82,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return (DBObject)RXObject.Create(obj, false);
         }
 
+        /// <summary>Opens the object and gives the native object itself (no wrapper).</summary>
+        internal IntPtr OpenWorker(OpenMode mode, bool openErased, bool forceOpenOnLockedLayer)
+        {
+            IntPtr obj;
+            int status = NativeMethods.ObjectIdOpen(m_id, mode, openErased, out obj);
+            if (status != 0)
+                Runtime.Interop.ThrowExceptionForErrorStatus(status);
+            return obj;
+        }
+
         public override string ToString()
         {
             return ToString(System.Globalization.CultureInfo.InvariantCulture);

@@ -1,5 +1,4 @@
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.SceneGraphManaged;
 using System;
 
 namespace Autodesk.AutoCAD.DatabaseServices

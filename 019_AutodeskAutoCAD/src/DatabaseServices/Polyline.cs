@@ -16,7 +16,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 /// </summary>
 [Wrapper("AcDbPolyline")]
 [TypeDescriptionProvider("Autodesk.AutoCAD.ComponentModel.TypeDescriptionProvider`1[[Autodesk.AutoCAD.DatabaseServices.Polyline, acdbmgd]], acdbmgd")]
-public unsafe class Polyline : Curve
+public unsafe partial class Polyline : Curve
 {
 
   /// <summary>

@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel.Design.Serialization;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Internal;
 
 #pragma warning disable 1591

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.EditorInput;
 
 #pragma warning disable 1591
 

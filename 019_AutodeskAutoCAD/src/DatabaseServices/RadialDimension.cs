@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel.Design.Serialization;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.EditorInput;
 
 #pragma warning disable 1591
 

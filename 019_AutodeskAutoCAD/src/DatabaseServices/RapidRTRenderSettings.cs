@@ -3,7 +3,6 @@ using Autodesk.AutoCAD.Runtime;
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.ApplicationServices.Core;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
   /// <summary>

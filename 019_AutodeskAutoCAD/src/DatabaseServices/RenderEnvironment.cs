@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.GraphicsInterface;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.ApplicationServices.Core;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
   /// <summary>

@@ -1,5 +1,4 @@
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Internal;

@@ -25,7 +25,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>An ordered list of typed values.</summary>
-    public sealed class ResultBuffer : IEnumerable
+    public sealed partial class ResultBuffer : IEnumerable
     {
         private readonly List<TypedValue> m_values = new List<TypedValue>();
 

@@ -15,6 +15,13 @@ public class RevolveOptionsCheckRevolveCurveOut
 
 	internal bool m_planar;
 
+	internal unsafe RevolveOptionsCheckRevolveCurveOut(RevolveOptions options, Entity curve, Point3d axisPnt, Vector3d axisDir, [MarshalAs(UnmanagedType.U1)] bool displayErrorMessages)
+	{
+		int status = NativeMethods.RevolveOptionsCheckRevolveCurve(options.GetImpObj(), curve.GetImpObj(), axisPnt, axisDir, out m_closed, out m_endPointsOnAxis, out m_planar, displayErrorMessages);
+		if (status != 0)
+			Autodesk.AutoCAD.Runtime.Interop.ThrowExceptionForErrorStatus(status);
+	}
+
 	public bool Closed
 	{
 		[return: MarshalAs(UnmanagedType.U1)]

@@ -11,6 +11,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
     [Wrapper("AcDbSceneStyle")]
     public class SceneStyle : DBObject
     {
+        public SceneStyle() : base(NativeMethods.ObjectNew("AcDbSceneStyle"), true) { }
+        protected internal SceneStyle(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
         public string Name { get; }
         public string Description { set { } }
         public ObjectId BackgroundId { set { } }

@@ -114,7 +114,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public unsafe void GetSourceObjects(SectionType nSecType, ObjectIdCollection ids)
     {
       AcDbSectionSettings* pSettings = this.GetImpObj();
-      AcDbObjectIdCollection* pIds = ids.GetImpObj();
+      AcDbObjectIdArray* pIds = ids.GetImpObj();
       int unknown = (int) SectionSettings.NativeGetSourceObjects(pSettings, (AcDbSectionSettings.SectionType) nSecType, pIds);
       if (unknown != 0)
       {
@@ -130,7 +130,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public unsafe void SetSourceObjects(SectionType nSecType, ObjectIdCollection ids)
     {
       AcDbSectionSettings* pSettings = this.GetImpObj();
-      AcDbObjectIdCollection* pIds = ids.GetImpObj();
+      AcDbObjectIdArray* pIds = ids.GetImpObj();
       int unknown = (int) SectionSettings.NativeSetSourceObjects(pSettings, (AcDbSectionSettings.SectionType) nSecType, pIds);
       if (unknown != 0)
       {

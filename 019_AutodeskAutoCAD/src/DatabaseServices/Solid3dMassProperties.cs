@@ -1,3 +1,4 @@
+using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.DatabaseServices

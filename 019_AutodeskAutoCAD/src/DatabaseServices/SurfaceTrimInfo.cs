@@ -23,7 +23,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 		internal unsafe AcDbSurfaceTrimInfo* GetImpObj()
 		{
 			nint unmanagedObject = base.UnmanagedObject;
-			void* result = unmanagedObject.ToPointer();
+			void* result = (void*)unmanagedObject;
 			GC.KeepAlive(this);
 			return (AcDbSurfaceTrimInfo*)result;
 		}
@@ -39,7 +39,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 		protected override unsafe void DeleteUnmanagedObject()
 		{
 			nint unmanagedObject = base.UnmanagedObject;
-			Module1.delete(unmanagedObject.ToPointer(), 0ul);
+			Module1.delete((void*)unmanagedObject, 0ul);
 			GC.KeepAlive(this);
 		}
 

@@ -1,3 +1,4 @@
+using Autodesk.AutoCAD.Runtime;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Geometry;
 
@@ -18,6 +19,13 @@ public class SweepOptionsCheckSweepCurveOut
 	internal bool m_closed;
 
 	internal double m_approxArcLength;
+
+	internal unsafe SweepOptionsCheckSweepCurveOut(SweepOptions options, Entity curve, [MarshalAs(UnmanagedType.U1)] bool displayErrorMessages)
+	{
+		int status = NativeMethods.SweepOptionsCheckSweepCurve(options.GetImpObj(), curve.GetImpObj(), out m_planarity, out m_pnt, out m_vec, out m_closed, out m_approxArcLength, displayErrorMessages);
+		if (status != 0)
+			Interop.ThrowExceptionForErrorStatus(status);
+	}
 
 	public Planarity Planarity => m_planarity;
 

@@ -24,7 +24,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public override unsafe bool MoveNext()
+    public unsafe bool MoveNext()
     {
       // The first call after Reset only clears the flag; later calls step the native iterator
       // forward.
@@ -35,10 +35,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
       return !this.GetImpObj()->done();
     }
 
-    public override unsafe void Reset()
+    public unsafe void Reset()
     {
       m_bBeforeFirst = true;
       this.GetImpObj()->start(true, true);
+    }
+
+    public unsafe object Current
+    {
+      get { return new ObjectId(NativeMethods.IterCurrent(GetImpObj())); }
     }
   }
 }

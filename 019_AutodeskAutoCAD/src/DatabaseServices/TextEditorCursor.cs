@@ -30,7 +30,7 @@ public class TextEditorCursor : TextEditorSelectionbase
 				GC.KeepAlive(this);
 				return null;
 			}
-			nint unmanagedPointer = new nint(impObj);
+			nint unmanagedPointer = (nint)impObj;
 			TextEditorLocation textEditorLocation = new TextEditorLocation(unmanagedPointer, autoDelete: true);
 			GC.KeepAlive(this);
 			return textEditorLocation;
@@ -64,7 +64,7 @@ public class TextEditorCursor : TextEditorSelectionbase
 				GC.KeepAlive(this);
 				return null;
 			}
-			nint unmanagedPointer = new nint(impObj);
+			nint unmanagedPointer = (nint)impObj;
 			TextEditorParagraph textEditorParagraph = new TextEditorParagraph(unmanagedPointer, autoDelete: true);
 			GC.KeepAlive(this);
 			return textEditorParagraph;
@@ -85,7 +85,7 @@ public class TextEditorCursor : TextEditorSelectionbase
 				GC.KeepAlive(this);
 				return null;
 			}
-			nint unmanagedPointer = new nint(impObj);
+			nint unmanagedPointer = (nint)impObj;
 			TextEditorColumn textEditorColumn = new TextEditorColumn(unmanagedPointer, autoDelete: true);
 			GC.KeepAlive(this);
 			return textEditorColumn;
@@ -109,7 +109,7 @@ public class TextEditorCursor : TextEditorSelectionbase
 	internal new unsafe AcDbTextEditorCursor* GetImpObj()
 	{
 		nint unmanagedObject = base.UnmanagedObject;
-		void* result = unmanagedObject.ToPointer();
+		void* result = (void*)unmanagedObject;
 		GC.KeepAlive(this);
 		return (AcDbTextEditorCursor*)result;
 	}

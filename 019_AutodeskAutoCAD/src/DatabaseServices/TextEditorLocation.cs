@@ -11,6 +11,12 @@ namespace Autodesk.AutoCAD.DatabaseServices;
 [Wrapper("AcDbTextEditorLocation")]
 public class TextEditorLocation : DisposableWrapper
 {
+	/// <summary>The location a native text-editor call handed out; null for none.</summary>
+	internal static TextEditorLocation Wrap(IntPtr location)
+	{
+		return location == IntPtr.Zero ? null : new TextEditorLocation(location, autoDelete: true);
+	}
+
 	internal TextEditorLocation(nint unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete)
 		: base(unmanagedPointer, autoDelete)
 	{
@@ -19,7 +25,7 @@ public class TextEditorLocation : DisposableWrapper
 	internal unsafe AcDbTextEditorLocation* GetImpObj()
 	{
 		nint unmanagedObject = base.UnmanagedObject;
-		void* result = unmanagedObject.ToPointer();
+		void* result = (void*)unmanagedObject;
 		GC.KeepAlive(this);
 		return (AcDbTextEditorLocation*)result;
 	}

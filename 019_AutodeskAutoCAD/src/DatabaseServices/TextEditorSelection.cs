@@ -86,7 +86,7 @@ public class TextEditorSelection : TextEditorSelectionbase
 				GC.KeepAlive(this);
 				return null;
 			}
-			nint unmanagedPointer = new nint(impObj);
+			nint unmanagedPointer = (nint)impObj;
 			Field result = (Field)RXObject.Create(unmanagedPointer, autoDelete: false);
 			GC.KeepAlive(this);
 			return result;
@@ -110,7 +110,7 @@ public class TextEditorSelection : TextEditorSelectionbase
 	internal new unsafe AcDbTextEditorSelection* GetImpObj()
 	{
 		nint unmanagedObject = base.UnmanagedObject;
-		void* result = unmanagedObject.ToPointer();
+		void* result = (void*)unmanagedObject;
 		GC.KeepAlive(this);
 		return (AcDbTextEditorSelection*)result;
 	}

@@ -360,7 +360,7 @@ public class TextEditorSelectionbase : DisposableWrapper
 	internal unsafe AcDbTextEditorSelectionBase* GetImpObj()
 	{
 		nint unmanagedObject = base.UnmanagedObject;
-		void* result = unmanagedObject.ToPointer();
+		void* result = (void*)unmanagedObject;
 		GC.KeepAlive(this);
 		return (AcDbTextEditorSelectionBase*)result;
 	}

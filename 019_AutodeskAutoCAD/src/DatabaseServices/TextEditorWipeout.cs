@@ -90,7 +90,7 @@ public class TextEditorWipeout : DisposableWrapper
 	internal unsafe AcDbTextEditorWipeout* GetImpObj()
 	{
 		nint unmanagedObject = base.UnmanagedObject;
-		void* result = unmanagedObject.ToPointer();
+		void* result = (void*)unmanagedObject;
 		GC.KeepAlive(this);
 		return (AcDbTextEditorWipeout*)result;
 	}

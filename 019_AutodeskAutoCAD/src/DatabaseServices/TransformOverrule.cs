@@ -26,7 +26,7 @@ public abstract class TransformOverrule : Overrule
 		AcDbEntity* impObj2 = entity.GetImpObj();
 		// entitySet is handed to native code by pointer, so it must be a live collection. A
 		// nonzero status throws.
-		gh* impObj3 = entitySet.GetImpObj();
+		AcDbVoidPtrArray* impObj3 = entitySet.GetImpObj();
 		int num = (int)Module1.spv((AcMgTransformOverrule*)impObj, impObj2, impObj3);
 		if (num != 0)
 		{

@@ -2,7 +2,6 @@ using System;
 using Autodesk.AutoCAD.Runtime;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.Internal.Generators;
 using ComponentModel = System.ComponentModel;
 
 #pragma warning disable 1591
@@ -10,7 +9,7 @@ using ComponentModel = System.ComponentModel;
 namespace Autodesk.AutoCAD.DatabaseServices
 {
   [Wrapper("AcDbUnderlayReference")]
-  [ComponentModel.TypeDescriptionProvider("Autodesk.AutoCAD.ComponentModel.TypeDescriptionProvider`1[[Autodesk.AutoCAD.DatabaseServices.UnderlayReference, acdbmgd]], acdbmgd")]
+  [System.ComponentModel.TypeDescriptionProvider("Autodesk.AutoCAD.ComponentModel.TypeDescriptionProvider`1[[Autodesk.AutoCAD.DatabaseServices.UnderlayReference, acdbmgd]], acdbmgd")]
   public abstract partial class UnderlayReference : Entity
   {
     

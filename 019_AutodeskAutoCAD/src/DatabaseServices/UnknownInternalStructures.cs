@@ -63,37 +63,6 @@ namespace Autodesk.AutoCAD.Runtime
     private long debugInfo;
   }
 }
-namespace Autodesk.AutoCAD.DatabaseServices
-{
-  using Autodesk.AutoCAD.Runtime;
-  using System;
-  using System.Reflection;
-  using System.Runtime.InteropServices;
-  #region DBXClass AcDbDictionaryWithDefault wrapping
-  /// <summary>
-  /// DefaultMember("Item") names Item as the default member, the name C# gives an indexer.
-  /// </summary>
-  [Wrapper("AcDbDictionaryWithDefault")]
-  [DefaultMember("Item")]
-  public class DictionaryWithDefaultDictionary : DBDictionary
-  {
-    /// <summary>
-    /// Unchecked cast of the base pointer to the native dictionary-with-default type.
-    /// </summary>
-    internal unsafe AcDbDictionaryWithDefault* GetImpObj()
-    {
-      return (AcDbDictionaryWithDefault*)base.GetImpObj();
-    }
-
-    /// <summary>
-    /// Protected internal, so subclasses can also wrap an existing native pointer.
-    /// </summary>
-    protected internal DictionaryWithDefaultDictionary(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete)
-    {
-    }
-  }
-  #endregion
-}
 #pragma warning restore 1591
 #pragma warning restore 1572
 #pragma warning restore 1573

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Runtime;

@@ -19,10 +19,32 @@ public class DictionaryWithDefaultDictionary : DBDictionary
 	}
 
 	/// <summary>
+	/// The id of the entry the dictionary answers when a key is not found.
+	/// </summary>
+	public ObjectId DefaultId
+	{
+		get
+		{
+			return new ObjectId(ObjectGet("DictionaryWithDefault.DefaultId", IntPtr.Zero));
+		}
+		set
+		{
+			ObjectSet("DictionaryWithDefault.DefaultId", value.OldIdPtr);
+		}
+	}
+
+	public DictionaryWithDefaultDictionary()
+		: base(NativeMethods.ObjectNew("AcDbDictionaryWithDefault"), true)
+	{
+	}
+
+	/// <summary>
 	/// The wrapper deletes the native object only when autoDelete is true.
 	/// </summary>
 	protected internal DictionaryWithDefaultDictionary(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete)
 		: base(unmanagedPointer, autoDelete)
 	{
+		// Clears any error code left from construction, so callers start from success.
+		base.LastKnownUnmanagedErrorCode = 0;
 	}
 }

@@ -79,6 +79,17 @@ namespace Autodesk.AutoCAD.Geometry
 		/// <summary>
 		/// Adopts the given array directly, so the caller must not reuse it afterwards.
 		/// </summary>
+		/// <summary>Wraps a native point array that the native core made; its points are copied in.</summary>
+		internal Point3dCollection(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete)
+		{
+			Point3d[] values = unmanagedPointer == IntPtr.Zero ? null : NativeHeap.State(unmanagedPointer).Get<Point3d[]>("Array.Values");
+			if (values != null)
+			{
+				m_imp = (Point3d[])values.Clone();
+				m_count = values.Length;
+			}
+		}
+
 		internal Point3dCollection(Point3d[] values, int count) : base(NativeHeap.New("AcGePoint3dArray"), true)
 		{
 			m_imp = values;

@@ -53,6 +53,14 @@ namespace Autodesk.AutoCAD.Runtime
             NativeHeap.Delete(m_imp.ToPointer());
         }
 
+        /// <summary>Wraps another native object (one this wrapper let go of, opened again).</summary>
+        protected internal void Attach(IntPtr unmanagedPointer, bool autoDelete)
+        {
+            m_imp = unmanagedPointer;
+            m_autoDelete = autoDelete;
+            GC.ReRegisterForFinalize(this);
+        }
+
         /// <summary>Lets go of the native object without deleting it.</summary>
         protected internal void Detach()
         {

@@ -28,6 +28,7 @@ namespace Autodesk.AutoCAD.Runtime
         InvalidExtents = 15,
         FileNotFound = 16,
         BadDwgHeader = 17,
+        InvalidIndex = 18,
     }
 
     /// <summary>The exception that carries a native status.</summary>

@@ -103,5 +103,33 @@ namespace Autodesk.AutoCAD.Runtime
         {
             return ResultBuffer.ResbufToObject((resbuf*)rb.ToPointer());
         }
+
+        /// <summary>
+        /// The bitmap as a device-independent bitmap (a 40-byte header and 32-bit pixels, bottom row
+        /// first) in a block of global memory that the caller frees.
+        /// </summary>
+        internal static unsafe IntPtr BitmapToBitmapInfo(System.Drawing.Bitmap bitmap)
+        {
+            int width = bitmap.Width, height = bitmap.Height, size = width * height * 4;
+            IntPtr block = System.Runtime.InteropServices.Marshal.AllocHGlobal(40 + size);
+            int* header = (int*)block.ToPointer();
+            header[0] = 40;
+            header[1] = width;
+            header[2] = height;
+            header[3] = 1 | (32 << 16);
+            header[4] = 0;
+            header[5] = size;
+            header[6] = header[7] = header[8] = header[9] = 0;
+            for (int y = 0; y < height; y++)
+                for (int x = 0; x < width; x++)
+                    header[10 + (height - 1 - y) * width + x] = bitmap.GetPixel(x, y).ToArgb();
+            return block;
+        }
+
+        /// <summary>A managed copy of the points of a native point array.</summary>
+        internal static unsafe Point2d[] AcGePoint2dArrayToPoint2dArray(AcGePoint2dArray* points)
+        {
+            return NativeMethods.Point2dArrayValues(points);
+        }
     }
 }

@@ -109,7 +109,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static readonly global::System.IntPtr AcDbMText_set_BackgroundFill = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.MText), "BackgroundFillSetFunc", nameof(AcDbMText_set_BackgroundFill_));
         private static int AcDbMText_set_BackgroundFill_(global::Autodesk.AutoCAD.DatabaseServices.AcDbMText* a0, byte a1) => G.Set(G.St(a0), "MText.BackgroundFill", a1);
         internal static readonly global::System.IntPtr AcDbMText_get_BackgroundFillColor = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.MText), "BackgroundFillColorGetFunc", nameof(AcDbMText_get_BackgroundFillColor_));
-        private static int AcDbMText_get_BackgroundFillColor_(global::Autodesk.AutoCAD.DatabaseServices.AcDbMText* a0, global::AcCmColor* a1) => G.Get<int>(G.St(a0), G.K("MText.BackgroundFillColor", (global::System.IntPtr)a1));
+        private static int AcDbMText_get_BackgroundFillColor_(global::Autodesk.AutoCAD.DatabaseServices.AcDbMText* a0, global::AcCmColor* a1) { G.Fill(a1, G.Get<object>(G.St(a0), "MText.BackgroundFillColor")); return 0; }
         internal static readonly global::System.IntPtr AcDbMText_set_BackgroundFillColor = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.MText), "BackgroundFillColorSetFunc", nameof(AcDbMText_set_BackgroundFillColor_));
         private static int AcDbMText_set_BackgroundFillColor_(global::Autodesk.AutoCAD.DatabaseServices.AcDbMText* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "MText.BackgroundFillColor", G.Snap(a1));
         internal static readonly global::System.IntPtr AcDbMText_set_BackgroundScaleFactor = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.MText), "BackgroundScaleFactorSetFunc", nameof(AcDbMText_set_BackgroundScaleFactor_));
@@ -166,16 +166,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private static void AcDbMline_set_SupressEndCaps_(global::AcDbMline* a0, byte a1) { G.Set(G.St(a0), "Mline.SupressEndCaps", a1); }
         internal static readonly global::System.IntPtr AcDbMline_get_NumberOfVertices = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Mline), "NumberOfVerticesGetFunc", nameof(AcDbMline_get_NumberOfVertices_));
         private static int AcDbMline_get_NumberOfVertices_(global::AcDbMline* a0) => G.Get<int>(G.St(a0), "Mline.NumberOfVertices");
-        internal static readonly global::System.IntPtr AcDbPolyline_GetSegmentType = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "GetSegmentTypeFunc", nameof(AcDbPolyline_GetSegmentType_));
-        private static global::AcDbPolyline.SegType AcDbPolyline_GetSegmentType_(global::AcDbPolyline* a0, uint a1) => default(global::AcDbPolyline.SegType);
-        internal static readonly global::System.IntPtr AcDbPolyline_GetLineSegment2dAt = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "GetLineSegment2dAtFunc", nameof(AcDbPolyline_GetLineSegment2dAt_));
-        private static int AcDbPolyline_GetLineSegment2dAt_(global::AcDbPolyline* a0, uint a1, global::AcGeLineSeg2d* a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-        internal static readonly global::System.IntPtr AcDbPolyline_GetArcSegment2dAt = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "GetArcSegment2dAtFunc", nameof(AcDbPolyline_GetArcSegment2dAt_));
-        private static int AcDbPolyline_GetArcSegment2dAt_(global::AcDbPolyline* a0, uint a1, global::AcGeCircArc2d* a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-        internal static readonly global::System.IntPtr AcDbPolyline_GetLineSegmentAt = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "GetLineSegmentAtFunc", nameof(AcDbPolyline_GetLineSegmentAt_));
-        private static int AcDbPolyline_GetLineSegmentAt_(global::AcDbPolyline* a0, uint a1, global::AcGeLineSeg3d* a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-        internal static readonly global::System.IntPtr AcDbPolyline_GetArcSegmentAt = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "GetArcSegmentAtFunc", nameof(AcDbPolyline_GetArcSegmentAt_));
-        private static int AcDbPolyline_GetArcSegmentAt_(global::AcDbPolyline* a0, uint a1, global::AcGeCircArc3d* a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
         internal static readonly global::System.IntPtr AcDbPolyline_get_Plinegen = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "PlinegenGetFunc", nameof(AcDbPolyline_get_Plinegen_));
         private static bool AcDbPolyline_get_Plinegen_(global::AcDbPolyline* a0) => G.Get<bool>(G.St(a0), "Polyline.Plinegen");
         internal static readonly global::System.IntPtr AcDbPolyline_set_Plinegen = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "PlinegenSetFunc", nameof(AcDbPolyline_set_Plinegen_));
@@ -184,17 +174,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private static double AcDbPolyline_get_Elevation_(global::AcDbPolyline* a0) => G.Get<double>(G.St(a0), "Polyline.Elevation");
         internal static readonly global::System.IntPtr AcDbPolyline_get_Thickness = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "ThicknessGetFunc", nameof(AcDbPolyline_get_Thickness_));
         private static double AcDbPolyline_get_Thickness_(global::AcDbPolyline* a0) => G.Get<double>(G.St(a0), "Polyline.Thickness");
-        internal static readonly global::System.IntPtr AcDbPolyline_get_IsOnlyLines = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "IsOnlyLinesGetFunc", nameof(AcDbPolyline_get_IsOnlyLines_));
-        private static bool AcDbPolyline_get_IsOnlyLines_(global::AcDbPolyline* a0) => G.Get<bool>(G.St(a0), "Polyline.IsOnlyLines");
-        internal static readonly global::System.IntPtr AcDbPolyline_get_NumberOfVertices = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "NumberOfVerticesGetFunc", nameof(AcDbPolyline_get_NumberOfVertices_));
-        private static uint AcDbPolyline_get_NumberOfVertices_(global::AcDbPolyline* a0) => G.Get<uint>(G.St(a0), "Polyline.NumberOfVertices");
         internal static readonly global::System.IntPtr AcDbPolyline_MinimizeMemory = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "MinimizeMemoryFunc", nameof(AcDbPolyline_MinimizeMemory_));
         private static int AcDbPolyline_MinimizeMemory_(global::AcDbPolyline* a0) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
         internal static readonly global::System.IntPtr AcDbPolyline_MaximizeMemory = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "MaximizeMemoryFunc", nameof(AcDbPolyline_MaximizeMemory_));
         private static int AcDbPolyline_MaximizeMemory_(global::AcDbPolyline* a0) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-        internal static readonly global::System.IntPtr AcDbPolyline_get_HasBulges = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "HasBulgesGetFunc", nameof(AcDbPolyline_get_HasBulges_));
-        private static bool AcDbPolyline_get_HasBulges_(global::AcDbPolyline* a0) => G.Get<bool>(G.St(a0), "Polyline.HasBulges");
-        internal static readonly global::System.IntPtr AcDbPolyline_get_HasWidth = Fp(typeof(global::Autodesk.AutoCAD.DatabaseServices.Polyline), "HasWidthGetFunc", nameof(AcDbPolyline_get_HasWidth_));
-        private static bool AcDbPolyline_get_HasWidth_(global::AcDbPolyline* a0) => G.Get<bool>(G.St(a0), "Polyline.HasWidth");
     }
 }

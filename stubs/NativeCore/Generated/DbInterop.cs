@@ -16,10 +16,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int acdbAcDbViewTableRecord_setViewAssociatedToViewport(global::AcDbViewTableRecord* a0, byte a1) => G.Set(G.St(a0), "ViewTableRecord.ViewAssociatedToViewport", a1);
         internal static void* acdbGetAnnotationScale(global::AcDbViewTableRecord* a0) => (void*)G.Get<global::System.IntPtr>(G.St(a0), "Viewport.AnnotationScale");
         internal static int acdbAcDbViewTableRecord_setAnnotationScale(global::AcDbViewTableRecord* a0, global::AcDbAnnotationScale* a1) => G.Set(G.St(a0), "Viewport.AnnotationScale", (global::System.IntPtr)a1);
-        internal static void* acdbGlobalLock(void* a0) { G.Set(G.St(a0), "Viewport.Thumbnail", !G.Get<bool>(G.St(a0), "Viewport.Thumbnail")); return null; }
-        internal static int acdbAcDbViewTableRecord_setThumbnail(global::AcDbViewTableRecord* a0, void* a1) => G.Set(G.St(a0), "Viewport.Thumbnail", (global::System.IntPtr)a1);
-        internal static void acdbGlobalUnlock(void* a0) { G.Set(G.St(a0), "Viewport.Thumbnail", !G.Get<bool>(G.St(a0), "Viewport.Thumbnail")); }
-        internal static void acdbGlobalFree(void* a0) { G.Set(G.St(a0), "Viewport.Thumbnail", !G.Get<bool>(G.St(a0), "Viewport.Thumbnail")); }
         internal static int acdbAcDbViewTableRecord_disassociateUcsFromView(global::AcDbViewTableRecord* a0) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
         internal static int acdbAcDbViewportTableRecord_getUcsFollowMode(global::AcDbViewportTableRecord* a0) => G.Get<int>(G.St(a0), "ViewportTableRecord.UcsFollowMode");
         internal static void acdbAcDbViewportTableRecord_setUcsFollowMode(global::AcDbViewportTableRecord* a0, byte a1) { G.Set(G.St(a0), "ViewportTableRecord.UcsFollowMode", a1); }
@@ -125,7 +121,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static void SetBrightness(global::AcDbViewport* a0, double a1) { G.Set(G.St(a0), "Viewport.Brightness", a1); }
         internal static double GetContrast(global::AcDbViewport* a0) => G.Get<double>(G.St(a0), "Viewport.Contrast");
         internal static void SetContrast(global::AcDbViewport* a0, double a1) { G.Set(G.St(a0), "Viewport.Contrast", a1); }
-        internal static void SetAmbientLightColor(global::AcDbViewport* a0, void* a1) { G.Set(G.St(a0), "Viewport.AmbientLightColor", (global::System.IntPtr)a1); }
+        internal static void SetAmbientLightColor(global::AcDbViewport* a0, global::AcCmColor* a1) { G.Set(G.St(a0), "Viewport.AmbientLightColor", G.Snap(a1)); }
         internal static bool GetLocked(global::AcDbViewport* a0) => G.Get<bool>(G.St(a0), "Viewport.Locked");
         internal static int SetLocked(global::AcDbViewport* a0, bool a1) => G.Set(G.St(a0), "Viewport.Locked", a1);
         internal static bool GetTransparent(global::AcDbViewport* a0) => G.Get<bool>(G.St(a0), "Viewport.Transparent");
@@ -150,10 +146,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int SetToneOperatorParameters(global::AcDbViewport* a0, global::AcGiToneOperatorParameters* a1) => G.Set(G.St(a0), "Viewport.ToneOperatorParameters", (global::System.IntPtr)a1);
         internal static global::System.IntPtr GetAnnotationScale(global::AcDbViewport* a0) => G.Get<global::System.IntPtr>(G.St(a0), "Viewport.AnnotationScale");
         internal static int SetAnnotationScale(global::AcDbViewport* a0, global::AcDbAnnotationScale* a1) => G.Set(G.St(a0), "Viewport.AnnotationScale", (global::System.IntPtr)a1);
-        internal static global::tagBITMAPINFO* GlobalLock(void* a0) { G.Set(G.St(a0), "Viewport.Thumbnail", !G.Get<bool>(G.St(a0), "Viewport.Thumbnail")); return null; }
-        internal static int SetThumbnail(global::AcDbViewport* a0, global::tagBITMAPINFO* a1) => G.Set(G.St(a0), "Viewport.Thumbnail", (global::System.IntPtr)a1);
-        internal static void GlobalUnlock(global::tagBITMAPINFO* a0) { G.Set(G.St(a0), "Viewport.Thumbnail", !G.Get<bool>(G.St(a0), "Viewport.Thumbnail")); }
-        internal static void GlobalFree(void* a0) { G.Set(G.St(a0), "Viewport.Thumbnail", !G.Get<bool>(G.St(a0), "Viewport.Thumbnail")); }
         internal static void ThrowExceptionForErrorStatus(global::Autodesk.AutoCAD.Runtime.ErrorStatus a0) => global::Autodesk.AutoCAD.Runtime.Interop.ThrowExceptionForErrorStatus((int)a0);
     }
 }

@@ -28,7 +28,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static double aawg(global::AcDbAssocPatchSurfaceActionBody* a0, char* a1, char* a2) => G.Get<double>(G.St(a0), "AssocPatchSurfaceActionBody.Bulge");
         internal static int aawv(global::AcDbAssocPathBasedSurfaceActionBody* a0) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
         internal static int aawt(global::AcDbAssocPathBasedSurfaceActionBody* a0) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-        internal static int aawp(global::AcDbAssocPathBasedSurfaceActionBody* a0, int a1, void* a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
+        internal static int aawp(global::AcDbAssocPathBasedSurfaceActionBody* a0, int a1, global::AcDbPathRef* a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
         internal static int aawm(global::AcDbAssocPathBasedSurfaceActionBody* a0) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
         internal static double aaxr(global::AcDbAssocRevolvedSurfaceActionBody* a0, char* a1, char* a2) => G.Get<double>(G.St(a0), "AssocRevolvedSurfaceActionBody.RevolveAngle");
         internal static bool aaxw(global::AcDbAssocSurfaceActionBody* a0) => G.Get<bool>(G.St(a0), "AssocSurfaceActionBody.IsSemiAssociative");
@@ -48,25 +48,25 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int aaoo(global::AcDbBlendOptions* a0, uint a1) => G.Set(G.St(a0), "BlendOptions.Quality", a1);
         internal static int aaol(global::AcDbBlendOptions* a0, global::AcDbBlendOptions.DriveModeType a1) => G.Set(G.St(a0), "BlendOptions.DriveMode", a1);
         internal static bool ydr(global::AcDbModelDocViewStyle* a0) => G.Get<bool>(G.St(a0), "DetailViewStyle.IsModifiedForRecompute");
-        internal static int ydm(global::AcDbDetailViewStyle* a0, void* a1) => G.Set(G.St(a0), "DetailViewStyle.IdentifierColor", (global::System.IntPtr)a1);
+        internal static int ydm(global::AcDbDetailViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "DetailViewStyle.IdentifierColor", G.Snap(a1));
         internal static double ydl(global::AcDbDetailViewStyle* a0) => G.Get<double>(G.St(a0), "DetailViewStyle.IdentifierHeight");
         internal static int ydk(global::AcDbDetailViewStyle* a0, double a1) => G.Set(G.St(a0), "DetailViewStyle.IdentifierHeight", a1);
         internal static double ydj(global::AcDbDetailViewStyle* a0) => G.Get<double>(G.St(a0), "DetailViewStyle.IdentifierOffset");
         internal static int ydi(global::AcDbDetailViewStyle* a0, double a1) => G.Set(G.St(a0), "DetailViewStyle.IdentifierOffset", a1);
         internal static global::AcDbDetailViewStyle.IdentifierPlacement ydh(global::AcDbDetailViewStyle* a0) => G.Get<global::AcDbDetailViewStyle.IdentifierPlacement>(G.St(a0), "DetailViewStyle.IdentifierPlacement");
         internal static int ydg(global::AcDbDetailViewStyle* a0, global::AcDbDetailViewStyle.IdentifierPlacement a1) => G.Set(G.St(a0), "DetailViewStyle.IdentifierPlacement", a1);
-        internal static int ydc(global::AcDbDetailViewStyle* a0, void* a1) => G.Set(G.St(a0), "DetailViewStyle.ArrowSymbolColor", (global::System.IntPtr)a1);
+        internal static int ydc(global::AcDbDetailViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "DetailViewStyle.ArrowSymbolColor", G.Snap(a1));
         internal static double ydb(global::AcDbDetailViewStyle* a0) => G.Get<double>(G.St(a0), "DetailViewStyle.ArrowSymbolSize");
         internal static int yda(global::AcDbDetailViewStyle* a0, double a1) => G.Set(G.St(a0), "DetailViewStyle.ArrowSymbolSize", a1);
         internal static bool ycz(global::AcDbDetailViewStyle* a0) => G.Get<bool>(G.St(a0), "DetailViewStyle.ShowArrowheads");
         internal static void ycy(global::AcDbDetailViewStyle* a0, bool a1) { G.Set(G.St(a0), "DetailViewStyle.ShowArrowheads", a1); }
         internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight ycx(global::AcDbDetailViewStyle* a0) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight>(G.St(a0), "DetailViewStyle.BoundaryLineWeight");
         internal static int ycw(global::AcDbDetailViewStyle* a0, global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight a1) => G.Set(G.St(a0), "DetailViewStyle.BoundaryLineWeight", a1);
-        internal static int ycu(global::AcDbDetailViewStyle* a0, void* a1) => G.Set(G.St(a0), "DetailViewStyle.BoundaryLineColor", (global::System.IntPtr)a1);
+        internal static int ycu(global::AcDbDetailViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "DetailViewStyle.BoundaryLineColor", G.Snap(a1));
         internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight ycr(global::AcDbDetailViewStyle* a0) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight>(G.St(a0), "DetailViewStyle.ConnectionLineWeight");
         internal static int ycq(global::AcDbDetailViewStyle* a0, global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight a1) => G.Set(G.St(a0), "DetailViewStyle.ConnectionLineWeight", a1);
-        internal static int yco(global::AcDbDetailViewStyle* a0, void* a1) => G.Set(G.St(a0), "DetailViewStyle.ConnectionLineColor", (global::System.IntPtr)a1);
-        internal static int yci(global::AcDbDetailViewStyle* a0, void* a1) => G.Set(G.St(a0), "DetailViewStyle.ViewLabelTextColor", (global::System.IntPtr)a1);
+        internal static int yco(global::AcDbDetailViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "DetailViewStyle.ConnectionLineColor", G.Snap(a1));
+        internal static int yci(global::AcDbDetailViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "DetailViewStyle.ViewLabelTextColor", G.Snap(a1));
         internal static double ych(global::AcDbDetailViewStyle* a0) => G.Get<double>(G.St(a0), "DetailViewStyle.ViewLabelTextHeight");
         internal static int ycg(global::AcDbDetailViewStyle* a0, double a1) => G.Set(G.St(a0), "DetailViewStyle.ViewLabelTextHeight", a1);
         internal static double ycf(global::AcDbDetailViewStyle* a0) => G.Get<double>(G.St(a0), "DetailViewStyle.ViewLabelOffset");
@@ -82,7 +82,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int ybu(global::AcDbDetailViewStyle* a0, global::AcDbDetailViewStyle.ModelEdge a1) => G.Set(G.St(a0), "DetailViewStyle.ModelEdge", a1);
         internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight ybt(global::AcDbDetailViewStyle* a0) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight>(G.St(a0), "DetailViewStyle.BorderLineWeight");
         internal static int ybs(global::AcDbDetailViewStyle* a0, global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight a1) => G.Set(G.St(a0), "DetailViewStyle.BorderLineWeight", a1);
-        internal static int ybq(global::AcDbDetailViewStyle* a0, void* a1) => G.Set(G.St(a0), "DetailViewStyle.BorderLineColor", (global::System.IntPtr)a1);
+        internal static int ybq(global::AcDbDetailViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "DetailViewStyle.BorderLineColor", G.Snap(a1));
         internal static void ybl(global::AcDbModelDocViewStyle* a0, global::AcDbDatabase* a1) { G.Set(G.St(a0), "DetailViewStyle.DatabaseDefaults", (global::System.IntPtr)a1); }
         internal static global::AcDbEntity* acnx(global::AcDbExtrudedSurface* a0) => (global::AcDbEntity*)G.Get<global::System.IntPtr>(G.St(a0), "ExtrudedSurface.SweepEntity");
         internal static global::AcDb3dProfile* acnw(global::AcDbExtrudedSurface* a0) => (global::AcDb3dProfile*)G.Get<global::System.IntPtr>(G.St(a0), "ExtrudedSurface.SweepProfile");
@@ -193,13 +193,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int adey(global::AcDbLoftedSurface* a0, global::AcDbLoftOptions* a1) => G.Set(G.St(a0), "LoftedSurface.LoftOptions", (global::System.IntPtr)a1);
         internal static int adex(global::AcDbLoftedSurface* a0) => G.Get<int>(G.St(a0), "LoftedSurface.SurfaceType");
         internal static int adeq(global::AcDbLoftedSurface* a0, bool a1) => G.Get<int>(G.St(a0), G.K("LoftedSurface.StartGuideCurveContinuity", a1));
-        internal static int adep(global::AcDbLoftedSurface* a0, int a1, bool a2) => G.Set(G.St(a0), "LoftedSurface.StartGuideCurveContinuity", a1);
+        internal static int adep(global::AcDbLoftedSurface* a0, int a1, bool a2) => G.Set(G.St(a0), G.K("LoftedSurface.StartGuideCurveContinuity", a2), a1);
         internal static int adeo(global::AcDbLoftedSurface* a0, bool a1) => G.Get<int>(G.St(a0), G.K("LoftedSurface.EndGuideCurveContinuity", a1));
-        internal static int aden(global::AcDbLoftedSurface* a0, int a1, bool a2) => G.Set(G.St(a0), "LoftedSurface.EndGuideCurveContinuity", a1);
+        internal static int aden(global::AcDbLoftedSurface* a0, int a1, bool a2) => G.Set(G.St(a0), G.K("LoftedSurface.EndGuideCurveContinuity", a2), a1);
         internal static double adem(global::AcDbLoftedSurface* a0, bool a1) => G.Get<double>(G.St(a0), G.K("LoftedSurface.StartGuideCurveMagnitude", a1));
-        internal static int adel(global::AcDbLoftedSurface* a0, double a1, bool a2) => G.Set(G.St(a0), "LoftedSurface.StartGuideCurveMagnitude", a1);
+        internal static int adel(global::AcDbLoftedSurface* a0, double a1, bool a2) => G.Set(G.St(a0), G.K("LoftedSurface.StartGuideCurveMagnitude", a2), a1);
         internal static double adek(global::AcDbLoftedSurface* a0, bool a1) => G.Get<double>(G.St(a0), G.K("LoftedSurface.EndGuideCurveMagnitude", a1));
-        internal static int adej(global::AcDbLoftedSurface* a0, double a1, bool a2) => G.Set(G.St(a0), "LoftedSurface.EndGuideCurveMagnitude", a1);
+        internal static int adej(global::AcDbLoftedSurface* a0, double a1, bool a2) => G.Set(G.St(a0), G.K("LoftedSurface.EndGuideCurveMagnitude", a2), a1);
         internal static global::AcDbMLeaderStyle.ContentType adov(global::AcDbMLeaderStyle* a0) => G.Get<global::AcDbMLeaderStyle.ContentType>(G.St(a0), "MLeaderStyle.ContentType");
         internal static int adow(global::AcDbMLeaderStyle* a0, global::AcDbMLeaderStyle.ContentType a1) => G.Set(G.St(a0), "MLeaderStyle.ContentType", a1);
         internal static global::AcDbMLeaderStyle.DrawMLeaderOrderType adot(global::AcDbMLeaderStyle* a0) => G.Get<global::AcDbMLeaderStyle.DrawMLeaderOrderType>(G.St(a0), "MLeaderStyle.DrawMLeaderOrderType");
@@ -344,7 +344,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static double aehv(global::AcDbRevolvedSurface* a0) => G.Get<double>(G.St(a0), "RevolvedSurface.StartAngle");
         internal static void aehu(global::AcDbRevolvedSurface* a0, global::AcDbRevolveOptions* a1) { }
         internal static int aeht(global::AcDbRevolvedSurface* a0, global::AcDbRevolveOptions* a1) => G.Set(G.St(a0), "RevolvedSurface.RevolveOptions", (global::System.IntPtr)a1);
-        internal static int yow(global::AcDbSectionViewStyle* a0, void* a1) => G.Set(G.St(a0), "SectionViewStyle.IdentifierColor", (global::System.IntPtr)a1);
+        internal static int yow(global::AcDbSectionViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "SectionViewStyle.IdentifierColor", G.Snap(a1));
         internal static double yov(global::AcDbSectionViewStyle* a0) => G.Get<double>(G.St(a0), "SectionViewStyle.IdentifierHeight");
         internal static int you(global::AcDbSectionViewStyle* a0, double a1) => G.Set(G.St(a0), "SectionViewStyle.IdentifierHeight", a1);
         internal static char* yot(global::AcDbSectionViewStyle* a0) => G.Str(G.St(a0), "SectionViewStyle.IdentifierExcludeCharacters");
@@ -356,22 +356,22 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int yom(global::AcDbSectionViewStyle* a0, global::AcDbSectionViewStyle.ArrowDirection a1) => G.Set(G.St(a0), "SectionViewStyle.ArrowPosition", a1);
         internal static double yol(global::AcDbSectionViewStyle* a0) => G.Get<double>(G.St(a0), "SectionViewStyle.EndLineOvershoot");
         internal static int yok(global::AcDbSectionViewStyle* a0, double a1) => G.Set(G.St(a0), "SectionViewStyle.EndLineOvershoot", a1);
-        internal static int yoe(global::AcDbSectionViewStyle* a0, void* a1) => G.Set(G.St(a0), "SectionViewStyle.ArrowSymbolColor", (global::System.IntPtr)a1);
+        internal static int yoe(global::AcDbSectionViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "SectionViewStyle.ArrowSymbolColor", G.Snap(a1));
         internal static double yod(global::AcDbSectionViewStyle* a0) => G.Get<double>(G.St(a0), "SectionViewStyle.ArrowSymbolSize");
         internal static int yoc(global::AcDbSectionViewStyle* a0, double a1) => G.Set(G.St(a0), "SectionViewStyle.ArrowSymbolSize", a1);
         internal static double yob(global::AcDbSectionViewStyle* a0) => G.Get<double>(G.St(a0), "SectionViewStyle.ArrowSymbolExtensionLength");
         internal static int yoa(global::AcDbSectionViewStyle* a0, double a1) => G.Set(G.St(a0), "SectionViewStyle.ArrowSymbolExtensionLength", a1);
         internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight ynz(global::AcDbSectionViewStyle* a0) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight>(G.St(a0), "SectionViewStyle.PlaneLineWeight");
         internal static int yny(global::AcDbSectionViewStyle* a0, global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight a1) => G.Set(G.St(a0), "SectionViewStyle.PlaneLineWeight", a1);
-        internal static int ynw(global::AcDbSectionViewStyle* a0, void* a1) => G.Set(G.St(a0), "SectionViewStyle.PlaneLineColor", (global::System.IntPtr)a1);
-        internal static int yns(global::AcDbSectionViewStyle* a0, void* a1) => G.Set(G.St(a0), "SectionViewStyle.BendLineColor", (global::System.IntPtr)a1);
+        internal static int ynw(global::AcDbSectionViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "SectionViewStyle.PlaneLineColor", G.Snap(a1));
+        internal static int yns(global::AcDbSectionViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "SectionViewStyle.BendLineColor", G.Snap(a1));
         internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight ynr(global::AcDbSectionViewStyle* a0) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight>(G.St(a0), "SectionViewStyle.BendLineWeight");
         internal static int ynq(global::AcDbSectionViewStyle* a0, global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight a1) => G.Set(G.St(a0), "SectionViewStyle.BendLineWeight", a1);
         internal static double ynn(global::AcDbSectionViewStyle* a0) => G.Get<double>(G.St(a0), "SectionViewStyle.BendLineLength");
         internal static int ynm(global::AcDbSectionViewStyle* a0, double a1) => G.Set(G.St(a0), "SectionViewStyle.BendLineLength", a1);
         internal static double ynl(global::AcDbSectionViewStyle* a0) => G.Get<double>(G.St(a0), "SectionViewStyle.EndLineLength");
         internal static int ynk(global::AcDbSectionViewStyle* a0, double a1) => G.Set(G.St(a0), "SectionViewStyle.EndLineLength", a1);
-        internal static int yng(global::AcDbSectionViewStyle* a0, void* a1) => G.Set(G.St(a0), "SectionViewStyle.ViewLabelTextColor", (global::System.IntPtr)a1);
+        internal static int yng(global::AcDbSectionViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "SectionViewStyle.ViewLabelTextColor", G.Snap(a1));
         internal static double ynf(global::AcDbSectionViewStyle* a0) => G.Get<double>(G.St(a0), "SectionViewStyle.ViewLabelTextHeight");
         internal static int yne(global::AcDbSectionViewStyle* a0, double a1) => G.Set(G.St(a0), "SectionViewStyle.ViewLabelTextHeight", a1);
         internal static double ynd(global::AcDbSectionViewStyle* a0) => G.Get<double>(G.St(a0), "SectionViewStyle.ViewLabelOffset");
@@ -382,8 +382,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int ymy(global::AcDbSectionViewStyle* a0, global::AcDbModelDocViewStyle.TextAlignment a1) => G.Set(G.St(a0), "SectionViewStyle.ViewLabelAlignment", a1);
         internal static char* ymx(global::AcDbSectionViewStyle* a0) => G.Str(G.St(a0), "SectionViewStyle.ViewLabelPattern");
         internal static char* ymv(global::AcDbSectionViewStyle* a0) => G.Str(G.St(a0), "SectionViewStyle.HatchPattern");
-        internal static int yms(global::AcDbSectionViewStyle* a0, void* a1) => G.Set(G.St(a0), "SectionViewStyle.HatchColor", (global::System.IntPtr)a1);
-        internal static int ymq(global::AcDbSectionViewStyle* a0, void* a1) => G.Set(G.St(a0), "SectionViewStyle.HatchBackgroundColor", (global::System.IntPtr)a1);
+        internal static int yms(global::AcDbSectionViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "SectionViewStyle.HatchColor", G.Snap(a1));
+        internal static int ymq(global::AcDbSectionViewStyle* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "SectionViewStyle.HatchBackgroundColor", G.Snap(a1));
         internal static double ymp(global::AcDbSectionViewStyle* a0) => G.Get<double>(G.St(a0), "SectionViewStyle.HatchScale");
         internal static int ymo(global::AcDbSectionViewStyle* a0, double a1) => G.Set(G.St(a0), "SectionViewStyle.HatchScale", a1);
         internal static global::Autodesk.AutoCAD.Geometry.DoubleCollection rzk(void* a0, long a1) => G.Get<global::Autodesk.AutoCAD.Geometry.DoubleCollection>(G.St(a0), "Value");
@@ -404,7 +404,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static void ylw(global::AcDbSectionViewStyle* a0, bool a1) { G.Set(G.St(a0), "SectionViewStyle.ShowHatching", a1); }
         internal static void vte(global::acz* a0, global::Autodesk.AutoCAD.Runtime.OverruleFilter.Type a1, global::Autodesk.AutoCAD.DatabaseServices.ObjectId[] a2) { G.Set(G.St(a0), G.K("SubentityOverrule.IdFilter", a1), a2); }
         internal static bool aetg(global::AcDbSurfaceTrimInfo* a0) => G.Get<bool>(G.St(a0), "SurfaceTrimInfo.IsCurve");
-        internal static void aete(global::AcDbSurfaceTrimInfo* a0, void* a1) { G.Set(G.St(a0), "SurfaceTrimInfo.ToolBodyId", (global::System.IntPtr)a1); }
+        internal static void aete(global::AcDbSurfaceTrimInfo* a0, global::AcDbCompoundObjectId* a1) { G.Set(G.St(a0), "SurfaceTrimInfo.ToolBodyId", (global::System.IntPtr)a1); }
         internal static global::AcDbSurfaceTrimInfo.TrimRelation aetd(global::AcDbSurfaceTrimInfo* a0) => G.Get<global::AcDbSurfaceTrimInfo.TrimRelation>(G.St(a0), "SurfaceTrimInfo.Relation");
         internal static void aetc(global::AcDbSurfaceTrimInfo* a0, global::AcDbSurfaceTrimInfo.TrimRelation a1) { G.Set(G.St(a0), "SurfaceTrimInfo.Relation", a1); }
         internal static global::AcDbEntity* aeuo(global::AcDbSweptSurface* a0) => (global::AcDbEntity*)G.Get<global::System.IntPtr>(G.St(a0), "SweptSurface.SweepEntity");
@@ -443,7 +443,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int afhz(global::AcDbTextEditorSelectionBase* a0) => G.Set(G.St(a0), "TextEditorSelectionbase.Italic", !G.Get<bool>(G.St(a0), "TextEditorSelectionbase.Italic"));
         internal static double afhy(global::AcDbTextEditorSelectionBase* a0) => G.Get<double>(G.St(a0), "TextEditorSelectionbase.Height");
         internal static int afhx(global::AcDbTextEditorSelectionBase* a0, double a1) => G.Set(G.St(a0), "TextEditorSelectionbase.Height", a1);
-        internal static int afcz(global::AcDbTextEditorSelectionBase* a0, void* a1) => G.Set(G.St(a0), "TextEditorSelectionbase.Color", (global::System.IntPtr)a1);
+        internal static int afcz(global::AcDbTextEditorSelectionBase* a0, global::AcCmColor* a1) => G.Set(G.St(a0), "TextEditorSelectionbase.Color", G.Snap(a1));
         internal static bool afhw(global::AcDbTextEditorSelectionBase* a0) => G.Get<bool>(G.St(a0), "TextEditorSelectionbase.Underline");
         internal static int afhv(global::AcDbTextEditorSelectionBase* a0) => G.Set(G.St(a0), "TextEditorSelectionbase.Underline", !G.Get<bool>(G.St(a0), "TextEditorSelectionbase.Underline"));
         internal static bool afhu(global::AcDbTextEditorSelectionBase* a0) => G.Get<bool>(G.St(a0), "TextEditorSelectionbase.Overline");
@@ -477,7 +477,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int afgn(global::AcDbTextEditorWipeout* a0, bool a1) => G.Set(G.St(a0), "TextEditorWipeout.UseBackgroundColor", a1);
         internal static double afgm(global::AcDbTextEditorWipeout* a0) => G.Get<double>(G.St(a0), "TextEditorWipeout.BackgroundScaleFactor");
         internal static int afgl(global::AcDbTextEditorWipeout* a0, double a1) => G.Set(G.St(a0), "TextEditorWipeout.BackgroundScaleFactor", a1);
-        internal static int spv(global::AcMgTransformOverrule* a0, global::AcDbEntity* a1, global::gh* a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
+        internal static int spv(global::AcMgTransformOverrule* a0, global::AcDbEntity* a1, global::AcDbVoidPtrArray* a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
         internal static bool spw(global::AcMgTransformOverrule* a0, global::AcDbEntity* a1) => false;
         internal static bool spx(global::AcMgTransformOverrule* a0, global::AcDbEntity* a1) => false;
         internal static void vtj(global::ade* a0, global::Autodesk.AutoCAD.Runtime.OverruleFilter.Type a1, global::Autodesk.AutoCAD.DatabaseServices.ObjectId[] a2) { G.Set(G.St(a0), G.K("TransformOverrule.IdFilter", a1), a2); }

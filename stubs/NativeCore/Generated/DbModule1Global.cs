@@ -35,7 +35,7 @@ internal static unsafe partial class Module1
     internal static void aetn(global::AcDbSweepOptions* a0, bool a1) { G.Set(G.St(a0), "SweepOptions.AlignStart", a1); }
     internal static void aetl(global::AcDbSweepOptions* a0, bool a1) { G.Set(G.St(a0), "SweepOptions.Bank", a1); }
     internal static void aetk(global::AcDbSweepOptions* a0, bool a1) { G.Set(G.St(a0), "SweepOptions.CheckIntersections", a1); }
-    internal static int aeti(global::AcDbSweepOptions* a0, global::AcDbEntity* a1, bool a2) => G.Set(G.St(a0), G.K("SweepOptionsBuilder.PathEntityTransform", (global::System.IntPtr)a1), a2);
+    internal static int aeti(global::AcDbSweepOptions* a0, global::AcDbEntity* a1, bool a2) => G.Set(G.St(a0), G.K("SweepOptions.PathEntityTransform", (global::System.IntPtr)a1), a2);
     internal static void acjn(global::AcDbDimension* a0) { }
     internal static void acjl(global::AcDbDimension* a0, double a1, double a2) { G.Set(G.St(a0), "Dimension.TextDefinedSize" + "#0", a1); G.Set(G.St(a0), "Dimension.TextDefinedSize" + "#1", a2); }
     internal static bool acji(global::AcDbDimension* a0) => G.Get<bool>(G.St(a0), "Dimension.UsingDefaultTextPosition");

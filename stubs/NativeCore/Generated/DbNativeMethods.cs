@@ -10,7 +10,6 @@ internal static unsafe partial class NativeMethods
     internal static global::AcDbUnderlayHost* acdbGetCurrentDgnHost() => (global::AcDbUnderlayHost*)G.Get<global::System.IntPtr>(G.Globals, "UnderlayHost.DgnHost");
     internal static global::AcDbUnderlayHost* acdbGetCurrentDgnDocHost() => (global::AcDbUnderlayHost*)G.Get<global::System.IntPtr>(G.Globals, "UnderlayHost.DgnDocHost");
     internal static global::AcDbUnderlayHost* acdbGetCurrentPdfHost() => (global::AcDbUnderlayHost*)G.Get<global::System.IntPtr>(G.Globals, "UnderlayHost.PdfHost");
-    internal static global::System.IntPtr AssocManagerGlobalEvaluationMultiCallback() => global::System.IntPtr.Zero;
     internal static int AssocManagerInitialize() => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
     internal static bool TextIsDefaultAlignment(global::AcDbText* a0) => G.Get<bool>(G.St(a0), "DBText.IsDefaultAlignment");
     internal static double TextGetThickness(global::AcDbText* a0) => G.Get<double>(G.St(a0), "DBText.Thickness");
@@ -42,5 +41,10 @@ internal static unsafe partial class NativeMethods
     internal static bool SpatialFilterHasPerspectiveCamera(global::AcDbSpatialFilter* a0) => G.Get<bool>(G.St(a0), "SpatialFilter.HasPerspectiveCamera");
     internal static bool SpatialFilterIsInverted(global::AcDbSpatialFilter* a0) => G.Get<bool>(G.St(a0), "SpatialFilter.Inverted");
     internal static int SpatialFilterSetInverted(global::AcDbSpatialFilter* a0, bool a1) => G.Set(G.St(a0), "SpatialFilter.Inverted", a1);
+    internal static global::Autodesk.AutoCAD.Geometry.Point3d SweepOptionsBasePoint(global::AcDbSweepOptions* a0) => G.Get<global::Autodesk.AutoCAD.Geometry.Point3d>(G.St(a0), "SweepOptions.BasePoint");
+    internal static global::Autodesk.AutoCAD.Geometry.Matrix3d SweepOptionsSweepEntityTransform(global::AcDbSweepOptions* a0) => G.Get<global::Autodesk.AutoCAD.Geometry.Matrix3d>(G.St(a0), "SweepOptions.SweepEntityTransform");
+    internal static global::Autodesk.AutoCAD.Geometry.Matrix3d SweepOptionsPathEntityTransform(global::AcDbSweepOptions* a0) => G.Get<global::Autodesk.AutoCAD.Geometry.Matrix3d>(G.St(a0), "SweepOptions.PathEntityTransform");
+    internal static global::Autodesk.AutoCAD.Geometry.Point3d? BlendOptionsCoplanarPoint(global::AcDbBlendOptions* a0) => G.Get<global::Autodesk.AutoCAD.Geometry.Point3d?>(G.St(a0), "BlendOptions.CoplanarPoint");
+    internal static global::Autodesk.AutoCAD.Geometry.Vector3d? BlendOptionsCoplanarDirection(global::AcDbBlendOptions* a0) => G.Get<global::Autodesk.AutoCAD.Geometry.Vector3d?>(G.St(a0), "BlendOptions.CoplanarDirection");
     internal static uint DrawableViewportDrawLogicalFlags(global::AcGiDrawable* a0, global::AcGiViewportDraw* a1) => unchecked((uint)(int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet);
 }

@@ -22,7 +22,7 @@ internal static unsafe partial class A2dConstraintAccessShims
     internal static void* GetGroupNode(global::AcDbAssoc2dConstraintGroup* a0, uint a1) => (void*)G.Get<global::System.IntPtr>(G.St(a0), G.K("Assoc2dConstraintGroup.GroupNode", a1));
     internal static void RegenDimensionSystem(global::AcDbAssoc2dConstraintGroup* a0) { }
     internal static int GeometryMirrored(global::AcDbAssoc2dConstraintGroup* a0, global::AcDbAssocGeomDependency* a1) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-    internal static int GlobalCallback() => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
+    internal static global::AcDbAssoc2dConstraintCallback* GlobalCallback() => null;
 }
 
 internal static unsafe partial class DependencyAccessShims
@@ -85,43 +85,6 @@ internal static unsafe partial class AssocVariableNativeMethods
     internal static global::AcDbAssocVariableCallback* GlobalCallback() => null;
 }
 
-internal static unsafe partial class Acdbmgd
-{
-    internal static int AcDbTable_setGridColor(global::Acdbmgd.AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, void* a4) => G.Set(G.St(a0), G.K("CellBorder.Color", a1, a2, a3), (global::System.IntPtr)a4);
-    internal static double? AcDbTable_getGridDoubleLineSpacing(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3) => G.Get<double?>(G.St(a0), G.K("CellBorder.DoubleLineSpacing", a1, a2, a3));
-    internal static int AcDbTable_setGridDoubleLineSpacing(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, double a4) => G.Set(G.St(a0), G.K("CellBorder.DoubleLineSpacing", a1, a2, a3), a4);
-    internal static int AcDbTable_getGridLinestyle(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3) => G.Get<int>(G.St(a0), G.K("CellBorder.LineStyle", a1, a2, a3));
-    internal static int AcDbTable_setGridLinestyle(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineStyle a4) => G.Set(G.St(a0), G.K("CellBorder.LineStyle", a1, a2, a3), a4);
-    internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.Visibility AcDbTable_getGridVisibility(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.Visibility>(G.St(a0), G.K("CellBorder.IsVisible", a1, a2, a3));
-    internal static int AcDbTable_setGridVisibility(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, global::Autodesk.AutoCAD.DatabaseServices.AcDb.Visibility a4) => G.Set(G.St(a0), G.K("CellBorder.IsVisible", a1, a2, a3), a4);
-    internal static int AcDbTable_getGridLineWeight(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3) => G.Get<int>(G.St(a0), G.K("CellBorder.LineWeight", a1, a2, a3));
-    internal static int AcDbTable_setGridLineWeight(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight a4) => G.Set(G.St(a0), G.K("CellBorder.LineWeight", a1, a2, a3), a4);
-    internal static double? AcDbTable_getMargin(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellMargin a3) => G.Get<double?>(G.St(a0), G.K("CellBorder.Margin", a1, a2, a3));
-    internal static int AcDbTable_setMargin(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellMargin a3, double a4) => G.Set(G.St(a0), G.K("CellBorder.Margin", a1, a2, a3), a4);
-    internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellProperty AcDbTable_getPropertyUnderrides(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellProperty>(G.St(a0), G.K("CellBorder.Overrides", a1, a2, a3));
-    internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellProperty AcDbTable_getPropertyUnderrides(void* a0, int a1, int a2, int a3) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellProperty>(G.St(a0), G.K("CellBorder.Overrides", a1, a2, a3));
-    internal static int AcDbTable_setPropertyUnderrides(void* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridProperty a4) => G.Set(G.St(a0), G.K("CellBorder.Overrides", a1, a2, a3), a4);
-    internal static int AcDbTable_setPropertyUnderrides(void* a0, int a1, int a2, int a3, global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellProperty a4) => G.Set(G.St(a0), G.K("CellBorder.Overrides", a1, a2, a3), a4);
-    internal static int AcDbTable_setContentColor(void* a0, int a1, int a2, int a3, void* a4) => G.Set(G.St(a0), G.K("CellContent.ContentColor", a1, a2, a3), (global::System.IntPtr)a4);
-    internal static int AcDbTable_setContentDataType(void* a0, int a1, int a2, int a3, global::AcValue.DataType a4, global::AcValue.UnitType a5) { G.Set(G.St(a0), G.K("CellContent.DataType", a1, a2, a3) + "#0", a4); G.Set(G.St(a0), G.K("CellContent.DataType", a1, a2, a3) + "#1", a5); return 0; }
-    internal static int AcDbTable_deleteContent(void* a0, int a1, int a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-    internal static int AcDbTable_deleteContent(void* a0, int a1, int a2, int a3) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-    internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellContentType AcDbTable_getContentType(void* a0, int a1, int a2, int a3) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellContentType>(G.St(a0), G.K("CellContent.ContentTypes", a1, a2, a3));
-    internal static bool AcDbTable_hasFormula(void* a0, int a1, int a2, int a3) => G.Get<bool>(G.St(a0), G.K("CellContent.HasFormula", a1, a2, a3));
-    internal static bool AcDbTable_getAlternativeDisplayFitCellFlag(void* a0, int a1, int a2, int a3) => G.Get<bool>(G.St(a0), G.K("CellContent.IsAutoScale", a1, a2, a3));
-    internal static int AcDbTable_setAlternativeDisplayFitCellFlag(void* a0, int a1, int a2, int a3, bool a4) => G.Set(G.St(a0), G.K("CellContent.IsAutoScale", a1, a2, a3), a4);
-    internal static double AcDbTable_getContentRotation(void* a0, int a1, int a2, int a3) => G.Get<double>(G.St(a0), G.K("CellContent.Rotation", a1, a2, a3));
-    internal static int AcDbTable_setContentRotation(void* a0, int a1, int a2, int a3, double a4) => G.Set(G.St(a0), G.K("CellContent.Rotation", a1, a2, a3), a4);
-    internal static double AcDbTable_getAlternativeDisplayScale(void* a0, int a1, int a2, int a3) => G.Get<double>(G.St(a0), G.K("CellContent.Scale", a1, a2, a3));
-    internal static int AcDbTable_setAlternativeDisplayScale(void* a0, int a1, int a2, int a3, double a4) => G.Set(G.St(a0), G.K("CellContent.Scale", a1, a2, a3), a4);
-    internal static double AcDbTable_getTextHeight(void* a0, int a1, int a2, int a3) => G.Get<double>(G.St(a0), G.K("CellContent.TextHeight", a1, a2, a3));
-    internal static int AcDbTable_setTextHeight(void* a0, int a1, int a2, int a3, double a4) => G.Set(G.St(a0), G.K("CellContent.TextHeight", a1, a2, a3), a4);
-    internal static int AcDbTable_swapContents(void* a0, int a1, int a2, int a3, int a4) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-    internal static void AcDbTable_insertContent(void* a0, int a1, int a2, int a3) { }
-    internal static int AcDbTable_getNumContents(void* a0, int a1, int a2) => G.Get<int>(G.St(a0), G.K("CellContentsCollection.Count", a1, a2));
-    public struct AcDbTable {  }
-}
-
 internal static unsafe partial class Evvanix
 {
     internal static global::AcMgObjectReactor* @new(ulong a0) => (global::AcMgObjectReactor*)G.New("AcMgObjectReactor");
@@ -148,45 +111,6 @@ internal static unsafe partial class RadiusDiameterConstraintNativeMethods
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-
-    internal static unsafe partial class Native
-    {
-        internal static double AcDbArcDimension_getArcStartParam(global::AcDbArcDimension* a0) => G.Get<double>(G.St(a0), "ArcDimension.ArcStartParam");
-        internal static double AcDbArcDimension_getArcEndParam(global::AcDbArcDimension* a0) => G.Get<double>(G.St(a0), "ArcDimension.ArcEndParam");
-        internal static int AcDbArcDimension_ArcSymbolType_get(global::AcDbArcDimension* a0) => G.Get<int>(G.St(a0), "ArcDimension.ArcSymbolType");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbArcDimension_ArcSymbolType_set(global::AcDbArcDimension* a0, int a1) { G.Set(G.St(a0), "ArcDimension.ArcSymbolType", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static bool AcDbArcDimension_isPartial(global::AcDbArcDimension* a0) => G.Get<bool>(G.St(a0), "ArcDimension.IsPartial");
-        internal static bool AcDbArcDimension_hasLeader(global::AcDbArcDimension* a0) => G.Get<bool>(G.St(a0), "ArcDimension.HasLeader");
-        internal static double AcDbRadialDimensionLarge_getJogAngle(global::AcDbRadialDimensionLarge* a0) => G.Get<double>(G.St(a0), "RadialDimensionLarge.JogAngle");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbRadialDimensionLarge_setJogAngle(global::AcDbRadialDimensionLarge* a0, double a1) { G.Set(G.St(a0), "RadialDimensionLarge.JogAngle", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static global::AcDbSection.State AcDbSection_getState(global::AcDbSection* a0) => G.Get<global::AcDbSection.State>(G.St(a0), "Section.State");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setState(global::AcDbSection* a0, global::AcDbSection.State a1) { G.Set(G.St(a0), "Section.State", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static bool AcDbSection_isSlice(global::AcDbSection* a0) => G.Get<bool>(G.St(a0), "Section.IsSlice");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setIsSlice(global::AcDbSection* a0, bool a1) { G.Set(G.St(a0), "Section.IsSlice", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static double AcDbSection_getThicknessDepth(global::AcDbSection* a0) => G.Get<double>(G.St(a0), "Section.ThicknessDepth");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setThicknessDepth(global::AcDbSection* a0, double a1) { G.Set(G.St(a0), "Section.ThicknessDepth", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static bool AcDbSection_getHasJogs(global::AcDbSection* a0) => G.Get<bool>(G.St(a0), "Section.HasJogs");
-        internal static char* AcDbSection_NameConst_get(global::AcDbSection* a0) => G.Str(G.St(a0), "Section.Name");
-        internal static int AcDbSection_getIndicatorTransparency(global::AcDbSection* a0) => G.Get<int>(G.St(a0), "Section.IndicatorTransparency");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setIndicatorTransparency(global::AcDbSection* a0, int a1) { G.Set(G.St(a0), "Section.IndicatorTransparency", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setIndicatorFillColor(global::AcDbSection* a0, void* a1) { G.Set(G.St(a0), "Section.IndicatorFillColor", (global::System.IntPtr)a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static int AcDbSection_getNumVertices(global::AcDbSection* a0) => G.Get<int>(G.St(a0), "Section.NumVertices");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_removeVertex(global::AcDbSection* a0, int a1) => (global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus)(int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_getVertices(global::AcDbSection* a0, global::gj* a1) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus>(G.St(a0), G.K("Section.Vertices", (global::System.IntPtr)a1));
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setVertices(global::AcDbSection* a0, global::gj* a1) { G.Set(G.St(a0), "Section.Vertices", (global::System.IntPtr)a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static double AcDbSection_getHeight(global::AcDbSection* a0, global::AcDbSection.Height a1) => G.Get<double>(G.St(a0), G.K("Section.Height", a1));
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setHeight(global::AcDbSection* a0, global::AcDbSection.Height a1, double a2) { G.Set(G.St(a0), G.K("Section.Height", a1), a2); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static bool AcDbSection_isLiveSectionEnabled(global::AcDbSection* a0) => G.Get<bool>(G.St(a0), "Section.IsLiveSectionEnabled");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setLiveSectionEnabled(global::AcDbSection* a0, bool a1) { G.Set(G.St(a0), "Section.IsLiveSectionEnabled", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static double AcDbSection_getElevation(global::AcDbSection* a0) => G.Get<double>(G.St(a0), "Section.Elevation");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setElevation(global::AcDbSection* a0, double a1) { G.Set(G.St(a0), "Section.Elevation", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static double AcDbSection_getTopPlane(global::AcDbSection* a0) => G.Get<double>(G.St(a0), "Section.TopPlane");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setTopPlane(global::AcDbSection* a0, double a1) { G.Set(G.St(a0), "Section.TopPlane", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static double AcDbSection_getBottomPlane(global::AcDbSection* a0) => G.Get<double>(G.St(a0), "Section.BottomPlane");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setBottomPlane(global::AcDbSection* a0, double a1) { G.Set(G.St(a0), "Section.BottomPlane", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-        internal static double AcDbSection_getSectionPlaneOffset(global::AcDbSection* a0) => G.Get<double>(G.St(a0), "Section.SectionPlaneOffset");
-        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setSectionPlaneOffset(global::AcDbSection* a0, double a1) { G.Set(G.St(a0), "Section.SectionPlaneOffset", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
-    }
 
     internal static unsafe partial class Acad
     {

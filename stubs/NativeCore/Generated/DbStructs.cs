@@ -20,12 +20,15 @@ internal unsafe partial struct AcConcentricConstraint { }
 internal unsafe partial struct AcConstrained2PointsConstructionLine { }
 internal unsafe partial struct AcConstrainedArc { }
 internal unsafe partial struct AcConstrainedBoundedEllipse { }
+internal unsafe partial struct AcConstrainedCircle { }
 internal unsafe partial struct AcConstrainedConstructionLine { }
 internal unsafe partial struct AcConstrainedCurve { }
 internal unsafe partial struct AcConstrainedDatumLine { }
+internal unsafe partial struct AcConstrainedEllipse { }
 internal unsafe partial struct AcConstrainedGeometry { }
 internal unsafe partial struct AcConstrainedLine { }
 internal unsafe partial struct AcConstrainedPoint { }
+internal unsafe partial struct AcConstraintGroupNode { }
 internal unsafe partial struct AcDb2LineAngularDimension { }
 internal unsafe partial struct AcDb2dPolyline { }
 internal unsafe partial struct AcDb2dVertex { }
@@ -34,19 +37,23 @@ internal unsafe partial struct AcDb3dPolyline { }
 internal unsafe partial struct AcDb3dPolylineVertex { }
 internal unsafe partial struct AcDb3dProfile { }
 internal unsafe partial struct AcDb3dSolid { }
+internal unsafe partial struct AcDbAbstractViewTableRecord { }
 public unsafe partial struct AcDbActionsToEvaluateCallback { }
 internal unsafe partial struct AcDbAlignedDimension { }
 internal unsafe partial struct AcDbAnnotationScale { }
 internal unsafe partial struct AcDbArcDimension { }
 internal unsafe partial struct AcDbAssoc2dConstraintCallback { }
 internal unsafe partial struct AcDbAssocAction { }
+internal unsafe partial struct AcDbAssocActionBody { }
 internal unsafe partial struct AcDbAssocActionParam { }
 internal unsafe partial struct AcDbAssocArrayParameters { }
 internal unsafe partial struct AcDbAssocAsmBodyActionParam { }
 internal unsafe partial struct AcDbAssocBlendSurfaceActionBody { }
 internal unsafe partial struct AcDbAssocCompoundActionParam { }
 internal unsafe partial struct AcDbAssocDependency { }
+internal unsafe partial struct AcDbAssocDependencyBody { }
 internal unsafe partial struct AcDbAssocDimDependencyBody { }
+internal unsafe partial struct AcDbAssocDimDependencyBodyBase { }
 internal unsafe partial struct AcDbAssocEdgeActionParam { }
 internal unsafe partial struct AcDbAssocEvaluationCallback { }
 internal unsafe partial struct AcDbAssocExtendSurfaceActionBody { }
@@ -84,6 +91,7 @@ internal unsafe partial struct AcDbDataAdapterManager { }
 internal unsafe partial struct AcDbDataAdapterProvider { }
 internal unsafe partial struct AcDbDataCell { }
 internal unsafe partial struct AcDbDataColumn { }
+internal unsafe partial struct AcDbDataLink { }
 internal unsafe partial struct AcDbDataTable { }
 internal unsafe partial struct AcDbDgnUnderlayItem { }
 internal unsafe partial struct AcDbDictionaryWithDefault { }
@@ -130,7 +138,6 @@ internal unsafe partial struct AcDbObjectContextCollectionIterator { }
 internal unsafe partial struct AcDbObjectContextManager { }
 internal unsafe partial struct AcDbObjectId { }
 internal unsafe partial struct AcDbObjectIdArray { }
-internal unsafe partial struct AcDbObjectIdCollection { }
 internal unsafe partial struct AcDbObjectIdGraphNode { }
 internal unsafe partial struct AcDbObjectIterator { }
 internal unsafe partial struct AcDbObjectOverrule { }
@@ -141,6 +148,7 @@ internal unsafe partial struct AcDbParameterValueSet { }
 internal unsafe partial struct AcDbParameterValueSetIncrement { }
 internal unsafe partial struct AcDbParameterValueSetList { }
 internal unsafe partial struct AcDbParameterValueSetMinMax { }
+internal unsafe partial struct AcDbPathRef { }
 internal unsafe partial struct AcDbPlaneSurface { }
 internal unsafe partial struct AcDbPlotSettingsValidator { }
 internal unsafe partial struct AcDbPointCloud { }
@@ -151,6 +159,7 @@ internal unsafe partial struct AcDbProxyEntity { }
 internal unsafe partial struct AcDbProxyObject { }
 internal unsafe partial struct AcDbRadialDimension { }
 internal unsafe partial struct AcDbRadialDimensionLarge { }
+internal unsafe partial struct AcDbRasterImage { }
 internal unsafe partial struct AcDbRay { }
 internal unsafe partial struct AcDbRegion { }
 internal unsafe partial struct AcDbRenderEnvironment { }
@@ -263,8 +272,6 @@ internal unsafe partial struct adi { }
 internal unsafe partial struct alq { }
 internal unsafe partial struct alx { }
 internal unsafe partial struct aoz { }
-internal unsafe partial struct gh { }
-internal unsafe partial struct tagBITMAPINFO { }
 
 internal unsafe partial struct AcAngleConstraint
 {
@@ -288,13 +295,15 @@ internal unsafe partial struct AcDbBlockTableRecordIterator
     internal void start(bool a1, bool a2) { fixed (global::AcDbBlockTableRecordIterator* a0 = &this) { G.Start(a0); } }
 }
 
-internal unsafe partial struct AcDbDataCellArray
+unsafe partial struct AcDbDataCellArray
 {
+    internal static void setAt(global::AcDbDataCellArray* a0, int a1, global::AcDbDataCell* a2) { }
     internal static void removeAt(global::AcDbDataCellArray* a0, int a1) { G.Items(a0).RemoveAt((int)a1); }
     internal static void setLogicalLength(global::AcDbDataCellArray* a0, int a1) { G.SetLength(a0, (int)a1); }
     internal static int find(global::AcDbDataCellArray* a0, global::AcDbDataCell* a1, int a2) => G.Items(a0).IndexOf((global::System.IntPtr)a1, (int)a2);
     internal static void insertAt(global::AcDbDataCellArray* a0, int a1, global::AcDbDataCell* a2) { G.Items(a0).Insert((int)a1, (global::System.IntPtr)a2); }
-    internal void* m_DataCells { get { fixed (global::AcDbDataCellArray* p = &this) return (void*)G.Get<global::System.IntPtr>(G.St(p), "AcDbDataCellArray.m_DataCells"); } set { fixed (global::AcDbDataCellArray* p = &this) G.Set(G.St(p), "AcDbDataCellArray.m_DataCells", (global::System.IntPtr)value); } }
+    internal static int length(global::AcDbDataCellArray* a0) => (int)G.Items(a0).Count;
+    internal static void append(global::AcDbDataCellArray* a0, global::AcDbDataCell* a1) { G.Items(a0).Add((global::System.IntPtr)a1); }
 }
 
 internal unsafe partial struct AcDbDetailViewStyle
@@ -450,6 +459,13 @@ internal unsafe partial struct AcDbSurfaceTrimInfo
 internal unsafe partial struct AcDbSweepOptions
 {
     public enum AlignOption {  }
+}
+
+unsafe partial struct AcDbSymbolTableIterator
+{
+    internal void step(bool a1, bool a2) { fixed (global::AcDbSymbolTableIterator* a0 = &this) { G.Step(a0); } }
+    internal bool done() { fixed (global::AcDbSymbolTableIterator* a0 = &this) { return G.Done(a0); } }
+    internal void start(bool a1, bool a2) { fixed (global::AcDbSymbolTableIterator* a0 = &this) { G.Start(a0); } }
 }
 
 internal unsafe partial struct AcDbTextEditorSelectionBase

@@ -13,6 +13,43 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int AcDbAlignedDimension_setOblique(global::AcDbAlignedDimension* a0, double a1) => G.Set(G.St(a0), "AlignedDimension.Oblique", a1);
     }
 
+    static unsafe partial class Native
+    {
+        internal static double AcDbArcDimension_getArcStartParam(global::AcDbArcDimension* a0) => G.Get<double>(G.St(a0), "ArcDimension.ArcStartParam");
+        internal static double AcDbArcDimension_getArcEndParam(global::AcDbArcDimension* a0) => G.Get<double>(G.St(a0), "ArcDimension.ArcEndParam");
+        internal static int AcDbArcDimension_ArcSymbolType_get(global::AcDbArcDimension* a0) => G.Get<int>(G.St(a0), "ArcDimension.ArcSymbolType");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbArcDimension_ArcSymbolType_set(global::AcDbArcDimension* a0, int a1) { G.Set(G.St(a0), "ArcDimension.ArcSymbolType", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static bool AcDbArcDimension_isPartial(global::AcDbArcDimension* a0) => G.Get<bool>(G.St(a0), "ArcDimension.IsPartial");
+        internal static bool AcDbArcDimension_hasLeader(global::AcDbArcDimension* a0) => G.Get<bool>(G.St(a0), "ArcDimension.HasLeader");
+        internal static double AcDbRadialDimensionLarge_getJogAngle(global::AcDbRadialDimensionLarge* a0) => G.Get<double>(G.St(a0), "RadialDimensionLarge.JogAngle");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbRadialDimensionLarge_setJogAngle(global::AcDbRadialDimensionLarge* a0, double a1) { G.Set(G.St(a0), "RadialDimensionLarge.JogAngle", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static global::AcDbSection.State AcDbSection_getState(global::AcDbSection* a0) => G.Get<global::AcDbSection.State>(G.St(a0), "Section.State");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setState(global::AcDbSection* a0, global::AcDbSection.State a1) { G.Set(G.St(a0), "Section.State", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static bool AcDbSection_isSlice(global::AcDbSection* a0) => G.Get<bool>(G.St(a0), "Section.IsSlice");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setIsSlice(global::AcDbSection* a0, bool a1) { G.Set(G.St(a0), "Section.IsSlice", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static double AcDbSection_getThicknessDepth(global::AcDbSection* a0) => G.Get<double>(G.St(a0), "Section.ThicknessDepth");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setThicknessDepth(global::AcDbSection* a0, double a1) { G.Set(G.St(a0), "Section.ThicknessDepth", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static bool AcDbSection_getHasJogs(global::AcDbSection* a0) => G.Get<bool>(G.St(a0), "Section.HasJogs");
+        internal static char* AcDbSection_NameConst_get(global::AcDbSection* a0) => G.Str(G.St(a0), "Section.Name");
+        internal static int AcDbSection_getIndicatorTransparency(global::AcDbSection* a0) => G.Get<int>(G.St(a0), "Section.IndicatorTransparency");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setIndicatorTransparency(global::AcDbSection* a0, int a1) { G.Set(G.St(a0), "Section.IndicatorTransparency", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setIndicatorFillColor(global::AcDbSection* a0, global::AcCmColor* a1) { G.Set(G.St(a0), "Section.IndicatorFillColor", G.Snap(a1)); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_getVertices(global::AcDbSection* a0, global::gj* a1) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus>(G.St(a0), G.K("Section.Vertices", (global::System.IntPtr)a1));
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setVertices(global::AcDbSection* a0, global::gj* a1) { G.Set(G.St(a0), "Section.Vertices", (global::System.IntPtr)a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static double AcDbSection_getHeight(global::AcDbSection* a0, global::AcDbSection.Height a1) => G.Get<double>(G.St(a0), G.K("Section.Height", a1));
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setHeight(global::AcDbSection* a0, global::AcDbSection.Height a1, double a2) { G.Set(G.St(a0), G.K("Section.Height", a1), a2); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static bool AcDbSection_isLiveSectionEnabled(global::AcDbSection* a0) => G.Get<bool>(G.St(a0), "Section.IsLiveSectionEnabled");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setLiveSectionEnabled(global::AcDbSection* a0, bool a1) { G.Set(G.St(a0), "Section.IsLiveSectionEnabled", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static double AcDbSection_getElevation(global::AcDbSection* a0) => G.Get<double>(G.St(a0), "Section.Elevation");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setElevation(global::AcDbSection* a0, double a1) { G.Set(G.St(a0), "Section.Elevation", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static double AcDbSection_getTopPlane(global::AcDbSection* a0) => G.Get<double>(G.St(a0), "Section.TopPlane");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setTopPlane(global::AcDbSection* a0, double a1) { G.Set(G.St(a0), "Section.TopPlane", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static double AcDbSection_getBottomPlane(global::AcDbSection* a0) => G.Get<double>(G.St(a0), "Section.BottomPlane");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setBottomPlane(global::AcDbSection* a0, double a1) { G.Set(G.St(a0), "Section.BottomPlane", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+        internal static double AcDbSection_getSectionPlaneOffset(global::AcDbSection* a0) => G.Get<double>(G.St(a0), "Section.SectionPlaneOffset");
+        internal static global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus AcDbSection_setSectionPlaneOffset(global::AcDbSection* a0, double a1) { G.Set(G.St(a0), "Section.SectionPlaneOffset", a1); return default(global::Autodesk.AutoCAD.DatabaseServices.Acad.ErrorStatus); }
+    }
+
     unsafe partial class CellRange
     {
         internal static int arxGet_AcDbTableCellContentTypes_int_int(global::AcDbTable* a0, int a1, int a2) => G.Get<int>(G.St(a0), G.K("Cell.ContentTypes", a1, a2));
@@ -27,7 +64,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static byte arxIs_AcDbTableCell_Linked_int_int(global::AcDbTable* a0, int a1, int a2) => G.Get<byte>(G.St(a0), G.K("CellRange.IsLinked", a1, a2));
         internal static byte arxIs_AcDbTableCell_Content_Editable_int_int(global::AcDbTable* a0, int a1, int a2) => G.Get<byte>(G.St(a0), G.K("CellRange.IsContentEditable", a1, a2));
         internal static byte arxIs_AcDbTableCell_FormatEditable_int_int(global::AcDbTable* a0, int a1, int a2) => G.Get<byte>(G.St(a0), G.K("CellRange.IsFormatEditable", a1, a2));
-        internal static byte arxIs_AcDbTableCell_IsEmpty_int_int(global::AcDbTable* a0, int a1, int a2) => G.Get<byte>(G.St(a0), G.K("CellRange.IsEmpty", a1, a2));
         internal static int arxCanDelete_AcDbTablestartRow_numRows_bool(global::AcDbTable* a0, int a1, int a2, bool a3) => G.Get<int>(G.St(a0), G.K("CellRange.CanDeleteRows", a1, a2, a3));
         internal static int arxCanInsert_AcDbTablestartRow_before(global::AcDbTable* a0, int a1, bool a2) => G.Get<int>(G.St(a0), G.K("CellRange.CanInsertRow", a1, a2));
     }
@@ -245,8 +281,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int NativeSetCurrentSectionType(global::AcDbSectionSettings* a0, global::AcDbSectionSettings.SectionType a1) => G.Set(G.St(a0), "SectionSettings.CurrentSectionType", a1);
         internal static global::AcDbSectionSettings.Generation NativeGetGenerationOptions(global::AcDbSectionSettings* a0, global::AcDbSectionSettings.SectionType a1) => G.Get<global::AcDbSectionSettings.Generation>(G.St(a0), G.K("SectionSettings.GenerationOptions", a1));
         internal static int NativeSetGenerationOptions(global::AcDbSectionSettings* a0, global::AcDbSectionSettings.SectionType a1, global::AcDbSectionSettings.Generation a2) => G.Set(G.St(a0), G.K("SectionSettings.GenerationOptions", a1), a2);
-        internal static int NativeGetSourceObjects(global::AcDbSectionSettings* a0, global::AcDbSectionSettings.SectionType a1, global::AcDbObjectIdCollection* a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-        internal static int NativeSetSourceObjects(global::AcDbSectionSettings* a0, global::AcDbSectionSettings.SectionType a1, global::AcDbObjectIdCollection* a2) => G.Set(G.St(a0), G.K("SectionSettings.SourceObjects", a1), (global::System.IntPtr)a2);
+        internal static int NativeGetSourceObjects(global::AcDbSectionSettings* a0, global::AcDbSectionSettings.SectionType a1, global::AcDbObjectIdArray* a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
+        internal static int NativeSetSourceObjects(global::AcDbSectionSettings* a0, global::AcDbSectionSettings.SectionType a1, global::AcDbObjectIdArray* a2) => G.Set(G.St(a0), G.K("SectionSettings.SourceObjects", a1), (global::System.IntPtr)a2);
         internal static char* NativeGetDestinationFile(global::AcDbSectionSettings* a0, global::AcDbSectionSettings.SectionType a1) => G.Str(G.St(a0), G.K("SectionSettings.DestinationFile", a1));
         internal static bool NativeGetVisibility(global::AcDbSectionSettings* a0, global::AcDbSectionSettings.SectionType a1, global::AcDbSectionSettings.Geometry a2) => G.Get<bool>(G.St(a0), G.K("SectionSettings.Visibility", a1, a2));
         internal static int NativeSetVisibility(global::AcDbSectionSettings* a0, global::AcDbSectionSettings.SectionType a1, global::AcDbSectionSettings.Geometry a2, bool a3) => G.Set(G.St(a0), G.K("SectionSettings.Visibility", a1, a2), a3);
@@ -310,7 +346,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         internal static double NativeGetRotation(global::AcDbUnderlayReference* a0) => G.Get<double>(G.St(a0), "UnderlayReference.Rotation");
         internal static int NativeSetRotation(global::AcDbUnderlayReference* a0, double a1) => G.Set(G.St(a0), "UnderlayReference.Rotation", a1);
-        internal static int NativeGetClipBoundary(global::AcDbUnderlayReference* a0) => G.Get<int>(G.St(a0), "UnderlayReference.ClipBoundary");
+        internal static global::AcGePoint2dArray* NativeGetClipBoundary(global::AcDbUnderlayReference* a0) => (global::AcGePoint2dArray*)G.Get<global::System.IntPtr>(G.St(a0), "UnderlayReference.ClipBoundary");
         internal static bool NativeGetIsClipped(global::AcDbUnderlayReference* a0) => G.Get<bool>(G.St(a0), "UnderlayReference.IsClipped");
         internal static void NativeSetIsClipped(global::AcDbUnderlayReference* a0, bool a1) { G.Set(G.St(a0), "UnderlayReference.IsClipped", a1); }
         internal static bool NativeGetIsOn(global::AcDbUnderlayReference* a0) => G.Get<bool>(G.St(a0), "UnderlayReference.IsOn");
@@ -350,15 +386,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static int AcDb2dVertex_setEndWidth(global::AcDb2dVertex* a0, double a1) => G.Set(G.St(a0), "Vertex2d.EndWidth", a1);
     }
 
-    unsafe partial class SectionVertexCollection
-    {
-        internal static int RemoveAtInternal(global::AcDbSection* a0, int a1) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
-        internal static int CountInternal(global::AcDbSection* a0) => G.Get<int>(G.St(a0), "SectionVertexCollection.Count");
-    }
-
     unsafe partial class Column
     {
-        internal static char* GetColumnNamePtr(void* a0, int a1) => G.Str(G.St(a0), G.K("Column.Name", a1));
+        internal static char* GetColumnNamePtr(global::AcDbTable* a0, int a1) => G.Str(G.St(a0), G.K("Column.Name", a1));
     }
 
     unsafe partial class TextEditorColumn
@@ -417,4 +447,40 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal static double GetMaxSpacingValueInternal(global::Autodesk.AutoCAD.DatabaseServices.AcDbTextEditorParagraph* a0) => G.Get<double>(G.St(a0), "TextEditorParagraph.MaxSpacingValue");
         internal static void DeleteTEParagraphInternal(global::Autodesk.AutoCAD.DatabaseServices.AcDbTextEditorParagraph* a0) { G.Free(a0); }
     }
+}
+
+static unsafe partial class Acdbmgd
+{
+    internal static int AcDbTable_setGridColor(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, global::AcCmColor* a4) => G.Set(G.St(a0), G.K("CellBorder.Color", a1, a2, a3), G.Snap(a4));
+    internal static double? AcDbTable_getGridDoubleLineSpacing(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3) => G.Get<double?>(G.St(a0), G.K("CellBorder.DoubleLineSpacing", a1, a2, a3));
+    internal static int AcDbTable_setGridDoubleLineSpacing(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, double a4) => G.Set(G.St(a0), G.K("CellBorder.DoubleLineSpacing", a1, a2, a3), a4);
+    internal static int AcDbTable_getGridLinestyle(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3) => G.Get<int>(G.St(a0), G.K("CellBorder.LineStyle", a1, a2, a3));
+    internal static int AcDbTable_setGridLinestyle(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineStyle a4) => G.Set(G.St(a0), G.K("CellBorder.LineStyle", a1, a2, a3), a4);
+    internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.Visibility AcDbTable_getGridVisibility(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.Visibility>(G.St(a0), G.K("CellBorder.IsVisible", a1, a2, a3));
+    internal static int AcDbTable_setGridVisibility(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, global::Autodesk.AutoCAD.DatabaseServices.AcDb.Visibility a4) => G.Set(G.St(a0), G.K("CellBorder.IsVisible", a1, a2, a3), a4);
+    internal static int AcDbTable_getGridLineWeight(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3) => G.Get<int>(G.St(a0), G.K("CellBorder.LineWeight", a1, a2, a3));
+    internal static int AcDbTable_setGridLineWeight(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, global::Autodesk.AutoCAD.DatabaseServices.AcDb.LineWeight a4) => G.Set(G.St(a0), G.K("CellBorder.LineWeight", a1, a2, a3), a4);
+    internal static double? AcDbTable_getMargin(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellMargin a3) => G.Get<double?>(G.St(a0), G.K("CellBorder.Margin", a1, a2, a3));
+    internal static int AcDbTable_setMargin(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellMargin a3, double a4) => G.Set(G.St(a0), G.K("CellBorder.Margin", a1, a2, a3), a4);
+    internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellProperty AcDbTable_getPropertyUnderrides(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellProperty>(G.St(a0), G.K("CellBorder.Overrides", a1, a2, a3));
+    internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellProperty AcDbTable_getPropertyUnderrides(global::AcDbTable* a0, int a1, int a2, int a3) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellProperty>(G.St(a0), G.K("CellBorder.Overrides", a1, a2, a3));
+    internal static int AcDbTable_setPropertyUnderrides(global::AcDbTable* a0, int a1, int a2, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridLineType a3, global::Autodesk.AutoCAD.DatabaseServices.AcDb.GridProperty a4) => G.Set(G.St(a0), G.K("CellBorder.Overrides", a1, a2, a3), a4);
+    internal static int AcDbTable_setPropertyUnderrides(global::AcDbTable* a0, int a1, int a2, int a3, global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellProperty a4) => G.Set(G.St(a0), G.K("CellBorder.Overrides", a1, a2, a3), a4);
+    internal static int AcDbTable_setContentColor(global::AcDbTable* a0, int a1, int a2, int a3, global::AcCmColor* a4) => G.Set(G.St(a0), G.K("CellContent.ContentColor", a1, a2, a3), G.Snap(a4));
+    internal static int AcDbTable_setContentDataType(global::AcDbTable* a0, int a1, int a2, int a3, global::AcValue.DataType a4, global::AcValue.UnitType a5) { G.Set(G.St(a0), G.K("CellRange.DataType", a1, a2, a3) + "#0", a4); G.Set(G.St(a0), G.K("CellRange.DataType", a1, a2, a3) + "#1", a5); return 0; }
+    internal static int AcDbTable_deleteContent(global::AcDbTable* a0, int a1, int a2) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
+    internal static int AcDbTable_deleteContent(global::AcDbTable* a0, int a1, int a2, int a3) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
+    internal static global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellContentType AcDbTable_getContentType(global::AcDbTable* a0, int a1, int a2, int a3) => G.Get<global::Autodesk.AutoCAD.DatabaseServices.AcDb.CellContentType>(G.St(a0), G.K("Cell.ContentTypes", a1, a2, a3));
+    internal static bool AcDbTable_hasFormula(global::AcDbTable* a0, int a1, int a2, int a3) => G.Get<bool>(G.St(a0), G.K("CellContent.HasFormula", a1, a2, a3));
+    internal static bool AcDbTable_getAlternativeDisplayFitCellFlag(global::AcDbTable* a0, int a1, int a2, int a3) => G.Get<bool>(G.St(a0), G.K("CellContent.IsAutoScale", a1, a2, a3));
+    internal static int AcDbTable_setAlternativeDisplayFitCellFlag(global::AcDbTable* a0, int a1, int a2, int a3, bool a4) => G.Set(G.St(a0), G.K("CellContent.IsAutoScale", a1, a2, a3), a4);
+    internal static double AcDbTable_getContentRotation(global::AcDbTable* a0, int a1, int a2, int a3) => G.Get<double>(G.St(a0), G.K("CellContent.Rotation", a1, a2, a3));
+    internal static int AcDbTable_setContentRotation(global::AcDbTable* a0, int a1, int a2, int a3, double a4) => G.Set(G.St(a0), G.K("CellContent.Rotation", a1, a2, a3), a4);
+    internal static double AcDbTable_getAlternativeDisplayScale(global::AcDbTable* a0, int a1, int a2, int a3) => G.Get<double>(G.St(a0), G.K("CellContent.Scale", a1, a2, a3));
+    internal static int AcDbTable_setAlternativeDisplayScale(global::AcDbTable* a0, int a1, int a2, int a3, double a4) => G.Set(G.St(a0), G.K("CellContent.Scale", a1, a2, a3), a4);
+    internal static double AcDbTable_getTextHeight(global::AcDbTable* a0, int a1, int a2, int a3) => G.Get<double>(G.St(a0), G.K("CellContent.TextHeight", a1, a2, a3));
+    internal static int AcDbTable_setTextHeight(global::AcDbTable* a0, int a1, int a2, int a3, double a4) => G.Set(G.St(a0), G.K("CellContent.TextHeight", a1, a2, a3), a4);
+    internal static int AcDbTable_swapContents(global::AcDbTable* a0, int a1, int a2, int a3, int a4) => (int)global::Autodesk.AutoCAD.Runtime.ErrorStatus.NotImplementedYet;
+    internal static void AcDbTable_insertContent(global::AcDbTable* a0, int a1, int a2, int a3) { }
+    internal static int AcDbTable_getNumContents(global::AcDbTable* a0, int a1, int a2) => G.Get<int>(G.St(a0), G.K("CellContentsCollection.Count", a1, a2));
 }

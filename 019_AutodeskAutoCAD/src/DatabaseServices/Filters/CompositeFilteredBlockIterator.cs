@@ -6,7 +6,6 @@ using Autodesk.AutoCAD.Geometry;
 using Microsoft.VisualC;
  
 using AcRx = Autodesk.AutoCAD.Runtime;
-using AcBr = Autodesk.AutoCAD.BoundaryRepresentation;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.DatabaseServices.Filters;
 namespace Autodesk.AutoCAD.DatabaseServices.Filters

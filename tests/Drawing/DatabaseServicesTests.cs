@@ -1,0 +1,157 @@
+using System.Collections.Generic;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Xunit;
+
+namespace Tests.Drawing
+{
+    public class DatabaseServicesTests
+    {
+        [Fact]
+        public void PolylineVerticesWithBulgesReadBack()
+        {
+            using (var polyline = new Polyline())
+            {
+                polyline.AddVertexAt(0, new Point2d(0, 0), 0.5, 0, 0);
+                polyline.AddVertexAt(1, new Point2d(10, 0), 0, 0, 0);
+                polyline.AddVertexAt(1, new Point2d(5, 5), -1, 0.2, 0.3);
+                Assert.Equal(3, polyline.NumberOfVertices);
+                Assert.Equal(new Point2d(5, 5), polyline.GetPoint2dAt(1));
+                Assert.Equal(new[] { 0.5, -1, 0 }, new[] { polyline.GetBulgeAt(0), polyline.GetBulgeAt(1), polyline.GetBulgeAt(2) });
+                Assert.Equal(0.3, polyline.GetEndWidthAt(1));
+                Assert.True(polyline.HasBulges);
+                Assert.Equal(SegmentType.Arc, polyline.GetSegmentType(0));
+                CircularArc3d arc = polyline.GetArcSegmentAt(1);
+                Assert.True(arc.Center.IsEqualTo(new Point3d(7.5, 2.5, 0)));
+                Assert.Equal(System.Math.Sqrt(50) / 2, arc.Radius, 9);
+
+                polyline.SetBulgeAt(0, 0);
+                polyline.SetBulgeAt(1, 0);
+                polyline.RemoveVertexAt(2);
+                Assert.Equal(2, polyline.NumberOfVertices);
+                Assert.False(polyline.HasBulges);
+                Assert.Equal(SegmentType.Line, polyline.GetSegmentType(0));
+            }
+        }
+
+        [Fact]
+        public void TableCellsAreSetAndReadThroughRowsAndColumns()
+        {
+            using (var table = new Table())
+            {
+                table.SetSize(3, 2);
+                Assert.Equal(3, table.Rows.Count);
+                Assert.Equal(2, table.Columns.Count);
+                for (int r = 0; r < 3; r++)
+                    for (int c = 0; c < 2; c++)
+                        table.Cells[r, c].TextString = "r" + r + "c" + c;
+
+                var row = new List<string>();
+                foreach (CellReference cell in table.Rows[1])
+                    row.Add(table.Cells[cell.Row, cell.Column].TextString);
+                Assert.Equal(new[] { "r1c0", "r1c1" }, row);
+
+                var column = new List<string>();
+                foreach (CellReference cell in table.Columns[1])
+                    column.Add(table.Cells[cell.Row, cell.Column].TextString);
+                Assert.Equal(new[] { "r0c1", "r1c1", "r2c1" }, column);
+
+                table.Columns[0].Value = 7.5;
+                Assert.Equal(7.5, table.Columns[0].Value);
+                Assert.Null(table.Rows[0].Value);
+                Assert.False(table.Cells[2, 1].IsEmpty);
+            }
+        }
+
+        [Fact]
+        public void MTextContentsAndItsFragments()
+        {
+            using (var text = new MText())
+            {
+                text.Contents = "{\\fArial|b1;Title}\\Pfirst line\\Psecond";
+                Assert.Equal("{\\fArial|b1;Title}\\Pfirst line\\Psecond", text.Contents);
+                var fragments = new List<string>();
+                text.ExplodeFragments((fragment, data) =>
+                {
+                    fragments.Add(fragment.Text);
+                    return MTextFragmentCallbackStatus.Continue;
+                });
+                Assert.Equal(new[] { "Title", "first line", "second" }, fragments);
+            }
+        }
+
+        [Fact]
+        public void DimensionMeasurementText()
+        {
+            using (var dimension = new RotatedDimension(0, new Point3d(0, 0, 0), new Point3d(12.5, 4, 0), new Point3d(6, 8, 0), "<> mm", ObjectId.Null))
+            {
+                Assert.Equal(12.5, dimension.Measurement, 9);
+                Assert.Equal("<> mm", dimension.DimensionText);
+                dimension.Dimdec = 2;
+                Assert.Equal("12.50 mm", dimension.FormatMeasurement(dimension.Measurement, dimension.DimensionText));
+                dimension.Rotation = System.Math.PI / 2;
+                Assert.Equal("4.00", dimension.FormatMeasurement(dimension.Measurement, ""));
+            }
+        }
+
+        [Fact]
+        public void DictionaryWithDefaultKeepsItsDefaultId()
+        {
+            using (var db = new Database(true, true))
+            {
+                ObjectId dictionaryId, defaultId;
+                using (Transaction tr = db.TransactionManager.StartTransaction())
+                {
+                    var named = (DBDictionary)tr.GetObject(db.NamedObjectsDictionaryId, OpenMode.ForWrite);
+                    var styles = new DictionaryWithDefaultDictionary();
+                    dictionaryId = named.SetAt("PLOT_STYLES", styles);
+                    tr.AddNewlyCreatedDBObject(styles, true);
+                    var normal = new DBDictionary();
+                    defaultId = styles.SetAt("Normal", normal);
+                    tr.AddNewlyCreatedDBObject(normal, true);
+                    styles.DefaultId = defaultId;
+                    tr.Commit();
+                }
+                using (Transaction tr = db.TransactionManager.StartTransaction())
+                {
+                    var styles = (DictionaryWithDefaultDictionary)tr.GetObject(dictionaryId, OpenMode.ForRead);
+                    Assert.Equal(defaultId, styles.DefaultId);
+                    Assert.Equal(defaultId, styles.GetAt("Normal"));
+                }
+            }
+        }
+
+        [Fact]
+        public void ErasedRecordIsSkippedByItsTablesEnumeration()
+        {
+            using (var db = new Database(true, true))
+            {
+                ObjectId doors;
+                using (Transaction tr = db.TransactionManager.StartTransaction())
+                {
+                    var layers = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForWrite);
+                    var record = new LayerTableRecord { Name = "Doors" };
+                    doors = layers.Add(record);
+                    tr.AddNewlyCreatedDBObject(record, true);
+                    tr.Commit();
+                }
+                using (Transaction tr = db.TransactionManager.StartTransaction())
+                {
+                    DBObject record = tr.GetObject(doors, OpenMode.ForWrite);
+                    record.Erase();
+                    tr.Commit();
+                }
+                using (Transaction tr = db.TransactionManager.StartTransaction())
+                {
+                    var layers = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead);
+                    var names = new List<string>();
+                    foreach (ObjectId id in layers)
+                        names.Add(((LayerTableRecord)tr.GetObject(id, OpenMode.ForRead)).Name);
+                    Assert.Equal(new[] { "0" }, names);
+                    Assert.False(layers.Has("Doors"));
+                    Assert.True(doors.IsErased);
+                }
+            }
+        }
+    }
+}
