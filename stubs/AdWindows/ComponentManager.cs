@@ -3,7 +3,7 @@
 namespace Autodesk.Windows
 {
     /// <summary>The host's UI components.</summary>
-    public static class ComponentManager
+    public static partial class ComponentManager
     {
         /// <summary>
         /// The host's ribbon; null until the host has created it (the host stand-in creates it

@@ -27,7 +27,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
     }
 
     /// <summary>The application: documents, system variables, idle notices and dialogs.</summary>
-    public static class Application
+    public static partial class Application
     {
         public static DocumentCollection DocumentManager => Core.Application.DocumentManager;
 
@@ -65,11 +65,23 @@ namespace Autodesk.AutoCAD.ApplicationServices
     }
 
     /// <summary>The open documents and the active one.</summary>
-    public sealed class DocumentCollection : IEnumerable
+    public sealed partial class DocumentCollection : IEnumerable
     {
         private readonly List<Document> m_documents = new List<Document>();
+        private Document m_active;
 
-        public Document MdiActiveDocument { get; set; }
+        /// <summary>The active document; making another one active raises DocumentActivated.</summary>
+        public Document MdiActiveDocument
+        {
+            get { return m_active; }
+            set
+            {
+                if (m_active == value)
+                    return;
+                m_active = value;
+                DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs(value));
+            }
+        }
 
         /// <summary>A new document with an empty default drawing, made active.</summary>
         internal Document AddNew()
@@ -103,6 +115,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         internal void Close(Document document)
         {
+            DocumentToBeDestroyed?.Invoke(this, new DocumentCollectionEventArgs(document));
             m_documents.Remove(document);
             if (MdiActiveDocument == document)
             {
@@ -115,7 +128,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
     }
 
     /// <summary>An open drawing: its database, editor, command queue and COM object.</summary>
-    public sealed class Document
+    public sealed partial class Document
     {
         internal Document(Database database, string fileName)
         {
@@ -154,6 +167,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         {
             Core.Application.DocumentManager.Close(this);
             Database.Dispose();
+            IsDisposed = true;
         }
     }
 }
@@ -161,7 +175,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
 namespace Autodesk.AutoCAD.ApplicationServices.Core
 {
     /// <summary>The application's core: documents, system variables, idle notices, windows.</summary>
-    public static class Application
+    public static partial class Application
     {
         private static readonly Dictionary<string, object> s_variables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
         {
@@ -170,16 +184,42 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
             { "SDI", (short)0 },
             { "LAYOUTTAB", (short)1 },
             { "STATUSBAR", (short)1 },
-            { "STATUSBARSTATE", 0 },
-            { "NEWSTATUSBARSTATE", 0 },
+            { "STATUSBARSTATE", (short)1 },
+            { "NEWSTATUSBARSTATE", (short)1 },
             { "STATUSBARORIENTATION", (short)1 },
-            { "STATUSLINEX", 0 },
+            { "STATUSLINEX", 0.0 },
             { "POLARANG", Math.PI / 2 },
             { "VSEDGEOVERHANG", (short)0 },
             { "CPROFILE", "<<Unnamed Profile>>" },
             { "WBHELPTYPE", (short)0 },
             { "WBDEFAULTBROWSER", (short)0 },
             { "PSTYLEMODE", (short)1 },
+            // Read by the UI layer (part 001): theme, drafting aids, angle units, layers and views.
+            { "COLORTHEME", (short)0 },
+            { "AUTOSNAP", (short)63 },
+            { "ORTHOMODE", (short)0 },
+            { "SNAPMODE", (short)0 },
+            { "SNAPSTYL", (short)0 },
+            { "SNAPISOPAIR", (short)0 },
+            { "OSMODE", (short)4133 },
+            { "3DOSMODE", (short)11 },
+            { "POLARADDANG", string.Empty },
+            { "AUNITS", (short)0 },
+            { "AUPREC", (short)0 },
+            { "ANGBASE", 0.0 },
+            { "ANGDIR", (short)0 },
+            { "CLEANSCREENSTATE", (short)0 },
+            { "HIDEXREFSCALES", (short)1 },
+            { "BLOCKEDITOR", (short)0 },
+            { "CLAYER", "0" },
+            { "CECOLOR", "BYLAYER" },
+            { "CELTYPE", "ByLayer" },
+            { "CELWEIGHT", (short)-1 },
+            { "HPLAYER", "." },
+            { "WSCURRENT", "Drafting & Annotation" },
+            { "TILEMODE", (short)1 },
+            { "CVPORT", (short)2 },
+            { "SUNSTATUS", (short)0 },
         };
 
         public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
@@ -231,7 +271,7 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
 namespace Autodesk.AutoCAD.EditorInput
 {
     /// <summary>A document's command line.</summary>
-    public sealed class Editor
+    public sealed partial class Editor
     {
         internal Editor(Autodesk.AutoCAD.ApplicationServices.Document document)
         {

@@ -11,6 +11,7 @@ using AcCo = Autodesk.AutoCAD.Colors;
 
 namespace Autodesk.AutoCAD.Ribbon
 {
+    using Colors = System.Windows.Media.Colors;
     /// <summary>
     /// Converter to convert Color to image
     /// </summary>

@@ -13,6 +13,7 @@ using Autodesk.AutoCAD.ApplicationServices;
 
 namespace Autodesk.AutoCAD.Ribbon
 {
+    using Microsoft.Win32;
     /// <summary>
     /// The Hideable message settings dialog
     /// </summary>

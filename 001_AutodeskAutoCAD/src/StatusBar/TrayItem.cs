@@ -250,7 +250,7 @@ namespace Autodesk.AutoCAD.StatusBar
       IntPtr pNativeTrayItem = GetNativeTrayItemPointer();
       if (pNativeTrayItem != IntPtr.Zero)
       {
-        Utils.BubbleWindowIconType nativeIconType = bubbleWindow.IconType;
+        Utils.BubbleWindowIconType nativeIconType = (Utils.BubbleWindowIconType)bubbleWindow.IconType;
         Utils.InvokeTrayItemShowBubbleWindow(bubbleWindow.Title,
                                               bubbleWindow.Description,
                                               nativeIconType,

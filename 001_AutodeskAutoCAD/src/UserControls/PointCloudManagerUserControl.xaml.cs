@@ -674,7 +674,7 @@ namespace Autodesk.AutoCAD.UserControls
                 && o != item
                 && o.Name == dlg.TextName).Count() > 0)
                 {
-                    MessageBox.Show(Resources.MsgPointCloudNameSame, Resources.ErrorInfo, MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show(Autodesk.AutoCAD.Windows.Properties.Resources.MsgPointCloudNameSame, Autodesk.AutoCAD.Windows.Properties.Resources.ErrorInfo, MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
                 // The local Name is changed before the command is sent.
