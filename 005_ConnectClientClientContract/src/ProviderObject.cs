@@ -1,4 +1,3 @@
-using Connect.Client.Currency;
 using System;
 using System.Windows;
 

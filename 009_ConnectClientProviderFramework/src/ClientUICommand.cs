@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Connect.Client.ClientFramework.Currency.Interfaces;
 using Connect.Client.ProviderFramework.Currency.Interfaces;
-using Connect.Utilities;
 
 namespace Connect.Client.ProviderFramework
 {

@@ -7,7 +7,7 @@ namespace Connect.Client.ProviderFramework
     using Connect.Client.ProviderFramework.Currency.FrameworkInterfaces;
     using Connect.Client.ClientFramework.Core.ServiceInterfaces;
     using Connect.Client.ProviderFramework.Currency;
-    using Connect.Shared.ResourcesAndLocale;
+    using ISettingsManager = Connect.Client.ProviderFramework.Currency.FrameworkInterfaces.ISettingsManager;
 
     /// <summary>
     /// Top interface object used by the content explorer.

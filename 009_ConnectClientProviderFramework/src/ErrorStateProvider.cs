@@ -10,8 +10,6 @@ using System.Windows.Media.Imaging;
 using Connect.Client.ClientFramework.Currency.Interfaces;
 using Connect.Client.ProviderFramework.Currency.FrameworkInterfaces;
 using Connect.Client.ProviderFramework.Currency.Interfaces;
-using Connect.Shared.ResourcesAndLocale.Lib;
-using Connect.Utilities;
 
 namespace Connect.Client.ProviderFramework
 {

@@ -7,7 +7,6 @@ namespace Connect.Client.ProviderFramework
     using Connect.Client.ClientFramework.Currency.Entities;
     using System.Drawing;
     using System.Resources;
-    using Connect.Client.Shell;
 
     /// <summary>
     /// Read-only view of host details. Every getter reads the current host on each access, so no
@@ -40,7 +39,7 @@ namespace Connect.Client.ProviderFramework
         /// </summary>
         public string CurrentUICultureName
         {
-            get { return Connect.Shared.ResourcesAndLocale.ApplicationCulture.CurrentUICulture; }
+            get { return System.Globalization.CultureInfo.CurrentUICulture.Name; }
         }
 
         public System.Collections.Generic.List<EntityClassification> SupportedEntityClassifications

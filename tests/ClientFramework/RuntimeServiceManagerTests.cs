@@ -107,8 +107,8 @@ namespace Tests.ClientFramework
 
         /// <summary>
         /// The shipped Connect.Client.config, read the way the client application starts: its
-        /// settings service loads and starts; the client UI and provider framework services wait
-        /// for their parts (003, 009), so Load stops at the second one. The settings file goes
+        /// settings service loads and starts; the client UI service (part 003) holds WPF controls,
+        /// which Mono can't load, so Load stops at the second one. The settings file goes
         /// under the user's application data folder, here moved to a temporary one.
         /// </summary>
         [Fact]
@@ -118,8 +118,8 @@ namespace Tests.ClientFramework
             ConfigUtil.SetConfigurationFile(shipped);
             var manager = new RuntimeServiceManager();
 
-            var ex = Assert.Throws<ClientFrameworkException>(() => manager.Load());
-            Assert.Contains("Connect.Client.ClientUI", ex.InnerException.Message);
+            var ex = Assert.Throws<TypeLoadException>(() => manager.Load());
+            Assert.Contains("Connect.Client.ClientUI", ex.Message);
 
             var settings = manager.GetService<ISettingsManager>();
             Assert.IsType<Connect.Client.ClientFramework.Core.Settings.SettingsManager>(settings);

@@ -364,5 +364,31 @@ namespace Connect.Client.ClientUI.Controls
 
             ViewModelContract.UpdateGroupOrder();
         }
+
+        /// <summary>
+        /// Follows the provider's view options while the popup is shown: a new grouping is put
+        /// into the group-by menu, a new view re-enables the controls it supports.
+        /// </summary>
+        private void Provider_PropertyChanged( object sender, PropertyChangedEventArgs e )
+        {
+            try
+            {
+                switch( e.PropertyName )
+                {
+                    case "GroupByProperty":
+                        ApplyGroupBySettings( ViewModelContract.ViewOptions.GroupByProperty );
+                        UpdateGroupSortOrder();
+                        break;
+                    case "CurrentView":
+                    case "CurrentViewName":
+                        UpdateControlEnableStates();
+                        break;
+                }
+            }
+            catch( Exception ex )
+            {
+                Connect.Client.ClientApplication.Application.Instance.HandleException( ex );
+            }
+        }
     }
 }

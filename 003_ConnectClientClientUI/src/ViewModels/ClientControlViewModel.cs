@@ -7,17 +7,13 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Markup;
 
-using Connect.Client.Core;
 using Connect.Client.ClientApplication;
 using Connect.Client.ClientContract;
-using Connect.Client.ClientContract.Interfaces;
 using Connect.Client.ClientFramework.Core.ServiceInterfaces;
 using Connect.Client.ClientFramework.Currency.Interfaces;
 using Connect.Client.ClientUI.Resources;
 using Connect.Client.ClientUI.SuggestedSearch;
 using Connect.Client.ClientUI.Windows;
-using Connect.Client.ProviderFramework.Currency.Parameters;
-using Connect.Client.ClientUtilities;
 using Connect.Client.Utilities;
 using Application = Connect.Client.ClientApplication.Application;
 

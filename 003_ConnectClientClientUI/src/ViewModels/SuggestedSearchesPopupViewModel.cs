@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Connect.Client.ClientContract;
 using Connect.Client.ClientFramework.Currency.Interfaces;
-using Connect.Client.ClientFramework.EntityState;
 
 namespace Connect.Client.ClientUI.ViewModels
 {
