@@ -13,7 +13,6 @@ using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.DatabaseServices;
 
 
-using GeneralPurposeInterfaces;
 
 using Exception = System.Exception;
 
@@ -213,90 +212,90 @@ namespace Connect.Extraction.Extractors.AutoCADExtractor
             properties.Add(new ObjectProperty(fileName, Util.BuildMonikerString(PropertyDefConstants.PROPERTYPROVIDER_PROPERTYSETID,
                                                                                 PropertyDefConstants.PROPERTYPROVIDER_NAME_PROPNAME,
                                                                                 PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Name, PropType.kString, info.Name));
+                                                 Resources.PropertyDisplayName_Name, PropType.kString, info.Name));
             properties.Add(new ObjectProperty(fileName, Util.BuildMonikerString(PropertyDefConstants.PROPERTYPROVIDER_PROPERTYSETID,
                                                                                 PropertyDefConstants.PROPERTYPROVIDER_CREATEDATE_PROPNAME,
                                                                                 PropertyDefConstants.PROPERTYDATATYPE_DATETIME),
-                                                 Properties.Resources.PropertyDisplayName_DateCreated, PropType.kDate, info.CreationTime));
+                                                 Resources.PropertyDisplayName_DateCreated, PropType.kDate, info.CreationTime));
             // Length is a long and is passed as a kInt value.
             properties.Add(new ObjectProperty(fileName, Util.BuildMonikerString(PropertyDefConstants.PROPERTYPROVIDER_PROPERTYSETID,
                                                                                 PropertyDefConstants.PROPERTYPROVIDER_FILESIZE_PROPNAME,
                                                                                 PropertyDefConstants.PROPERTYDATATYPE_INT),
-                                                 Properties.Resources.PropertyDisplayName_FileSize, PropType.kInt, info.Length));
+                                                 Resources.PropertyDisplayName_FileSize, PropType.kInt, info.Length));
             properties.Add(new ObjectProperty(fileName, Util.BuildMonikerString(PropertyDefConstants.PROPERTYPROVIDER_PROPERTYSETID,
                                                                                 PropertyDefConstants.PROPERTYPROVIDER_LASTWRITE_PROPNAME,
                                                                                 PropertyDefConstants.PROPERTYDATATYPE_DATETIME),
-                                                 Properties.Resources.PropertyDisplayName_LastWrite, PropType.kDate, info.LastWriteTime));
+                                                 Resources.PropertyDisplayName_LastWrite, PropType.kDate, info.LastWriteTime));
 
             // SummaryInfo propertyset
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.SUMMARYINFO_TITLE_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Title, PropType.kString, db.SummaryInfo.Title));
+                                                 Resources.PropertyDisplayName_Title, PropType.kString, db.SummaryInfo.Title));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.SUMMARYINFO_SUBJECT_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Subject, PropType.kString, db.SummaryInfo.Subject));
+                                                 Resources.PropertyDisplayName_Subject, PropType.kString, db.SummaryInfo.Subject));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.SUMMARYINFO_AUTHOR_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Author, PropType.kString, db.SummaryInfo.Author));
+                                                 Resources.PropertyDisplayName_Author, PropType.kString, db.SummaryInfo.Author));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.SUMMARYINFO_COMMENTS_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Comments, PropType.kString, db.SummaryInfo.Comments));
+                                                 Resources.PropertyDisplayName_Comments, PropType.kString, db.SummaryInfo.Comments));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.SUMMARYINFO_KEYWORDS_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Keywords, PropType.kString, db.SummaryInfo.Keywords));
+                                                 Resources.PropertyDisplayName_Keywords, PropType.kString, db.SummaryInfo.Keywords));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.SUMMARYINFO_REVNUMBER_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_RevNumber, PropType.kString, db.SummaryInfo.RevisionNumber));
+                                                 Resources.PropertyDisplayName_RevNumber, PropType.kString, db.SummaryInfo.RevisionNumber));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.SUMMARYINFO_LASTAUTHOR_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_LastAuthor, PropType.kString, db.SummaryInfo.LastSavedBy));
+                                                 Resources.PropertyDisplayName_LastAuthor, PropType.kString, db.SummaryInfo.LastSavedBy));
 
             // acadspecific
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.ACADSPECIFIC_DIMAPOST_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Dimapost, PropType.kString, db.Dimapost));
+                                                 Resources.PropertyDisplayName_Dimapost, PropType.kString, db.Dimapost));
             // These drawing settings are filed under the summary-info property set with their own
             // property ids.
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.ACADSPECIFIC_DIMBLK_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Dimblk, PropType.kString, db.Dimblk));
+                                                 Resources.PropertyDisplayName_Dimblk, PropType.kString, db.Dimblk));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.ACADSPECIFIC_DIMBLK1_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Dimblk1, PropType.kString, db.Dimblk1));
+                                                 Resources.PropertyDisplayName_Dimblk1, PropType.kString, db.Dimblk1));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.ACADSPECIFIC_DIMBLK2_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Dimblk2, PropType.kString, db.Dimblk2));
+                                                 Resources.PropertyDisplayName_Dimblk2, PropType.kString, db.Dimblk2));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.ACADSPECIFIC_DIMPOST_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Dimpost, PropType.kString, db.Dimpost));
+                                                 Resources.PropertyDisplayName_Dimpost, PropType.kString, db.Dimpost));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.ACADSPECIFIC_HYPERLINKBASE_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_HyperlinkBase, PropType.kString, db.HyperlinkBase));
+                                                 Resources.PropertyDisplayName_HyperlinkBase, PropType.kString, db.HyperlinkBase));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.ACADSPECIFIC_MENU_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Menu, PropType.kString, db.Menu));
+                                                 Resources.PropertyDisplayName_Menu, PropType.kString, db.Menu));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.ACADSPECIFIC_PROJECTNAME_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_ProjectName, PropType.kString, db.ProjectName));
+                                                 Resources.PropertyDisplayName_ProjectName, PropType.kString, db.ProjectName));
             properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                    PropertyDefConstants.ACADSPECIFIC_STYLESHEET_PROPID,
                                                                                    PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
-                                                 Properties.Resources.PropertyDisplayName_Stylesheet, PropType.kString, db.StyleSheet));
+                                                 Resources.PropertyDisplayName_Stylesheet, PropType.kString, db.StyleSheet));
 
             // userdefined properties
             IDictionaryEnumerator en = db.SummaryInfo.CustomProperties;
@@ -317,7 +316,7 @@ namespace Connect.Extraction.Extractors.AutoCADExtractor
                 properties.Add(new ObjectProperty(db.Filename, Util.BuildMonikerString(PropertyDefConstants.SUMMARYINFO_PROPERTYSETID,
                                                                                        PropertyDefConstants.SUMMARYINFO_THUMBNAIL_PROPID,
                                                                                        PropertyDefConstants.PROPERTYDATATYPE_IMAGE),
-                                                               Properties.Resources.PropertyDisplayName_Thumbnail,
+                                                               Resources.PropertyDisplayName_Thumbnail,
                                                                PropType.kImage,
                                                                Util.ExtractBitmap(db.ThumbnailBitmap)));
             }
@@ -644,7 +643,7 @@ namespace Connect.Extraction.Extractors.AutoCADExtractor
                                                                                                   PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
                                                                           PropertyDefConstants.DEEPINDEX_NAME_PROPNAME,
                                                                           PropType.kString,
-                                        string.IsNullOrEmpty(formattedContents) ? Connect.Extraction.Extractors.AutoCADExtractor.Properties.Resources.NoValue : formattedContents));
+                                        string.IsNullOrEmpty(formattedContents) ? Connect.Extraction.Extractors.AutoCADExtractor.Resources.NoValue : formattedContents));
                                     attrProperties.Add(new ObjectProperty(attr.Id.Handle.ToString(),
                                                                           Util.BuildMonikerString(PropertyDefConstants.DEEPINDEX_PROPERTYSETID,
                                                                                                   PropertyDefConstants.DEEPINDEX_ATTRIBUTEVALUE_PROPNAME,
@@ -673,7 +672,7 @@ namespace Connect.Extraction.Extractors.AutoCADExtractor
                                                                                                   PropertyDefConstants.PROPERTYDATATYPE_NVARCHAR),
                                                                           PropertyDefConstants.DEEPINDEX_NAME_PROPNAME,
                                                                           PropType.kString,
-                                        string.IsNullOrEmpty(contents) ? Connect.Extraction.Extractors.AutoCADExtractor.Properties.Resources.NoValue : contents));
+                                        string.IsNullOrEmpty(contents) ? Connect.Extraction.Extractors.AutoCADExtractor.Resources.NoValue : contents));
                                     attrProperties.Add(new ObjectProperty(attr.Id.Handle.ToString(),
                                                                           Util.BuildMonikerString(PropertyDefConstants.DEEPINDEX_PROPERTYSETID,
                                                                                                   PropertyDefConstants.DEEPINDEX_ATTRIBUTEVALUE_PROPNAME,
@@ -842,9 +841,8 @@ namespace Connect.Extraction.Extractors.AutoCADExtractor
 
         private string ReformatFeatureControlFrameText(string fcfText)
         {
-            // Each braced GDT font code becomes a space. All the braced replacements run before
-            // the single-sequence ones below, because those would otherwise alter a braced code
-            // before it matches.
+            // Each braced GDT font code becomes a space, as do the %%v separators between the
+            // frame's boxes and the line breaks between its rows.
             fcfText = fcfText.Replace(@"{\Fgdt;j}", " ");
             fcfText = fcfText.Replace(@"{\Fgdt;r}", " ");
             fcfText = fcfText.Replace(@"{\Fgdt;i}", " ");
@@ -865,7 +863,7 @@ namespace Connect.Extraction.Extractors.AutoCADExtractor
             fcfText = fcfText.Replace(@"{\Fgdt;s}", " ");
             fcfText = fcfText.Replace(@"{\Fgdt;p}", " ");
             fcfText = fcfText.Replace(@"%%v", " ");
-            fcfText = fcfText.Replace(@"n", " ");
+            fcfText = fcfText.Replace("\n", " ");
             return fcfText;
         }
 

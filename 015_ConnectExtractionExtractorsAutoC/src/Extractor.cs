@@ -289,7 +289,7 @@ namespace Connect.Extraction.Extractors.AutoCADExtractor
             List<ObjectProperty> objProps = idxer.IndexFile(filePath, ACADIndexer.ACADIndexerOptions.FileProperties, out indexStatus);
             // A null status or any non-error status is treated as success, and the returned
             // properties are used as they are.
-            if (indexStatus != null && indexStatus.Status == IndexStatus.StatusType.STATUS_ERROR)
+            if (indexStatus != null && indexStatus.Status == IndexStatus.IndexStatusCode.Failed)
             {
                 if (indexStatus.Exceptions.Count > 0 && indexStatus.Exceptions[0] != null)
                 {
@@ -383,7 +383,7 @@ namespace Connect.Extraction.Extractors.AutoCADExtractor
             // object Id.
             List<ObjectProperty> objProps = idxer.IndexFile(filePath, ACADIndexer.ACADIndexerOptions.DeepIndex, out indexStatus);
 
-            if (indexStatus != null && indexStatus.Status == IndexStatus.StatusType.STATUS_ERROR)
+            if (indexStatus != null && indexStatus.Status == IndexStatus.IndexStatusCode.Failed)
             {
                 if (indexStatus.Exceptions.Count > 0 && indexStatus.Exceptions[0] != null)
                 {
@@ -630,7 +630,7 @@ namespace Connect.Extraction.Extractors.AutoCADExtractor
             IndexStatus indexStatus = null;
             List<ObjectProperty> objProps = idxer.IndexFile(filePath, ACADIndexer.ACADIndexerOptions.FullContents, out indexStatus);
 
-            if (indexStatus != null && indexStatus.Status == IndexStatus.StatusType.STATUS_ERROR)
+            if (indexStatus != null && indexStatus.Status == IndexStatus.IndexStatusCode.Failed)
             {
                 if (indexStatus.Exceptions.Count > 0 && indexStatus.Exceptions[0] != null)
                 {

@@ -689,6 +689,12 @@ internal static unsafe partial class NativeMethods
         return index >= 0 && index < records.Count ? records[index] : IntPtr.Zero;
     }
 
+    internal static string EntityBlockName(AcDbEntity* entity)
+    {
+        IntPtr owner = S(entity).Get<IntPtr>("Object.Owner");
+        return owner == IntPtr.Zero ? string.Empty : ObjectTable.Name(owner) ?? string.Empty;
+    }
+
     internal static string SymbolTableRecordName(AcDbSymbolTableRecord* record) => S(record).Get("SymbolTableRecord.Name", string.Empty);
 
     internal static int SymbolTableRecordSetName(AcDbSymbolTableRecord* record, string name)
@@ -934,14 +940,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>
-    /// The native half of MText's fragment walk: the contents split at paragraph breaks and
-    /// formatting codes, each run handed to the callback as a native fragment (its location,
-    /// then a pointer to its text).
+    /// The native half of MText's text and fragment walk: the contents split at paragraph breaks
+    /// and formatting codes, each run handed to the callback as a native fragment (its location,
+    /// then a pointer to its text), or joined again without the codes.
     /// </summary>
     public unsafe partial class MText
     {
         private static readonly System.Text.RegularExpressions.Regex s_codes = new System.Text.RegularExpressions.Regex(
             @"\\[ACFfHQTW][^;\\{}]*;|\\[LlOoKk~]|[{}]|\\P");
+
+        /// <summary>The contents without formatting codes; paragraph breaks become line breaks.</summary>
+        public string Text => s_codes.Replace(Contents, m => m.Value == @"\P" ? "\r\n" : string.Empty);
 
         public void ExplodeFragments(MTextFragmentCallback enumerator, object userData, Autodesk.AutoCAD.GraphicsInterface.WorldDraw context)
         {

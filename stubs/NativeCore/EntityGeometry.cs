@@ -65,10 +65,10 @@ namespace NativeCore
             }
             IntPtr mleaderStyles = Entry(db, named, "AcDbDictionary", "MLeaderStyles");
             ObjectTable.Tables(db)["MLeaderStyles"] = mleaderStyles;
-            Entry(db, mleaderStyles, "AcDbMLeaderStyle", "Standard");
+            NativeHeap.State(ObjectTable.StubObject(Entry(db, mleaderStyles, "AcDbMLeaderStyle", "Standard"))).Set("MLeaderStyle.Name", "Standard");
             IntPtr tableStyles = Entry(db, named, "AcDbDictionary", "TableStyles");
             ObjectTable.Tables(db)["TableStyles"] = tableStyles;
-            Entry(db, tableStyles, "AcDbTableStyle", "Standard");
+            NativeHeap.State(ObjectTable.StubObject(Entry(db, tableStyles, "AcDbTableStyle", "Standard"))).Set("TableStyle.Name", "Standard");
         }
     }
 

@@ -55,6 +55,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
             set { Check(NativeMethods.EntitySetLayerId(GetImpObj(), value.OldIdPtr)); }
         }
 
+        /// <summary>The name of the block that holds the entity.</summary>
+        public unsafe string BlockName
+        {
+            get
+            {
+                string name = NativeMethods.EntityBlockName(GetImpObj());
+                GC.KeepAlive(this);
+                return name;
+            }
+        }
+
         /// <summary>The name of the entity's linetype; "ByLayer" for a new entity.</summary>
         public unsafe string Linetype
         {

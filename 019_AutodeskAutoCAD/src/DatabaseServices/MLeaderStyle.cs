@@ -12,7 +12,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// </summary>
     [Wrapper("AcDbMLeaderStyle")]
     [TypeDescriptionProvider("Autodesk.AutoCAD.ComponentModel.TypeDescriptionProvider`1[[Autodesk.AutoCAD.DatabaseServices.MLeaderStyle, acdbmgd]], acdbmgd")]
-    public class MLeaderStyle : DBObject
+    public partial class MLeaderStyle : DBObject
     {
         /// <summary>
         /// Reinterprets the base class's native pointer as an AcDbMLeaderStyle pointer. Nothing

@@ -15,7 +15,7 @@ using System.Windows;
 /// has no TypeDescriptionProvider.
 /// </summary>
 [Wrapper("AcDbMaterial")]
-public class Material : DBObject
+public partial class Material : DBObject
 {
 
   internal unsafe new AcDbMaterial* GetImpObj()

@@ -8,6 +8,25 @@ namespace Autodesk.AutoCAD.DatabaseServices
     // The halves of partial classes of the drawing-database API that this fragment lacks: the
     // constructors and members their other halves and callers use.
 
+    public partial class Material
+    {
+        public string Name => ObjectGet("Material.Name", string.Empty);
+
+        public string Description => ObjectGet("Material.Description", string.Empty);
+    }
+
+    public partial class MLeaderStyle
+    {
+        public string Name => ObjectGet("MLeaderStyle.Name", string.Empty);
+    }
+
+    public partial class TableStyle
+    {
+        public string Name => ObjectGet("TableStyle.Name", string.Empty);
+
+        public string Description => ObjectGet("TableStyle.Description", string.Empty);
+    }
+
     public sealed partial class RevolveOptions
     {
         public RevolveOptions()

@@ -64,10 +64,13 @@ public class ViewTableRecord : AbstractViewTableRecord
     GC.KeepAlive(this);
   } }
   /// <summary>
-  /// XmlIgnore keeps XML serialization away from this property, which has no getter.
+  /// XmlIgnore keeps XML serialization away from this property; null when the view has no thumbnail.
   /// </summary>
   [XmlIgnore]
-  public unsafe System.Drawing.Bitmap Thumbnail { set {
+  public unsafe System.Drawing.Bitmap Thumbnail { get {
+    byte[] info = ObjectGet<byte[]>("ViewTableRecord.Thumbnail", null);
+    return info == null ? null : Marshaler.BitmapInfoToBitmap(info);
+  } set {
     // The bitmap becomes a native memory block, which is locked for the call, then unlocked, then
     // freed.
     var ip = Marshaler.BitmapToBitmapInfo(value);
@@ -88,6 +91,7 @@ public class ViewTableRecord : AbstractViewTableRecord
     }
     GC.KeepAlive(this);
   } }
+  public string CategoryName => ObjectGet("ViewTableRecord.CategoryName", string.Empty);
   /// <summary>
   /// A failing native status is turned into an exception, so the caller never sees a return code.
   /// </summary>

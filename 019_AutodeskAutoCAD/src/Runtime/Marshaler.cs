@@ -126,6 +126,17 @@ namespace Autodesk.AutoCAD.Runtime
             return block;
         }
 
+        /// <summary>The bitmap of a device-independent bitmap that BitmapToBitmapInfo made.</summary>
+        internal static System.Drawing.Bitmap BitmapInfoToBitmap(byte[] info)
+        {
+            int width = BitConverter.ToInt32(info, 4), height = BitConverter.ToInt32(info, 8);
+            var bitmap = new System.Drawing.Bitmap(width, height);
+            for (int y = 0; y < height; y++)
+                for (int x = 0; x < width; x++)
+                    bitmap.SetPixel(x, y, System.Drawing.Color.FromArgb(BitConverter.ToInt32(info, 40 + 4 * ((height - 1 - y) * width + x))));
+            return bitmap;
+        }
+
         /// <summary>A managed copy of the points of a native point array.</summary>
         internal static unsafe Point2d[] AcGePoint2dArrayToPoint2dArray(AcGePoint2dArray* points)
         {

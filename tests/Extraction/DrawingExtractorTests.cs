@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.Runtime;
+using Connect.Extraction.Extractors.AutoCADExtractor;
+using Xunit;
+
+namespace Tests.Extraction
+{
+    public class DrawingExtractorTests : IDisposable
+    {
+        private readonly HostApplicationServices m_previous = HostApplicationServices.Current;
+        private readonly Extractor m_extractor = new Extractor();
+
+        /// <summary>The extractor's runtime is stopped and the services it replaced come back.</summary>
+        public void Dispose()
+        {
+            ACADIndexer.UninitializeObjectDBX();
+            HostApplicationServices.Current = m_previous;
+        }
+
+        static void Add(Transaction tr, BlockTableRecord block, params Entity[] entities)
+        {
+            foreach (Entity entity in entities)
+            {
+                block.AppendEntity(entity);
+                tr.AddNewlyCreatedDBObject(entity, true);
+            }
+        }
+
+        /// <summary>A drawing with a layer, a block with an attribute and its reference, a text, an MText and a dimension.</summary>
+        static string Drawing()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "extract-" + Guid.NewGuid().ToString("N") + ".dwg");
+            using (var db = new Database(true, true))
+            {
+                db.SummaryInfo = new DatabaseSummaryInfoBuilder(db.SummaryInfo) { Title = "Ground floor", Author = "Site office" }.ToDatabaseSummaryInfo();
+                using (Transaction tr = db.TransactionManager.StartTransaction())
+                {
+                    var layers = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForWrite);
+                    var walls = new LayerTableRecord { Name = "Walls" };
+                    layers.Add(walls);
+                    tr.AddNewlyCreatedDBObject(walls, true);
+
+                    var blocks = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForWrite);
+                    var door = new BlockTableRecord { Name = "Door" };
+                    ObjectId doorId = blocks.Add(door);
+                    tr.AddNewlyCreatedDBObject(door, true);
+                    Add(tr, door, new AttributeDefinition { Tag = "WIDTH", Prompt = "Door width", TextString = "900" });
+
+                    var model = (BlockTableRecord)tr.GetObject(blocks[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                    var reference = new BlockReference(Point3d.Origin, doorId);
+                    Add(tr, model, reference, new DBText { TextString = "Kitchen", Layer = "Walls" }, new MText { Contents = @"{\fArial|b1;Stair} to roof" },
+                        new RotatedDimension(0, new Point3d(0, 0, 0), new Point3d(4, 0, 0), new Point3d(2, 1, 0), "<> clear", ObjectId.Null));
+                    var width = new AttributeReference { Tag = "WIDTH", TextString = "820" };
+                    reference.AttributeCollection.AppendAttribute(width);
+                    tr.AddNewlyCreatedDBObject(width, true);
+                    tr.Commit();
+                }
+                db.SaveAs(path);
+            }
+            return path;
+        }
+
+        [Fact]
+        public void DrawingGivesSummaryInfoObjectsAndTexts()
+        {
+            string path = Drawing();
+            try
+            {
+                var properties = m_extractor.GetFileData(path).Properties;
+                Assert.Equal("Ground floor", properties.Single(p => p.DisplayName == "Title").Value);
+                Assert.Equal("Site office", properties.Single(p => p.DisplayName == "Author").Value);
+
+                var objects = m_extractor.GetDeepIndexObjectData(path, null);
+                Assert.Contains(objects, o => o.Name == "Walls" && o.ObjectTypeSystemName == "acdblayertablerecord");
+                Assert.Contains(objects, o => o.Name == "Door" && o.ObjectTypeSystemName == "acdbblocktablerecord");
+                Assert.Contains(objects, o => o.Name == "Door" && o.ObjectTypeSystemName == "acdbblockreference");
+                Assert.Contains(objects, o => o.Name == "Kitchen" && o.ObjectTypeSystemName == "acdbtext");
+
+                string text = string.Join("|", m_extractor.GetFullContents(path));
+                foreach (string word in new[] { "Kitchen", "Stair", "to roof", "820", "900", "<> clear" })
+                    Assert.Contains(word, text);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void FileThatIsNoDrawingReportsItsErrorStatus()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "extract-" + Guid.NewGuid().ToString("N") + ".dwg");
+            File.WriteAllText(path, "not a drawing");
+            try
+            {
+                var e = Assert.Throws<ApplicationException>(() => m_extractor.GetFileData(path));
+                Assert.Equal(ErrorStatus.BadDwgHeader, ((Autodesk.AutoCAD.Runtime.Exception)e.InnerException).ErrorStatus);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
