@@ -116,6 +116,18 @@ namespace Autodesk.AutoCAD.Internal
         Error = 3,
     }
 
+    /// <summary>Why the bubble window of a native tray item closed, as the host reports it to the tray item.</summary>
+    public enum BubbleWindowClosedReason
+    {
+        FailedToCreate = 0,
+        NoIcons = 1,
+        NoNotifications = 2,
+        ClosedByUser = 3,
+        HyperlinkClicked = 4,
+        TimedOut = 5,
+        DocumentDeactivated = 6,
+    }
+
     /// <summary>The host's colour themes (COLORTHEME 0 and 1).</summary>
     public enum ColorThemeEnum
     {

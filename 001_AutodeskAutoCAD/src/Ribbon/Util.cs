@@ -202,5 +202,38 @@ namespace Autodesk.AutoCAD.Ribbon
         {
             Autodesk.AutoCAD.Internal.Utils.SetFocusToDwgView();
         }
+
+        /// <summary>
+        /// Adds the host's status bar menu to the items: a separator, or a status bar menu item with
+        /// its text and check whose command runs its macro.
+        /// </summary>
+        public static void ConvertMenuItems(Autodesk.AutoCAD.Internal.StatusBar.StatusBarMenu menu, System.Collections.IList items)
+        {
+            foreach (Autodesk.AutoCAD.Internal.StatusBar.StatusBarMenuItem menuItem in menu)
+            {
+                if (menuItem.IsSeparator)
+                {
+                    items.Add(new System.Windows.Controls.Separator());
+                    continue;
+                }
+                items.Add(new Autodesk.AutoCAD.StatusBar.MenuItem { Text = menuItem.Text, IsChecked = menuItem.IsChecked, Command = new MacroCommand(), CommandParameter = menuItem.Macro });
+            }
+        }
+
+        /// <summary>Runs the menu macro it is given in the active document.</summary>
+        private sealed class MacroCommand : System.Windows.Input.ICommand
+        {
+            public event EventHandler CanExecuteChanged { add { } remove { } }
+
+            public bool CanExecute(object parameter)
+            {
+                return parameter is string;
+            }
+
+            public void Execute(object parameter)
+            {
+                RibbonUtil.SendStringToExecute((string)parameter, false, false, true, true, null, Autodesk.Internal.Windows.RibbonItemHost.StatusBar, true, true);
+            }
+        }
     }
 }

@@ -192,9 +192,9 @@ namespace Autodesk.AutoCAD.StatusBar
                 this.ShowStatusBarControl();
             }
 
-            // The name tested carries a leading asterisk, unlike the LAYOUTTAB and STATUSBAR
-            // checks above.
-            if (e.Changed && e.Name == "*STATUSBARORIENTATION")
+            // The name is tested as the host reports it, like the LAYOUTTAB and STATUSBAR checks
+            // above (a leading asterisk never matched).
+            if (e.Changed && e.Name == "STATUSBARORIENTATION")
             {
                 this.ContainerOrientation = ((short)Application.GetSystemVariable("STATUSBARORIENTATION") == 1) ?
                                 Orientation.Horizontal : Orientation.Vertical;

@@ -449,15 +449,15 @@ namespace Autodesk.AutoCAD.StatusBar
     protected override bool OnStateChanged(string state, object parameter)
     {
       {
-        // States the base class handles stop here; only the rest go to the visual state manager.
+        // States the base class handles stop here; the rest the base stores as InitialState,
+        // which the element showing the item goes to (StatusBarHelper.InitialState) when allowed.
+        AllowsAnimation = true;
         if (base.OnStateChanged(state, parameter))
           return true;
 
       }
-      bool useTransitions = true;
-      Control t = null;
-      // The visual state manager is called with a null control.
-      return VisualStateManager.GoToState(t, state, useTransitions);
+      // Left to that element: the visual state manager threw when called with a null control.
+      return true;
     }
   }
 

@@ -11,7 +11,6 @@ using System.Globalization;
 using System.Linq;
 using Autodesk.AutoCAD.Ribbon;
 using System.Reflection;
-using Autodesk.AutoCAD.Customization;
 using Autodesk.AutoCAD.Internal.StatusBar;
 
 namespace Autodesk.AutoCAD.StatusBar
