@@ -231,11 +231,15 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
 
         internal static void RaiseIdle() => Idle?.Invoke(null, EventArgs.Empty);
 
-        /// <summary>The value of a system variable; an unknown name raises eInvalidInput.</summary>
+        /// <summary>
+        /// The value of a system variable (the active drawing's own, such as CTAB, from that
+        /// drawing); an unknown name raises eInvalidInput.
+        /// </summary>
         public static object GetSystemVariable(string name)
         {
             object value;
-            if (!s_variables.TryGetValue(name, out value))
+            Document document = DocumentManager.MdiActiveDocument;
+            if ((document == null || !document.Variables.TryGetValue(name, out value)) && !s_variables.TryGetValue(name, out value))
                 throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.InvalidInput);
             return value;
         }
@@ -256,7 +260,8 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
             {
                 throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.InvalidInput);
             }
-            s_variables[name] = converted;
+            Document document = DocumentManager.MdiActiveDocument;
+            (document != null && document.Variables.ContainsKey(name) ? document.Variables : s_variables)[name] = converted;
             SystemVariableChanged?.Invoke(null, new SystemVariableChangedEventArgs(name.ToUpperInvariant(), !Equals(old, converted)));
         }
 

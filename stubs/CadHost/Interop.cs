@@ -103,6 +103,7 @@ namespace Autodesk.AutoCAD.Interop
         string FullName { get; }
         string Path { get; }
         object GetVariable(string name);
+        void Save();
         void Regen(AcRegenType whichViewports);
         void Close(object saveChanges);
     }
@@ -184,11 +185,14 @@ namespace CadHost
         }
 
         /// <summary>
-        /// A document variable: EXTMIN and EXTMAX are the extents of model space, others are the
-        /// application's system variables.
+        /// A document variable: the drawing's own (CTAB, DBMOD), EXTMIN and EXTMAX, the extents of
+        /// model space; others are the application's system variables.
         /// </summary>
         public object GetVariable(string name)
         {
+            object value;
+            if (m_document.Variables.TryGetValue(name, out value))
+                return value;
             if (!name.Equals("EXTMIN", StringComparison.OrdinalIgnoreCase) && !name.Equals("EXTMAX", StringComparison.OrdinalIgnoreCase))
                 return Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable(name);
             Extents3d extents = ModelExtents();
@@ -230,6 +234,13 @@ namespace CadHost
         }
 
         public void Close(object saveChanges) => m_document.CloseAndDiscard();
+
+        /// <summary>Writes the drawing to its file; it counts as unchanged again (DBMOD 0).</summary>
+        public void Save()
+        {
+            m_document.Database.SaveAs(m_document.Name);
+            m_document.Variables["DBMOD"] = (short)0;
+        }
 
         /// <summary>
         /// Plots the active layout to its device: the PDF printer writes a PDF named after the

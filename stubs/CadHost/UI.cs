@@ -51,6 +51,12 @@ namespace Autodesk.AutoCAD.ApplicationServices
     {
         /// <summary>True once the document is closed.</summary>
         public bool IsDisposed { get; private set; }
+
+        /// <summary>
+        /// The drawing's own system variables: its current layout (CTAB) and whether it changed
+        /// since it was saved (DBMOD). The others are the application's.
+        /// </summary>
+        internal Dictionary<string, object> Variables { get; } = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { { "CTAB", "Model" }, { "DBMOD", (short)0 } };
     }
 }
 
@@ -615,5 +621,32 @@ namespace Autodesk.AutoCAD.ApplicationServices.PreferencesWindow
         public class ColorControlThemeDictionary : System.Windows.ResourceDictionary
         {
         }
+    }
+}
+
+namespace Autodesk.AutoCAD.ApplicationServices
+{
+    /// <summary>The host's in-place text editor. The stand-in opens none, so Current is null.</summary>
+    public static class InplaceTextEditor
+    {
+        public static Autodesk.AutoCAD.DatabaseServices.TextEditor Current => null;
+    }
+}
+
+namespace Autodesk.AutoCAD.UI
+{
+    /// <summary>
+    /// The automatic numbering actions of the in-place text editor's menu. They act on the open
+    /// editor; with none open (the stand-in opens none) there is nothing to number.
+    /// </summary>
+    public static class TextIPEUtils
+    {
+        public static void RestartAutoNumbering() { }
+
+        public static void ContinueAutoNumbering() { }
+
+        public static void UndoAutoNumbering() { }
+
+        public static void RedoAutoNumbering() { }
     }
 }

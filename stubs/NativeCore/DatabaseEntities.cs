@@ -110,6 +110,8 @@ internal static unsafe partial class NativeMethods
 
     internal static IntPtr TextEditorEndOfText(void* selectable) => IntPtr.Zero;
 
+    internal static bool TextEditorFlag(void* editor, string key) => NativeHeap.State(editor).Get(key, false);
+
     // ---- thumbnails: the header and pixels of a device-independent bitmap, kept as bytes
     internal static byte[] BitmapInfoBytes(void* bitmapInfo)
     {

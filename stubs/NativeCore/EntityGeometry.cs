@@ -60,6 +60,7 @@ namespace NativeCore
             {
                 IntPtr stub = Entry(db, layouts, "AcDbLayout", layout.Item1);
                 NativeHeap.State(ObjectTable.StubObject(stub)).Set("Layout.LayoutName", layout.Item1);
+                NativeHeap.State(ObjectTable.StubObject(stub)).Set("Layout.TabOrder", layout.Item2 == model ? 0 : 1);
                 NativeHeap.State(ObjectTable.StubObject(stub)).Set("Layout.BlockTableRecordId", layout.Item2);
                 NativeHeap.State(ObjectTable.StubObject(layout.Item2)).Set("BlockTableRecord.LayoutId", stub);
             }

@@ -66,7 +66,7 @@ namespace Autodesk.AutoCAD.UserControls
                     }
                     return mTruncate;
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     return null;
                 }

@@ -24,6 +24,7 @@ using Autodesk.AutoCAD.Windows.Data;
 using Autodesk.AutoCAD.Windows.Features.PointCloudManager;
 using Autodesk.AutoCAD.Windows.Properties;
 using AcAppServices = Autodesk.AutoCAD.ApplicationServices;
+using PointCloudItemType = Autodesk.AutoCAD.ViewModel.PointCloudManager.PointCloudItemType;
 
 #endregion //Namespaces
 

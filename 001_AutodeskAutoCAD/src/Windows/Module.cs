@@ -13,7 +13,16 @@ namespace Autodesk.AutoCAD.Windows
 
         public static ResourceDictionary RibbonResources
         {
-            get { return mRibbonResources ?? (mRibbonResources = new ResourceDictionary()); }
+            get
+            {
+                if (mRibbonResources == null)
+                {
+                    mRibbonResources = new ResourceDictionary();
+                    mRibbonResources["drawingTabs"] = new Autodesk.AutoCAD.ViewModel.DocumentSwitch.FileTabsData();
+                    mRibbonResources["layoutTabs"] = new Autodesk.AutoCAD.ViewModel.LayoutSwitch.LayoutTabsData();
+                }
+                return mRibbonResources;
+            }
         }
 
         public static ResourceDictionary Resources

@@ -11,7 +11,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
         }
 
+        /// <summary>A new layout, to be added to the layout dictionary.</summary>
+        public Layout() : base(NativeMethods.ObjectNew("AcDbLayout"), true)
+        {
+        }
+
         public string LayoutName { get => ObjectGet("Layout.LayoutName", string.Empty); set => ObjectSet("Layout.LayoutName", value); }
+
+        /// <summary>The layout's place among the layout tabs (0 for model space).</summary>
+        public int TabOrder { get => ObjectGet("Layout.TabOrder", 0); set => ObjectSet("Layout.TabOrder", value); }
 
         public ObjectId BlockTableRecordId => new ObjectId(ObjectGet("Layout.BlockTableRecordId", IntPtr.Zero));
     }

@@ -171,6 +171,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
             : base(unmanagedObjPtr, autoDelete)
         {
         }
+
+        /// <summary>Whether typing a list marker starts a bulleted or numbered list.</summary>
+        public unsafe bool AutoListEnabled => NativeMethods.TextEditorFlag(UnmanagedObject.ToPointer(), "TextEditor.AutoListEnabled");
+
+        /// <summary>Whether the selected paragraphs are numbered.</summary>
+        public unsafe bool NumberingEnabled => NativeMethods.TextEditorFlag(UnmanagedObject.ToPointer(), "TextEditor.NumberingEnabled");
     }
 
     [Wrapper("AcDbDynBlockReferenceProperty")]

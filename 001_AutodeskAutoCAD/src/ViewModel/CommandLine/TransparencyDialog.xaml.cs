@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using Autodesk.AutoCAD.CoreHost;
 using Autodesk.AutoCAD.Internal;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.ApplicationServices;

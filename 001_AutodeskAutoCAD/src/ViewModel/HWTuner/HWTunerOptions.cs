@@ -29,6 +29,12 @@ namespace Autodesk.AutoCAD.ViewModel.HWTuner
             }
         }
 
+        /// <summary>The options in use (CurrentInstance), as the UI's data source names them.</summary>
+        public static HWTunerOptions Instance
+        {
+            get { return CurrentInstance; }
+        }
+
         public bool HardwareAcceleration
         {
             get { return (bool)GetValue(HardwareAccelerationProperty); }

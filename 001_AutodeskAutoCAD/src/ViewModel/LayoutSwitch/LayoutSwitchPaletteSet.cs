@@ -78,7 +78,7 @@ namespace Autodesk.AutoCAD.ViewModel.LayoutSwitch
                 if (LayoutControl != null)
                 {
                     Visible = true;
-                    LayoutControl.Visibility = Visibility.Visible;
+                    LayoutControl.Visibility = System.Windows.Visibility.Visible;
                     // The palette height follows the control's declared Height, rounded up to a
                     // whole pixel. A control height of 20 gives a height of 20.
                     newHeight = (int)Math.Ceiling(LayoutControl.Height);
@@ -92,7 +92,7 @@ namespace Autodesk.AutoCAD.ViewModel.LayoutSwitch
                 Visible = false;
                 if (LayoutControl != null)
                 {
-                    LayoutControl.Visibility = Visibility.Collapsed;
+                    LayoutControl.Visibility = System.Windows.Visibility.Collapsed;
                 }
             }
         }

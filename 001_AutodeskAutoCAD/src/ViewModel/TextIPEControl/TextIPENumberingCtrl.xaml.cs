@@ -5,6 +5,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Internal;
 using Autodesk.AutoCAD.UI;
 using Autodesk.AutoCAD.Windows;
+using Visibility = System.Windows.Visibility;
 
 namespace Autodesk.AutoCAD.ViewModel.TextIPEControl
 {
