@@ -153,5 +153,41 @@ namespace Tests.Drawing
                 }
             }
         }
+
+        [Fact]
+        public void PointCloudColorSchemeIsSavedWithTheDrawingAndReadBack()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pc-" + System.Guid.NewGuid().ToString("N") + ".dwg");
+            string guid = System.Guid.NewGuid().ToString("B");
+            using (var db = new Database(true, true))
+            {
+                using (Transaction tr = db.TransactionManager.StartTransaction())
+                using (var ramp = new PointCloudColorRamp { Name = "Sunset", NumColors = 2 })
+                {
+                    var map = (PointCloudColorMap)tr.GetObject(PointCloudColorMap.GetColorMapId(db), OpenMode.ForWrite);
+                    ramp.SetColor(0, new Autodesk.AutoCAD.Colors.EntityColor(255, 128, 0));
+                    ramp.SetColor(1, new Autodesk.AutoCAD.Colors.EntityColor(0, 0, 64));
+                    map.SetColorScheme(guid, ramp);
+                    map.DefaultElevationColorScheme = guid;
+                    tr.Commit();
+                }
+                db.SaveAs(path);
+            }
+            using (var db = new Database(false, true))
+            {
+                db.ReadDwgFile(path, System.IO.FileShare.Read, false, "");
+                using (Transaction tr = db.TransactionManager.StartTransaction())
+                {
+                    var map = (PointCloudColorMap)tr.GetObject(PointCloudColorMap.GetColorMapId(db), OpenMode.ForRead);
+                    Assert.Contains(guid, map.ColorSchemeGUIDs);
+                    Assert.Equal(guid, map.DefaultElevationColorScheme);
+                    Assert.True(map.ColorScheme(guid, out PointCloudColorRamp ramp));
+                    Assert.Equal("Sunset", ramp.Name);
+                    Assert.Equal(2, ramp.NumColors);
+                    Assert.Equal(128, ramp.Color(0).Green);
+                    Assert.Equal(64, ramp.Color(1).Blue);
+                }
+            }
+        }
     }
 }
