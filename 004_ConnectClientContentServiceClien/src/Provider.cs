@@ -18,15 +18,16 @@ using Connect.Client.ContentServiceClient.Controls;
 using Connect.Client.ContentServiceClient.Currencies;
 using Connect.Client.ContentServiceClient.Resources;
 using Connect.Client.ContentServiceClient.ViewModels;
-using Connect.Client.ProviderFramework.ContentExplorerSharedApplication;
+using static Connect.Client.ProviderFramework.ContentExplorerSharedApplication;
 using Connect.Client.ProviderFramework.Currency.FrameworkInterfaces;
-using Connect.Client.Request.ContentService;
 using Connect.Client.Service;
 using Connect.Service.Contracts.Currency;
 using Connect.Shared.ResourcesAndLocale;
 using Connectivity.Request.VDrive;
 using Connectivity.Request.VDrive.Currency;
 using Connectivity.Request.VDrive.Request;
+using Entity = Connect.Client.ClientFramework.Currency.Entities.Entity;
+using Property = Connect.Client.ClientFramework.Currency.Entities.Property;
 
 namespace Connect.Client.ContentServiceClient
 {

@@ -1,9 +1,5 @@
 using System.Windows;
 
-using Connect.Client.ClientContract.Threading;
-using Connect.Request.ContentService.Request;
-using Connect.Request.ContentService;
-using Connect.Request.ContentService.Response;
 
 using Currency = Connect.Client.ContentServiceClient.Currencies;
 using System.ComponentModel;

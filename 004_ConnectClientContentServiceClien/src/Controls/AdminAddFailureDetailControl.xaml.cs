@@ -133,12 +133,12 @@ namespace Connect.Client.ContentServiceClient.Controls
                 // Reached only when every message in the chain is empty.
                 if (exMsg == string.Empty)
                 {
-                    exMsg = Resources.Resources.ZeroErrors;
+                    exMsg = global::Connect.Client.ContentServiceClient.Resources.Resources.ZeroErrors;
                 }
 
                 MessageBoxCustom cmb = new MessageBoxCustom(
                     parentWindow,
-                    Resources.Resources.ErrorDetails,
+                    global::Connect.Client.ContentServiceClient.Resources.Resources.ErrorDetails,
                     exMsg,
                     MessageBoxCustom.ImageTypeEnum.Info,
                     null,

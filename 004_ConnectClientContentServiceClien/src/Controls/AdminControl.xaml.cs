@@ -7,7 +7,7 @@ using Connect.Client.ContentServiceClient.Windows;
 using Connect.Client.ProviderFramework.Currency.FrameworkInterfaces;
 using CtsResources = Connect.Client.ContentServiceClient.Resources;
 using DnrResources = Connect.Shared.ResourcesAndLocale.DoNotReferenceDirectly;
-using SrlResources = Connect.Shared.ResourcesAndLocale.Properties;
+using SrlResources = Connect.Shared.ResourcesAndLocale;
 using Connectivity.Request.Runtime.Util;
 
 namespace Connect.Client.ContentServiceClient.Controls

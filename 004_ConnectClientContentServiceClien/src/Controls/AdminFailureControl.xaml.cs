@@ -43,7 +43,7 @@ namespace Connect.Client.ContentServiceClient.Controls
         {
             m_dispatcher = Dispatcher.CurrentDispatcher;
             InitializeComponent();
-            m_connectingText = Resources.Resources.Connecting;
+            m_connectingText = global::Connect.Client.ContentServiceClient.Resources.Resources.Connecting;
             Loaded += ManagedProviderConnectionFailureControl_Loaded;
         }
 
@@ -103,7 +103,7 @@ namespace Connect.Client.ContentServiceClient.Controls
 
             ConnectingImage.Visibility = Visibility.Collapsed;
             ConnectionFailureImage.Visibility = Visibility.Visible;
-            ConnectionFailureLabel.Content = Resources.Resources.ConnectionFailure;
+            ConnectionFailureLabel.Content = global::Connect.Client.ContentServiceClient.Resources.Resources.ConnectionFailure;
             TextGroupBox.Visibility = Visibility.Visible;
             RetryButton.Visibility = Visibility.Visible;
             ConnectionFailureDetailsCtrl.Visibility = (m_connEx != null) ?
@@ -195,13 +195,13 @@ namespace Connect.Client.ContentServiceClient.Controls
             }
             if (exMess == string.Empty)
             {
-                exMess = Resources.Resources.ZeroErrors;
+                exMess = global::Connect.Client.ContentServiceClient.Resources.Resources.ZeroErrors;
             }
 
             MessageBox.Show(
                 Window.GetWindow(this),
                 exMess,
-                Resources.Resources.ErrorDetails,
+                global::Connect.Client.ContentServiceClient.Resources.Resources.ErrorDetails,
                 MessageBoxButton.OK,
                 MessageBoxImage.Information);
         }

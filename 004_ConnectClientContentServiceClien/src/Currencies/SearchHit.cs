@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
-using Connect.Client.ClientContract.EntityService;
 using Connect.Client.Utilities;
 using Connect.Shared.ResourcesAndLocale;
 using Connect.Client.ClientContract.Helpers;
@@ -18,7 +17,6 @@ using System.Collections.ObjectModel;
 using Connect.Client.ClientUI;
 using Connect.Client.ClientFramework.Currency.Interfaces;
 using Connectivity.Request.VDrive.Request;
-using Connect.Client.ClientFramework.ProviderFramework.Base;
 using Connectivity.Request.Runtime.Util;
 
 namespace Connect.Client.ContentServiceClient.Currencies

@@ -7,29 +7,16 @@ namespace Connect.Client.ContentServiceClient.ViewModels
     using System.Linq;
     using System.Windows.Media;
 
-    using WindowsDragDropInterop.Drag;
     using WinResources = Connect.Client.ContentServiceClient.Resources.Resources;
-    using WindowsDragDropInterop;
     using Connect.Client.ContentServiceClient;
-    using Connect.Client.ContentServiceClient.Controls.Admin;
     using Connect.Client.ContentServiceClient.Currencies;
-    using Connect.Client.ContentServiceClient.Language;
     using Connect.Client.ContentServiceClient.Utils;
-    using Connect.Client.LanguageService.Interface.Implementation;
-    using Connect.Client.LanguageService.Interface.Implementation.Enums;
     using Connect.Client.ClientContract;
-    using Connect.Client.ClientContract.Dialogs;
-    using Connect.Client.ClientContract.Entities;
     using Connect.Client.ClientContract.Helpers;
-    using Connect.Client.ClientContract.Params;
-    using Connect.Client.ClientContract.Searching.Request;
-    using Connect.Client.ClientContract.Searching.Resultset;
-    using Connect.Client.ProviderFramework.Core;
-    using Connect.Client.ClientContract.Misc;
     using Connect.Client.ContentServiceClient.Controls;
-    using Connect.Client.AddInFramework.ContentServiceClient;
 
     using Connect.Service.Contracts.Currency;
+    using ManagedLocation = Connect.Client.ContentServiceClient.Currencies.ManagedLocation;
 
     /// <summary>
     /// A date-range choice, where Query holds the filter text and Description holds the text shown
@@ -216,7 +203,7 @@ namespace Connect.Client.ContentServiceClient.ViewModels
                 {
                     // Only fixed, ready drives that are not subst drives and that count as local
                     // disks become roots. Removable and network drives are left out.
-                    if (dInfo.DriveType == System.IO.DriveType.Fixed && dInfo.IsReady && !Connect.Client.Utilities.Win32Util.IsSubstDrive(dInfo) && Win32Util.IsALocalDisk(dInfo.Name))
+                    if (dInfo.DriveType == System.IO.DriveType.Fixed && dInfo.IsReady && !Win32Util.IsSubstDrive(dInfo) && Win32Util.IsALocalDisk(dInfo.Name))
                     {
                         AddSpecialFolder(dInfo.Name);
                     }

@@ -13,8 +13,6 @@ using Connect.Client.Service;
 using Connect.Client.ProviderFramework;
 using Connect.Client.ProviderFramework.Currency.FrameworkInterfaces;
 using Connect.Service.Contracts.Currency;
-using Connect.Service.Contracts.Metadata;
-using Connect.Client.ProviderFramework.Core;
 using Connect.Client.ClientFramework.Currency.Enums;
 using Connectivity.Request.Runtime.Util;
 

@@ -121,8 +121,8 @@ namespace Connect.Client.ContentServiceClient.ViewModels
                 chosenExtractor.Enabled = true;
 
                 // Keep NotAvailable as it is, otherwise switch to Automatic
-                chosenExtractor.DeepIndexStatus = chosenExtractor.DeepIndexStatus == FileTypeExtractionSettings.IndexingCapabilityStatus.NotAvailable ? FileTypeExtractionSettings.IndexingCapabilityStatus.NotAvailable : FileTypeExtractionSettings.IndexingCapabilityStatus.Automatic;
-                chosenExtractor.FullContentsStatus = chosenExtractor.FullContentsStatus == FileTypeExtractionSettings.IndexingCapabilityStatus.NotAvailable ? FileTypeExtractionSettings.IndexingCapabilityStatus.NotAvailable : FileTypeExtractionSettings.IndexingCapabilityStatus.Automatic;
+                chosenExtractor.DeepIndexStatus = chosenExtractor.DeepIndexStatus == FileTypeExtractionSettings.IndexingCapabilityStatus.Unsupported ? FileTypeExtractionSettings.IndexingCapabilityStatus.Unsupported : FileTypeExtractionSettings.IndexingCapabilityStatus.Enabled;
+                chosenExtractor.FullContentsStatus = chosenExtractor.FullContentsStatus == FileTypeExtractionSettings.IndexingCapabilityStatus.Unsupported ? FileTypeExtractionSettings.IndexingCapabilityStatus.Unsupported : FileTypeExtractionSettings.IndexingCapabilityStatus.Enabled;
 
                 _clientContent.SetFileTypeExtractionSettings(chosenExtractor);
 

@@ -1,4 +1,5 @@
 using System;
+using Connect.Client.ClientContract;
 using Connect.Client.ContentServiceClient.Controls;
 
 namespace Connect.Client.ContentServiceClient.ViewModels

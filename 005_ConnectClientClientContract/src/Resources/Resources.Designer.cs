@@ -47,5 +47,47 @@ namespace Connect.Client.ClientContract.Resources {
                 return ResourceManager.GetString("GroupByNoneMenuHeader", resourceCulture);
             }
         }
+            
+        internal static string FilterAnyDateRangeDes {
+            get {
+                return ResourceManager.GetString("FilterAnyDateRangeDes", resourceCulture);
+            }
+        }
+        
+        internal static string FilterPast24HoursDateRangeDes {
+            get {
+                return ResourceManager.GetString("FilterPast24HoursDateRangeDes", resourceCulture);
+            }
+        }
+        
+        internal static string FilterPast48HoursDateRangeDes {
+            get {
+                return ResourceManager.GetString("FilterPast48HoursDateRangeDes", resourceCulture);
+            }
+        }
+        
+        internal static string FilterPast7DaysDateRangeDes {
+            get {
+                return ResourceManager.GetString("FilterPast7DaysDateRangeDes", resourceCulture);
+            }
+        }
+        
+        internal static string FilterPast30DaysDateRangeDes {
+            get {
+                return ResourceManager.GetString("FilterPast30DaysDateRangeDes", resourceCulture);
+            }
+        }
+        
+        internal static string FilterCreateDatePropertyName {
+            get {
+                return ResourceManager.GetString("FilterCreateDatePropertyName", resourceCulture);
+            }
+        }
+        
+        internal static string FilterModifiedDatePropertyName {
+            get {
+                return ResourceManager.GetString("FilterModifiedDatePropertyName", resourceCulture);
+            }
+        }
     }
 }

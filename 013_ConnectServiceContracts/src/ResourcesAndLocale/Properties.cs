@@ -26,6 +26,31 @@ namespace Connect.Shared.ResourcesAndLocale
         public const string SysProp_SubClass_PropertyID = SysProp_SubClass_PropertyMoniker + "@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
 
         public const string SysProp_ApplicationData_PropertyMoniker = "ApplicationData";
+        public const string SysProp_ApplicationData_PropertyID = SysProp_ApplicationData_PropertyMoniker + "@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+
+        public const string SysProp_Class_PropertyName = SysProp_Class_PropertyMoniker;
+
+        public const string SysProp_Id_PropertyID = "Id@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+        public const string SysProp_ParentId_PropertyID = "ParentId@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+        public const string SysProp_PropertyProviderId_PropertyID = "PropertyProviderId@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+        public const string SysProp_DateIndexed_PropertyID = "DateIndexed@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+        public const string SysProp_IndexStatus_PropertyID = "IndexStatus@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+        public const string SysProp_IndexStatusError_PropertyID = "IndexStatusError@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+
+        public const string SysProp_Path_PropertyMoniker = "Path";
+        public const string SysProp_Path_PropertyID = SysProp_Path_PropertyMoniker + "@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+
+        public const string SysProp_ParentFileName_PropertyMoniker = "ParentFileName";
+        public const string SysProp_ParentFileName_PropertyID = SysProp_ParentFileName_PropertyMoniker + "@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+
+        public const string SysProp_DateCreated_PropertyMoniker = "DateCreated";
+        public const string SysProp_DateCreated_PropertyID = SysProp_DateCreated_PropertyMoniker + "@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+
+        public const string SysProp_DateModified_PropertyMoniker = "DateModified";
+        public const string SysProp_DateModified_PropertyID = SysProp_DateModified_PropertyMoniker + "@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+
+        public const string SysProp_Thumbnail_PropertyMoniker = "Thumbnail";
+        public const string SysProp_Thumbnail_PropertyID = SysProp_Thumbnail_PropertyMoniker + "@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
 
         /// <summary>
         /// The id of the property that <paramref name="moniker"/> names at provider

@@ -1,0 +1,207 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Windows.Controls;
+using System.Windows.Media;
+using Connect.Client.ClientContract;
+using Connect.Client.ClientFramework.Core.Utilities;
+using Connect.Client.ClientFramework.Currency.Interfaces;
+using Connect.Client.ClientUI.Controls;
+using Connect.Client.ContentServiceClient.Controls;
+using Connect.Client.ContentServiceClient.ViewModels;
+using Connect.Client.ProviderFramework;
+using Connect.Client.ProviderFramework.Currency.FrameworkInterfaces;
+using Connect.Client.ProviderFramework.Currency.Interfaces;
+using Connectivity.Request.VDrive.Currency;
+
+namespace Connect.Client.ContentServiceClient
+{
+    /// <summary>
+    /// Joins the content-service Provider (the client's older contract) to the provider
+    /// framework's IProvider: the framework makes it by type name, and initializing it makes the
+    /// Provider for the content server named by the client configuration's
+    /// "ContentExplorer.ContentService.Host" ("host" or "host:port"; this machine when unset).
+    /// </summary>
+    public class ContentServiceProvider : IProvider
+    {
+        private Provider m_provider;
+        private IContentExplorerProviderApplication m_app;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public string Name
+        {
+            get { return m_provider == null ? Resources.Resources.ContentService : m_provider.Name; }
+        }
+
+        public string TypeName
+        {
+            get { return Resources.Resources.ContentService; }
+        }
+
+        public ImageSource ProviderIcon
+        {
+            get { return m_provider.ImageSource; }
+        }
+
+        public void InitializeNew(IContentExplorerProviderApplication application, out bool wasCancelled)
+        {
+            wasCancelled = false;
+            InitializeUsingSettings(application);
+        }
+
+        public void InitializeUsingSettings(IContentExplorerProviderApplication application)
+        {
+            if (m_provider != null)
+                return;
+            m_app = application;
+            string host = ConfigUtil.GetApplicationSettingEXEWins("ContentExplorer.ContentService.Host");
+            m_provider = new Provider(new ContentSource(string.IsNullOrEmpty(host) ? "127.0.0.1" : host), ContentExplorerSharedApplication.HandleException, application);
+            m_provider.PropertyChanged += Provider_PropertyChanged;
+            m_provider.DoTopLevelFolderSearch(true);
+        }
+
+        public void Uninitialize()
+        {
+            m_provider.PropertyChanged -= Provider_PropertyChanged;
+            m_provider.Dispose();
+            m_provider = null;
+        }
+
+        public void DoSearch(string searchString)
+        {
+            m_provider.DoSearch(searchString, false);
+        }
+
+        public void CancelSearch()
+        {
+            m_provider.CancelSearch();
+        }
+
+        public bool IsSearching
+        {
+            get { return m_provider.Searching; }
+        }
+
+        public string LastSearchString
+        {
+            get { return m_provider.LastSearchString; }
+        }
+
+        public IEntity ConvertToEntity(object providerObject)
+        {
+            return m_provider.ConvertToEntity(providerObject);
+        }
+
+        public void PhysicalizeEntity(IEntity entity, out bool wasCancelled)
+        {
+            m_provider.PhysicalizeEntity(entity, out wasCancelled);
+        }
+
+        public void Deactivate()
+        {
+            m_provider.SwitchFrom();
+        }
+
+        public void Activate()
+        {
+            m_provider.SwitchTo(true);
+        }
+
+        /// <summary>The provider shows its breadcrumbs in its own control.</summary>
+        public ObservableCollection<IBreadcrumb> Breadcrumbs
+        {
+            get { return new ObservableCollection<IBreadcrumb>(); }
+        }
+
+        public string CurrentSearchScopeName
+        {
+            get { return m_provider.SearchScopePath == null ? string.Empty : m_provider.SearchScopePath.DisplayName; }
+        }
+
+        public void NavigateTo(IBreadcrumb breadcrumb)
+        {
+            m_provider.DoBrowse((Connect.Client.ClientContract.ViewModels.BreadcrumbData)breadcrumb, false);
+        }
+
+        public void NavigateToRoot()
+        {
+            m_provider.DoTopLevelFolderSearch(false);
+        }
+
+        public IConfigurationView ConfigurationView
+        {
+            get { return new Views(new AdminControl(m_provider, m_app)); }
+        }
+
+        public IResultsView ResultsView
+        {
+            get { return new Views(m_provider.GetClientControl()); }
+        }
+
+        public IFilterView FilterView
+        {
+            get { return new Views(((IClientProviderFilterable)m_provider).GetClientControl(), m_provider); }
+        }
+
+        public IStatusView StatusView
+        {
+            get { return null; }
+        }
+
+        public IViewOptionsView ViewOptionsView
+        {
+            get { return new Views(new ViewOptionsControl(m_provider.ViewOptions)); }
+        }
+
+        private void Provider_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (PropertyChanged == null)
+                return;
+            PropertyChanged(this, e);
+            if (e.PropertyName == Provider.SearchingPropertyName)
+                PropertyChanged(this, new PropertyChangedEventArgs("IsSearching"));
+            else if (e.PropertyName == Provider.SearchScopePathPropertyName)
+                PropertyChanged(this, new PropertyChangedEventArgs("CurrentSearchScopeName"));
+        }
+
+        /// <summary>The provider's controls as the framework's views.</summary>
+        private class Views : IResultsView, IConfigurationView, IFilterView, IViewOptionsView
+        {
+            private Provider m_provider;
+
+            public Views(Control control, Provider provider = null)
+            {
+                Control = control;
+                m_provider = provider;
+            }
+
+            public Control Control { get; private set; }
+
+            public bool SupportsFilterReset
+            {
+                get { return true; }
+            }
+
+            /// <summary>Persists the filters edited and searches again with them.</summary>
+            public void ApplyChanges(object o)
+            {
+                m_provider.FilterViewModel.PersistSettings(new ApplyFilterChangesErrorInfo());
+                m_provider.RedoLastSearch();
+            }
+
+            public void ResetFilters()
+            {
+                m_provider.FilterViewModel.ResetSettings();
+            }
+
+            public void ApplyChanges()
+            {
+            }
+
+            public void NextOption()
+            {
+            }
+        }
+    }
+}

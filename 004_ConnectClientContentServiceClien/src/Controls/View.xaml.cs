@@ -1,0 +1,37 @@
+using System.Windows.Controls;
+using Connect.Client.ClientContract;
+using Connect.Client.ProviderFramework.Currency.FrameworkInterfaces;
+
+namespace Connect.Client.ContentServiceClient.Controls
+{
+    /// <summary>
+    /// The view of the search hits, in thumbnail or detail form (ViewName). Its data context is
+    /// the HomeViewModel.
+    /// </summary>
+    public partial class View : UserControl, IClientView
+    {
+        public View(IContentExplorerProviderApplication app)
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>"Home.ThumbnailView" or "Home.DetailView".</summary>
+        public string ViewName { get; set; }
+
+        public ViewSupportedViewOptions SupportedViewOptions
+        {
+            get
+            {
+                // The group-by names are those the provider converts the view model's to.
+                GroupByOption[] groupBy =
+                {
+                    new GroupByOption { Name = "bytype", DisplayName = "Type" },
+                    new GroupByOption { Name = "byname", DisplayName = "Name" },
+                    new GroupByOption { Name = "bydate", DisplayName = "Date created" },
+                    new GroupByOption { Name = "bymoddate", DisplayName = "Date modified" },
+                };
+                return new ViewSupportedViewOptions(true, new[] { ViewIdentifierEnum.ThumbnailView, ViewIdentifierEnum.DetailView }, groupBy, true, ViewName == "Home.DetailView", null);
+            }
+        }
+    }
+}
