@@ -1,0 +1,138 @@
+// Stand-in for the CAD host (README, "Stand-ins"): its main window where WPF is available. The
+// ribbon, file tabs, document area, command line and the UI layer's status bar container; the
+// palette sets made so far (the ribbon's, the layout tabs', the point-cloud manager), docked on
+// their side; the content explorer in its own window and the welcome screen. The UI layer (part
+// 001) references this program, so it is loaded at run time from its folder, like a plug-in.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Interop;
+using Autodesk.AutoCAD.Windows;
+using Autodesk.Windows;
+using CoreApplication = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+using Explorer = Connect.Client.ClientApplication.Application;
+
+namespace CadHost
+{
+    internal static class Frame
+    {
+        /// <summary>Shows the main window and runs the commands typed at its command line or queued, until QUIT or the window closes.</summary>
+        internal static void Run()
+        {
+            // AcWindows.dll beside the host, else in part 001's build folder of the same configuration.
+            Assembly ui = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("stubs", "CadHost"), "001_AutodeskAutoCAD"), "AcWindows.dll"));
+            // Made first: pack URIs need it, and the content explorer uses it rather than making its own.
+            var application = new System.Windows.Application { ShutdownMode = ShutdownMode.OnMainWindowClose };
+            Type Ui(string name) => ui.GetType("Autodesk.AutoCAD." + name, true);
+            var window = new Window { Title = Product, Width = CoreApplication.MainWindow.DeviceIndependentSize.Width, Height = CoreApplication.MainWindow.DeviceIndependentSize.Height };
+            CoreApplication.MainWindow.Handle = new WindowInteropHelper(window).EnsureHandle();
+            var dock = new DockPanel();
+            var commandLine = new TextBox();
+            commandLine.KeyDown += (sender, e) =>
+            {
+                if (e.Key != Key.Enter)
+                    return;
+                CommandLine.Queue(commandLine.Text + "\n", true);
+                commandLine.Clear();
+                if (!CommandLine.RunQueued())
+                    window.Close();
+            };
+            Docked(dock, (UIElement)Activator.CreateInstance(Ui("StatusBar.StatusBarContainer")), Dock.Bottom);
+            Docked(dock, commandLine, Dock.Bottom);
+
+            // The palette sets: the ribbon's (its tabs are the AdWindows ribbon's), the layout tabs and the point-cloud manager.
+            var ribbon = new TabControl();
+            PaletteSet ribbonSet = (PaletteSet)Ui("Ribbon.RibbonServices").GetMethod("CreateRibbonPaletteSet").Invoke(null, null);
+            ribbonSet.Dock = DockSides.Top;
+            ribbonSet.Visible = true;
+            ribbonSet.AddVisual("Ribbon", ribbon, true);
+            Ui("ViewModel.LayoutSwitch.LayoutSwitchServices").GetMethod("CreateLayoutPaletteSet").Invoke(null, null);
+            var pointClouds = new PaletteSet("Point Cloud Manager", new Guid("0D6F2E59-53B8-4B5A-A3B4-8F3E2C1D9A70")) { Dock = DockSides.Right, Visible = true };
+            pointClouds.AddVisual("Point Cloud Manager", (UIElement)Activator.CreateInstance(Ui("UserControls.PointCloudManagerUserControl")), true);
+            foreach (PaletteSet set in PaletteSet.All.Where(set => set.Visible))
+            {
+                var palettes = set.Palettes.ToList();
+                UIElement view = palettes.Count == 1 ? (UIElement)palettes[0].Value : new TabControl { ItemsSource = palettes.Select(palette => new TabItem { Header = palette.Key, Content = palette.Value }).ToList() };
+                if (set.Dock == DockSides.None)
+                    new Window { Title = set.Name, Content = view, Owner = window, Width = set.Size.Width, Height = set.Size.Height }.Show();
+                else
+                    Docked(dock, view, (Dock)Array.IndexOf(new[] { DockSides.Left, DockSides.Top, DockSides.Right, DockSides.Bottom }, set.Dock));
+            }
+            Docked(dock, (UIElement)Activator.CreateInstance(Ui("UserControls.DocumentSwitchControl")), Dock.Top);
+            // The document area: the stand-in draws no drawing; it names the active one.
+            dock.Children.Add(new Label { Content = CoreApplication.DocumentManager.MdiActiveDocument?.Name, HorizontalContentAlignment = HorizontalAlignment.Center, VerticalContentAlignment = VerticalAlignment.Center });
+            window.Content = dock;
+
+            // Between commands: the host's Idle, then what plug-ins queued; new ribbon tabs are shown.
+            ComponentDispatcher.ThreadIdle += (sender, e) =>
+            {
+                if (CommandLine.Running != null)
+                    return;
+                CommandLine.RaiseIdle();
+                if (!CommandLine.RunQueued())
+                    window.Close();
+                if (ribbon.Items.Count != ComponentManager.Ribbon.Tabs.Count)
+                    ribbon.ItemsSource = ComponentManager.Ribbon.Tabs.Select(tab => new TabItem { Header = tab.Title, Content = RibbonTabView(tab) }).ToList();
+            };
+
+            // The content explorer: the host's name, help, focus and status, started and shown in its window; stopped on exit.
+            Explorer explorer = Explorer.Instance;
+            explorer.Host.Name = Product;
+            explorer.Host.MainWindowHandle = CoreApplication.MainWindow.Handle;
+            explorer.Host.ShowHelpTopic = topic => Autodesk.AutoCAD.ApplicationServices.Application.InvokeHelp(null, topic);
+            explorer.Host.ShowTopLevelHelp = () => Autodesk.AutoCAD.ApplicationServices.Application.InvokeHelp(null, null);
+            explorer.Host.SendFocusToHost = () => window.Activate();
+            explorer.Host.SendStatusMessageToHost = text => Ui("StatusBar.StatusBarService").GetMethod("SetMessage").Invoke(null, new object[] { text });
+            window.Loaded += (sender, e) =>
+            {
+                try
+                {
+                    explorer.Start();
+                    var explorerWindow = new Connect.Client.HostFramework.Core.Windows.SelfHostWindow(explorer.ClientControl, false, "ContentExplorer.UserHelp") { Title = "Content Explorer", Owner = window };
+                    explorer.Host.IsHostingWindowVisible = () => explorerWindow.IsVisible;
+                    explorerWindow.Show();
+                }
+                catch (System.Exception ex)
+                {
+                    Console.WriteLine("The content explorer could not start: " + ex.Message);
+                }
+                // The welcome screen, when its plug-in (part 021) is loaded.
+                AppDomain.CurrentDomain.GetAssemblies().Select(assembly => assembly.GetType("Autodesk.AutoCAD.WelcomeScreen.Command")).FirstOrDefault(type => type != null)?.GetMethod("ShowWelcomeScreen").Invoke(null, null);
+            };
+            window.Closed += (sender, e) => explorer.Stop();
+            application.Run(window);
+        }
+
+        private static string Product => Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.Current.Product;
+
+        private static void Docked(DockPanel dock, UIElement element, Dock side)
+        {
+            DockPanel.SetDock(element, side);
+            dock.Children.Add(element);
+        }
+
+        /// <summary>A ribbon tab as WPF: its panels side by side, each with its items as buttons that run their command.</summary>
+        private static UIElement RibbonTabView(RibbonTab tab)
+        {
+            var panels = new StackPanel { Orientation = Orientation.Horizontal };
+            foreach (RibbonPanel panel in tab.Panels)
+                panels.Children.Add(new GroupBox { Header = panel.Source?.Title, Content = RibbonItemsView(panel.Source?.Items ?? new RibbonItemCollection()) });
+            return panels;
+        }
+
+        private static UIElement RibbonItemsView(RibbonItemCollection items)
+        {
+            var view = new WrapPanel { Orientation = Orientation.Vertical };
+            foreach (RibbonItem item in items)
+            {
+                var command = item as RibbonCommandItem;
+                view.Children.Add(item is RibbonRowPanel row ? RibbonItemsView(row.Items) : new Button { Content = item.Text ?? item.Id, Command = command?.CommandHandler, CommandParameter = command?.CommandParameter, IsEnabled = command?.CommandHandler != null });
+            }
+            return view;
+        }
+    }
+}
