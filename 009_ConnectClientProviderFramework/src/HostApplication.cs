@@ -39,7 +39,7 @@ namespace Connect.Client.ProviderFramework
         /// </summary>
         public string CurrentUICultureName
         {
-            get { return System.Globalization.CultureInfo.CurrentUICulture.Name; }
+            get { return Connect.Shared.ResourcesAndLocale.ApplicationCulture.CurrentUICulture; }
         }
 
         public System.Collections.Generic.List<EntityClassification> SupportedEntityClassifications
