@@ -113,37 +113,6 @@ namespace Autodesk.AutoCAD.WelcomeScreen
 
         private void LoadStartupOptionFromRegistry()
         {
-            // Nothing read (no key, or a value that is not a DWORD) leaves the checkbox unset.
-            bool? showAtStartup = StartupOption.Load();
-            if (showAtStartup.HasValue)
-            {
-                chkShowAtStartup.IsChecked = showAtStartup.Value;
-            }
-        }
-        private void SaveStartupOptionToRegistry(bool bShowAtStartup)
-        {
-            StartupOption.Save(bShowAtStartup);
-        }
-
-        public bool IsLT
-        {
-            get
-            {
-                // Distinguishes the LT product by the host program name to pick the banner image.
-                return Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.Current.Program.Equals("acadlt");
-            }
-        }
-    }
-
-    /// <summary>
-    /// The "show at startup" choice of the window's checkbox, kept as the LaunchNFW value under
-    /// the product's registry key of the current user.
-    /// </summary>
-    internal static class StartupOption
-    {
-        /// <summary>The stored choice; null when it can't be read, which leaves the checkbox unset.</summary>
-        internal static bool? Load()
-        {
             string pdKey = HostApplicationServices.Current.UserRegistryProductRootKey;
 
             Microsoft.Win32.RegistryKey loadKey = Autodesk.AutoCAD.Runtime.Registry.CurrentUser.OpenSubKey(pdKey, false);
@@ -156,11 +125,11 @@ namespace Autodesk.AutoCAD.WelcomeScreen
                 int showAtStartup = (int)loadKey.GetValue("LaunchNFW", -1);
                 // Only the value 3 turns startup display off; any other stored number, including
                 // -1, shows the window.
-                return showAtStartup != 3 ? true : false;
+                chkShowAtStartup.IsChecked = showAtStartup != 3 ? true : false;
             }
             catch (System.Exception)
             {
-                return null;
+
             }
             finally
             {
@@ -170,8 +139,10 @@ namespace Autodesk.AutoCAD.WelcomeScreen
                     loadKey = null;
                 }
             }
+
+
         }
-        internal static void Save(bool bShowAtStartup)
+        private void SaveStartupOptionToRegistry(bool bShowAtStartup)
         {
             //Save the startup value into registry
             string pdKey = HostApplicationServices.Current.UserRegistryProductRootKey;
@@ -196,6 +167,15 @@ namespace Autodesk.AutoCAD.WelcomeScreen
                     saveKey.Close();
                     saveKey = null;
                 }
+            }
+        }
+
+        public bool IsLT
+        {
+            get
+            {
+                // Distinguishes the LT product by the host program name to pick the banner image.
+                return Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.Current.Program.Equals("acadlt");
             }
         }
     }

@@ -88,10 +88,36 @@ namespace Autodesk.AutoCAD.WelcomeScreen
                 links[i].Content = data.WindowProperties.LinkText[i];
 
                 string uri = data.WindowProperties.LinkUrl[i];
-                string target = ItemReader.GetLinkTarget(uri);
-                if (target != null)
+                // Relative strings also pass this check, so a plain file name is stored as-is and
+                // never reaches the path branch below.
+                if (Uri.IsWellFormedUriString(uri, UriKind.RelativeOrAbsolute))
                 {
-                    links[i].Tag = target;
+                    links[i].Tag = data.WindowProperties.LinkUrl[i]; //valid uri
+                }
+                else    //Might be a path
+                {
+                    // A rooted path that is not a well formed uri gets no Tag, so its label does
+                    // nothing when clicked.
+                    if (!Path.IsPathRooted(uri))
+                    {
+                        try
+                        {
+                            string test = FilePathsHelper.GetFullPath(uri);
+                            if (test != null)
+                            {
+                                if (File.Exists(test))
+                                {
+                                    // A relative path is kept only if the file exists under the
+                                    // data folder; otherwise the label shows text and a tooltip
+                                    // but has no target.
+                                    links[i].Tag = test; //This must be a file to execute, i.e. htm, pdf, whatever..
+                                }
+                            }
+                        }
+                        catch
+                        {}
+                    }
+
                 }
                 links[i].ToolTip = data.WindowProperties.LinkToolTip[i];
             }
@@ -115,47 +141,7 @@ namespace Autodesk.AutoCAD.WelcomeScreen
             }
         }
 
-        string GetTitle(XmlDocument doc) { return ItemReader.GetTitle(doc); }
-        string GetIcon(XmlDocument doc) { return ItemReader.GetIcon(doc); }
-        string GetDescImage(XmlDocument doc) { return ItemReader.GetDescImage(doc); }
-        public static string GetVidName(XmlDocument doc) { return ItemReader.GetVidName(doc); }
-        int GetHeight(XmlDocument doc) { return ItemReader.GetHeight(doc); }
-        int GetWidth(XmlDocument doc) { return ItemReader.GetWidth(doc); }
-        string GetDescription(XmlDocument doc) { return ItemReader.GetDescription(doc); }
-
-        private void HandleRequestNavigate(object sender, RoutedEventArgs e)
-        {
-            try
-            {
-                ProcessStartInfo browserProcess = new ProcessStartInfo((sender as Hyperlink).NavigateUri.ToString());
-                Process.Start(browserProcess);
-            }
-            catch { }
-            finally { e.Handled = true;}
-        }
-
-        private void LinkClick(Object sender, MouseButtonEventArgs e)
-        {
-            try
-            {
-                // Tag holds a url or a full file path; the shell opens it with its default
-                // handler, and any failure, including a null Tag, is ignored.
-                ProcessStartInfo browserProcess = new ProcessStartInfo((sender as Label).Tag.ToString());
-                Process.Start(browserProcess);
-            }
-            catch { }
-            finally { e.Handled = true; }
-        }
-    }
-
-
-    /// <summary>
-    /// What the window shows of the data file: the parts of one item (its list entry, description
-    /// and video) and the targets of the links.
-    /// </summary>
-    static class ItemReader
-    {
-        public static string GetTitle(XmlDocument doc)
+        string GetTitle(XmlDocument doc)
         {
 
             // With PreserveWhitespace set, FirstChild is the item element only because OuterXml
@@ -163,12 +149,12 @@ namespace Autodesk.AutoCAD.WelcomeScreen
             try { return doc.FirstChild.Attributes["title"].Value; }
             catch { return null; }
         }
-        public static string GetIcon(XmlDocument doc)
+        string GetIcon(XmlDocument doc)
         {
             try { return FilePathsHelper.GetFullPath(doc.FirstChild.Attributes["icon"].Value); }
             catch { return null; }
         }
-        public static string GetDescImage(XmlDocument doc)
+        string GetDescImage(XmlDocument doc)
         {
             try { return FilePathsHelper.GetFullPath(doc.FirstChild.Attributes["descImage"].Value); }
             catch { return null; }
@@ -196,7 +182,7 @@ namespace Autodesk.AutoCAD.WelcomeScreen
             catch { return defaultPath; }
         }
 
-        public static int GetHeight(XmlDocument doc)
+        int GetHeight(XmlDocument doc)
         {
 
             // A missing or non-numeric height falls back to 10; width below does the same.
@@ -204,14 +190,14 @@ namespace Autodesk.AutoCAD.WelcomeScreen
             catch { return 10; }
         }
 
-        public static int GetWidth(XmlDocument doc)
+        int GetWidth(XmlDocument doc)
         {
 
             try { return int.Parse(doc.FirstChild.Attributes["width"].Value); }
             catch { return 10; }
         }
 
-        public static string GetDescription(XmlDocument doc)
+        string GetDescription(XmlDocument doc)
         {
 
             // Whitespace is kept on load, so the trim removes the indentation around the item's
@@ -220,43 +206,31 @@ namespace Autodesk.AutoCAD.WelcomeScreen
             catch { return null; }
         }
 
-        /// <summary>What a link label opens (its Tag): the url, or a file of the data folder; null for nothing.</summary>
-        public static string GetLinkTarget(string uri)
+        private void HandleRequestNavigate(object sender, RoutedEventArgs e)
         {
-            // Relative strings also pass this check, so a plain file name is stored as-is and
-            // never reaches the path branch below.
-            if (Uri.IsWellFormedUriString(uri, UriKind.RelativeOrAbsolute))
+            try
             {
-                return uri; //valid uri
+                ProcessStartInfo browserProcess = new ProcessStartInfo((sender as Hyperlink).NavigateUri.ToString());
+                Process.Start(browserProcess);
             }
-            else    //Might be a path
-            {
-                // A rooted path that is not a well formed uri gets no Tag, so its label does
-                // nothing when clicked.
-                if (!Path.IsPathRooted(uri))
-                {
-                    try
-                    {
-                        string test = FilePathsHelper.GetFullPath(uri);
-                        if (test != null)
-                        {
-                            if (File.Exists(test))
-                            {
-                                // A relative path is kept only if the file exists under the
-                                // data folder; otherwise the label shows text and a tooltip
-                                // but has no target.
-                                return test; //This must be a file to execute, i.e. htm, pdf, whatever..
-                            }
-                        }
-                    }
-                    catch
-                    {}
-                }
+            catch { }
+            finally { e.Handled = true;}
+        }
 
+        private void LinkClick(Object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                // Tag holds a url or a full file path; the shell opens it with its default
+                // handler, and any failure, including a null Tag, is ignored.
+                ProcessStartInfo browserProcess = new ProcessStartInfo((sender as Label).Tag.ToString());
+                Process.Start(browserProcess);
             }
-            return null;
+            catch { }
+            finally { e.Handled = true; }
         }
     }
+
 
     /// <summary>
     /// Loads the welcome screen data file and creates one xmlDoc object
