@@ -24,9 +24,12 @@ namespace CadHost
         internal static void Run()
         {
             // AcWindows.dll beside the host, else in part 001's build folder of the same configuration.
-            Assembly ui = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("stubs", "CadHost"), "001_AutodeskAutoCAD"), "AcWindows.dll"));
+            string beside = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AcWindows.dll");
+            Assembly ui = Assembly.LoadFrom(File.Exists(beside) ? beside : Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("stubs", "CadHost"), "001_AutodeskAutoCAD"), "AcWindows.dll"));
             // Made first: pack URIs need it, and the content explorer uses it rather than making its own.
             var application = new System.Windows.Application { ShutdownMode = ShutdownMode.OnMainWindowClose };
+            // The UI layer's default styles (its assembly can't declare ThemeInfo, README): the status bar's progress bar, the point-cloud tree's items.
+            application.Resources.MergedDictionaries.Add(new ResourceDictionary { Source = new Uri("pack://application:,,,/AcWindows;component/Themes/Generic.xaml") });
             Type Ui(string name) => ui.GetType("Autodesk.AutoCAD." + name, true);
             var window = new Window { Title = Product, Width = CoreApplication.MainWindow.DeviceIndependentSize.Width, Height = CoreApplication.MainWindow.DeviceIndependentSize.Height };
             CoreApplication.MainWindow.Handle = new WindowInteropHelper(window).EnsureHandle();
@@ -100,8 +103,16 @@ namespace CadHost
                 {
                     Console.WriteLine("The content explorer could not start: " + ex.Message);
                 }
-                // The welcome screen, when its plug-in (part 021) is loaded.
-                AppDomain.CurrentDomain.GetAssemblies().Select(assembly => assembly.GetType("Autodesk.AutoCAD.WelcomeScreen.Command")).FirstOrDefault(type => type != null)?.GetMethod("ShowWelcomeScreen").Invoke(null, null);
+                // The welcome screen, when its plug-in (part 021) is loaded and its choice says so.
+                try
+                {
+                    if (Program.WelcomeScreenCommand != null && Program.ShowsWelcomeScreen())
+                        Program.WelcomeScreenCommand.GetMethod("ShowWelcomeScreen").Invoke(null, null);
+                }
+                catch (System.Exception ex)
+                {
+                    Console.WriteLine("The welcome screen could not start: " + (ex.InnerException ?? ex).Message);
+                }
             };
             window.Closed += (sender, e) => explorer.Stop();
             application.Run(window);
@@ -115,7 +126,7 @@ namespace CadHost
             dock.Children.Add(element);
         }
 
-        /// <summary>A ribbon tab as WPF: its panels side by side, each with its items as buttons that run their command.</summary>
+        /// <summary>A ribbon tab as WPF: its panels side by side, each with its items as buttons that run their command (handed the item, as the ribbon does).</summary>
         private static UIElement RibbonTabView(RibbonTab tab)
         {
             var panels = new StackPanel { Orientation = Orientation.Horizontal };
@@ -130,7 +141,7 @@ namespace CadHost
             foreach (RibbonItem item in items)
             {
                 var command = item as RibbonCommandItem;
-                view.Children.Add(item is RibbonRowPanel row ? RibbonItemsView(row.Items) : new Button { Content = item.Text ?? item.Id, Command = command?.CommandHandler, CommandParameter = command?.CommandParameter, IsEnabled = command?.CommandHandler != null });
+                view.Children.Add(item is RibbonRowPanel row ? RibbonItemsView(row.Items) : new Button { Content = item.Text ?? item.Id, Command = command?.CommandHandler, CommandParameter = item, IsEnabled = command?.CommandHandler != null });
             }
             return view;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Xunit;
@@ -28,9 +29,9 @@ namespace Tests.Plugins
         /// <summary>Takes what is queued on the host's command line (what SendStringToExecute queued).</summary>
         public static List<string> TakeQueued()
         {
-            var queue = (Queue<string>)typeof(Document).Assembly.GetType("CadHost.CommandLine")
+            var queue = (Queue<(string Word, bool Echo)>)typeof(Document).Assembly.GetType("CadHost.CommandLine")
                 .GetField("s_queue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-            var words = new List<string>(queue);
+            var words = queue.Select(queued => queued.Word).ToList();
             queue.Clear();
             return words;
         }
