@@ -70,7 +70,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         private readonly List<Document> m_documents = new List<Document>();
         private Document m_active;
 
-        /// <summary>The active document; making another one active raises DocumentActivated.</summary>
+        /// <summary>The active document, whose drawing is the working one; making another one active raises DocumentActivated.</summary>
         public Document MdiActiveDocument
         {
             get { return m_active; }
@@ -79,6 +79,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
                 if (m_active == value)
                     return;
                 m_active = value;
+                HostApplicationServices.WorkingDatabase = value?.Database;
                 DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs(value));
             }
         }
@@ -109,7 +110,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
         {
             m_documents.Add(document);
             MdiActiveDocument = document;
-            HostApplicationServices.WorkingDatabase = document.Database;
             return document;
         }
 
@@ -118,10 +118,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
             DocumentToBeDestroyed?.Invoke(this, new DocumentCollectionEventArgs(document));
             m_documents.Remove(document);
             if (MdiActiveDocument == document)
-            {
                 MdiActiveDocument = m_documents.Count == 0 ? null : m_documents[m_documents.Count - 1];
-                HostApplicationServices.WorkingDatabase = MdiActiveDocument?.Database;
-            }
         }
 
         public IEnumerator GetEnumerator() => m_documents.GetEnumerator();
@@ -245,8 +242,8 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         }
 
         /// <summary>
-        /// Sets a system variable, keeping its type; an unknown name or a value of another kind
-        /// raises eInvalidInput.
+        /// Sets a system variable, keeping its type; an unknown name, a value of another kind or a
+        /// CTAB that names no layout of the drawing raises eInvalidInput.
         /// </summary>
         public static void SetSystemVariable(string name, object value)
         {
@@ -261,6 +258,8 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
                 throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.InvalidInput);
             }
             Document document = DocumentManager.MdiActiveDocument;
+            if (name.Equals("CTAB", StringComparison.OrdinalIgnoreCase) && (converted = CadHost.HostCommands.LayoutName(document.Database, (string)converted)) == null)
+                throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.InvalidInput);
             (document != null && document.Variables.ContainsKey(name) ? document.Variables : s_variables)[name] = converted;
             SystemVariableChanged?.Invoke(null, new SystemVariableChangedEventArgs(name.ToUpperInvariant(), !Equals(old, converted)));
         }

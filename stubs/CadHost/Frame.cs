@@ -4,13 +4,16 @@
 // their side; the content explorer in its own window and the welcome screen. The UI layer (part
 // 001) references this program, so it is loaded at run time from its folder, like a plug-in.
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Interop;
+using System.Windows.Markup;
 using Autodesk.AutoCAD.Windows;
 using Autodesk.Windows;
 using CoreApplication = Autodesk.AutoCAD.ApplicationServices.Core.Application;
@@ -31,6 +34,9 @@ namespace CadHost
             // The UI layer's default styles (its assembly can't declare ThemeInfo, README): the status bar's progress bar, the point-cloud tree's items.
             application.Resources.MergedDictionaries.Add(new ResourceDictionary { Source = new Uri("pack://application:,,,/AcWindows;component/Themes/Generic.xaml") });
             Type Ui(string name) => ui.GetType("Autodesk.AutoCAD." + name, true);
+            object Make(string name) => Activator.CreateInstance(Ui(name), true);
+            // Commands read their answers from the window's command line, not the console: one that finds none takes its default.
+            Console.SetIn(TextReader.Null);
             var window = new Window { Title = Product, Width = CoreApplication.MainWindow.DeviceIndependentSize.Width, Height = CoreApplication.MainWindow.DeviceIndependentSize.Height };
             CoreApplication.MainWindow.Handle = new WindowInteropHelper(window).EnsureHandle();
             var dock = new DockPanel();
@@ -44,8 +50,23 @@ namespace CadHost
                 if (!CommandLine.RunQueued())
                     window.Close();
             };
-            Docked(dock, (UIElement)Activator.CreateInstance(Ui("StatusBar.StatusBarContainer")), Dock.Bottom);
+            Docked(dock, (UIElement)Make("StatusBar.StatusBarContainer"), Dock.Bottom);
             Docked(dock, commandLine, Dock.Bottom);
+
+            // The host's status bar panes with their menus: object snap (2D and 3D), polar tracking (its angle is POLARANG),
+            // hardware acceleration, and the customisation menu, which lists the others.
+            var panes = (IList)Ui("StatusBar.StatusBar").GetProperty("Panes").GetValue(Ui("StatusBar.StatusBarService").GetProperty("StatusBar").GetValue(null));
+            object Pane(object pane, string name, object items) => With(pane, ("Name", name), ("Text", name), ("ItemsProvider", items));
+            panes.Add(With(Pane(Make("StatusBar.PopupPane"), "Object Snap", Make("Windows.ObjectSnapItemsProvider")), ("RegistryKey", "OSnap")));
+            panes.Add(With(Pane(Make("StatusBar.PopupPane"), "3D Object Snap", With(Make("Windows.ObjectSnapItemsProvider"), ("Is3DOSnap", true))), ("RegistryKey", "3DOSnap")));
+            object polar = With(Pane(Make("StatusBar.PopupPane"), "Polar Tracking", Make("Windows.PolarTrackingItemsProvider")), ("RegistryKey", "Polar"), ("SelectionMode", SelectionMode.Single), ("SelectedValuePath", "Value"),
+                ("ItemTemplate", XamlReader.Parse("<DataTemplate xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation'><TextBlock><Run Text='{Binding Header, Mode=OneWay}'/><Run Text='{Binding Sample, Mode=OneWay}'/></TextBlock></DataTemplate>")));
+            BindingOperations.SetBinding((DependencyObject)polar, (DependencyProperty)Ui("StatusBar.PopupPane").GetField("SelectedValueProperty").GetValue(null), new Binding("Value") { Source = Autodesk.AutoCAD.ApplicationServices.Application.UIBindings.SystemVariables["POLARANG"] });
+            panes.Add(polar);
+            object hardware = Pane(Make("StatusBar.HardwareAccelerationPane"), "Hardware Acceleration", null);
+            hardware.GetType().GetMethod("GoToState", new[] { typeof(string) }).Invoke(hardware, new object[] { "Init" });
+            panes.Add(hardware);
+            panes.Add(With(Pane(Make("StatusBar.PopupPane"), null, Make("Windows.CustomizationItemsProvider")), ("Text", "Customization")));
 
             // The palette sets: the ribbon's (its tabs are the AdWindows ribbon's), the layout tabs and the point-cloud manager.
             var ribbon = new TabControl();
@@ -55,7 +76,7 @@ namespace CadHost
             ribbonSet.AddVisual("Ribbon", ribbon, true);
             Ui("ViewModel.LayoutSwitch.LayoutSwitchServices").GetMethod("CreateLayoutPaletteSet").Invoke(null, null);
             var pointClouds = new PaletteSet("Point Cloud Manager", new Guid("0D6F2E59-53B8-4B5A-A3B4-8F3E2C1D9A70")) { Dock = DockSides.Right, Visible = true };
-            pointClouds.AddVisual("Point Cloud Manager", (UIElement)Activator.CreateInstance(Ui("UserControls.PointCloudManagerUserControl")), true);
+            pointClouds.AddVisual("Point Cloud Manager", (UIElement)Make("UserControls.PointCloudManagerUserControl"), true);
             foreach (PaletteSet set in PaletteSet.All.Where(set => set.Visible))
             {
                 var palettes = set.Palettes.ToList();
@@ -65,9 +86,14 @@ namespace CadHost
                 else
                     Docked(dock, view, (Dock)Array.IndexOf(new[] { DockSides.Left, DockSides.Top, DockSides.Right, DockSides.Bottom }, set.Dock));
             }
-            Docked(dock, (UIElement)Activator.CreateInstance(Ui("UserControls.DocumentSwitchControl")), Dock.Top);
+            // The file tabs show the UI layer's file tabs data (its "drawingTabs").
+            var fileTabs = (FrameworkElement)Make("UserControls.DocumentSwitchControl");
+            fileTabs.DataContext = ((ResourceDictionary)Ui("Windows.Module").GetProperty("RibbonResources").GetValue(null))["drawingTabs"];
+            Docked(dock, fileTabs, Dock.Top);
             // The document area: the stand-in draws no drawing; it names the active one.
-            dock.Children.Add(new Label { Content = CoreApplication.DocumentManager.MdiActiveDocument?.Name, HorizontalContentAlignment = HorizontalAlignment.Center, VerticalContentAlignment = VerticalAlignment.Center });
+            var documentArea = new Label { Content = CoreApplication.DocumentManager.MdiActiveDocument?.Name, HorizontalContentAlignment = HorizontalAlignment.Center, VerticalContentAlignment = VerticalAlignment.Center };
+            CoreApplication.DocumentManager.DocumentActivated += (sender, e) => documentArea.Content = e.Document?.Name;
+            dock.Children.Add(documentArea);
             window.Content = dock;
 
             // Between commands: the host's Idle, then what plug-ins queued; new ribbon tabs are shown.
@@ -119,6 +145,14 @@ namespace CadHost
         }
 
         private static string Product => Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.Current.Product;
+
+        /// <summary>The object with the properties set (the UI layer's types are known by name only).</summary>
+        private static object With(object target, params (string Property, object Value)[] values)
+        {
+            foreach (var value in values)
+                target.GetType().GetProperty(value.Property).SetValue(target, value.Value);
+            return target;
+        }
 
         private static void Docked(DockPanel dock, UIElement element, Dock side)
         {

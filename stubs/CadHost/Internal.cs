@@ -493,15 +493,23 @@ namespace Autodesk.AutoCAD.Internal.UI
             }
         }
 
-        /// <summary>Opens the menu for the layout at the index of the document's layout tabs.</summary>
+        /// <summary>Opens the menu for the layout at the index of the document's layout tabs; a chosen item runs Choose.</summary>
         public void Invoke(Document document, int layoutIndex, IntPtr owner)
         {
             Document = document;
             LayoutIndex = layoutIndex;
             Current = this;
+            var menu = new System.Windows.Controls.ContextMenu();
+            foreach (Command command in Commands)
+            {
+                var item = new System.Windows.Controls.MenuItem { Header = command };
+                item.Click += (sender, e) => Choose(command);
+                menu.Items.Add(item);
+            }
+            menu.IsOpen = true;
         }
 
-        /// <summary>Runs a command of the menu: the handler's, or the host's LAYOUT command.</summary>
+        /// <summary>Runs a command of the menu: the handler's, or the host's LAYOUT command on the menu's layout.</summary>
         public bool Choose(Command command)
         {
             if (!Commands.Contains(command))
@@ -511,7 +519,8 @@ namespace Autodesk.AutoCAD.Internal.UI
             string macro;
             if (Document == null || !s_macros.TryGetValue(command, out macro))
                 return false;
-            Document.SendStringToExecute(macro, true, false, true);
+            using (Transaction tr = Document.Database.TransactionManager.StartTransaction())
+                Document.SendStringToExecute(string.Format(macro, CadHost.HostCommands.Layouts(Document.Database, tr)[LayoutIndex].LayoutName), true, false, true);
             return true;
         }
 
@@ -519,11 +528,12 @@ namespace Autodesk.AutoCAD.Internal.UI
         {
             { Command.NewLayout, "_.LAYOUT _New\n" },
             { Command.FromTemplate, "_.LAYOUT _Template\n" },
-            { Command.DeleteLayout, "_.LAYOUT _Delete\n" },
-            { Command.MoveOrCopy, "_.LAYOUT _Copy\n" },
+            { Command.DeleteLayout, "_.LAYOUT _Delete \"{0}\"\n" },
+            { Command.MoveOrCopy, "_.LAYOUT _Copy \"{0}\"\n" },
             { Command.PageSetupManager, "_.PAGESETUP\n" },
             { Command.Plot, "_.PLOT\n" },
             { Command.HideLayoutAndModelTabs, "_.LAYOUTTAB 0\n" },
+            { Command.ActivateModelTab, "'_CTAB Model\n" },
         };
     }
 }

@@ -35,6 +35,17 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
     public sealed partial class DocumentCollection
     {
+        /// <summary>A document's drawing that changes (an object added or opened for write) is modified: DBMOD 1.</summary>
+        internal DocumentCollection()
+        {
+            NativeCore.DatabaseEvents.Changed += db =>
+            {
+                foreach (Document document in m_documents)
+                    if (document.Database.UnmanagedObject == db)
+                        document.Variables["DBMOD"] = (short)1;
+            };
+        }
+
         /// <summary>Raised when another document (or none) becomes the active one.</summary>
         public event DocumentCollectionEventHandler DocumentActivated;
 

@@ -155,6 +155,8 @@ internal static unsafe partial class NativeMethods
         if (!s.Get<bool>("Object.Open") || mode > s.Get<OpenMode>("Object.Mode"))
             s.Set("Object.Mode", mode);
         s.Set("Object.Open", true);
+        if (mode == OpenMode.ForWrite)
+            DatabaseEvents.RaiseChanged(Db(obj.ToPointer()));
     }
 
     // ---- objects ----
@@ -452,6 +454,36 @@ internal static unsafe partial class NativeMethods
         Transactions.UpgradedToWrite((IntPtr)dictionary);
         Entries(dictionary)[name] = stub;
         return 0;
+    }
+
+    /// <summary>A layout's name is its key in the dictionary that holds it; a name another entry has is eDuplicateRecordName.</summary>
+    internal static int LayoutSetName(AcDbObject* layout, string name)
+    {
+        IntPtr owner = ObjectTable.StubObject(S(layout).Get<IntPtr>("Object.Owner"));
+        string old = S(layout).Get<string>("Layout.LayoutName");
+        if (owner != IntPtr.Zero && old != null && !old.Equals(name, StringComparison.OrdinalIgnoreCase))
+        {
+            if (DictionaryGetAt((AcDbObject*)owner, name) != IntPtr.Zero)
+                return (int)ErrorStatus.DuplicateRecordName;
+            Transactions.UpgradedToWrite(owner);
+            Entries((void*)owner).Remove(old);
+            Entries((void*)owner)[name] = ObjectTable.ObjectStub(layout);
+        }
+        return ObjectSet(layout, "Layout.LayoutName", name);
+    }
+
+    /// <summary>Adds a new layout to the database's layout dictionary under its name, its entities those of the block.</summary>
+    internal static int LayoutAddToDictionary(AcDbObject* layout, AcDbDatabase* db, IntPtr block)
+    {
+        string name = S(layout).Get<string>("Layout.LayoutName");
+        IntPtr layouts = ObjectTable.StubObject(DatabaseTableId(db, "Layouts"));
+        if (DictionaryGetAt((AcDbObject*)layouts, name) != IntPtr.Zero)
+            return (int)ErrorStatus.DuplicateRecordName;
+        S(layout).Set("Layout.BlockTableRecordId", block);
+        int status = DictionarySetAt((AcDbObject*)layouts, name, layout, out IntPtr stub);
+        if (status == 0)
+            NativeHeap.State(ObjectTable.StubObject(block)).Set("BlockTableRecord.LayoutId", stub);
+        return status;
     }
 
     internal static IntPtr DictionaryNewIterator(AcDbObject* dictionary)

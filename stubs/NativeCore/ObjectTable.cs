@@ -15,6 +15,19 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace NativeCore
 {
+    /// <summary>What the host learns of its drawings: an object of a database was added or opened for write.</summary>
+    public static class DatabaseEvents
+    {
+        /// <summary>The database's native pointer (its UnmanagedObject).</summary>
+        public static event Action<IntPtr> Changed;
+
+        internal static void RaiseChanged(IntPtr db)
+        {
+            if (db != IntPtr.Zero)
+                Changed?.Invoke(db);
+        }
+    }
+
     internal static unsafe class ObjectTable
     {
         private static readonly HashSet<IntPtr> s_stubs = new HashSet<IntPtr>();
@@ -72,6 +85,7 @@ namespace NativeCore
             state.Set("Object.Owner", ownerStub);
             state.Set("Object.New", true);
             Transactions.RecordNew(db, stub);
+            DatabaseEvents.RaiseChanged(db);
             return 0;
         }
 
@@ -442,6 +456,7 @@ namespace NativeCore
             IntPtr db = ObjectTable.StubDatabase(stub);
             if (db == IntPtr.Zero)
                 return;
+            DatabaseEvents.RaiseChanged(db);
             IntPtr top = Top(Manager(db));
             if (top != IntPtr.Zero)
                 Opened(top, obj, true);

@@ -26,6 +26,21 @@ namespace Tests.Plugins
             return Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.Open(path, false);
         }
 
+        /// <summary>Runs what is queued, as the host's frame runs it: a command that finds no answer takes its default.</summary>
+        public static void RunQueued()
+        {
+            TextReader input = Console.In;
+            Console.SetIn(TextReader.Null);
+            try
+            {
+                CadHost.CommandLine.RunQueued();
+            }
+            finally
+            {
+                Console.SetIn(input);
+            }
+        }
+
         /// <summary>Takes what is queued on the host's command line (what SendStringToExecute queued).</summary>
         public static List<string> TakeQueued()
         {

@@ -68,6 +68,11 @@ namespace Tests.UiLayer
                 // Orthographic now: the isoplane asked for (2, top).
                 command.Execute((short)2);
                 Assert.Equal(new[] { "_.ISODRAFT", "_Top" }, HostState.TakeQueued());
+                // The host's ISODRAFT sets the isoplane.
+                command.Execute((short)2);
+                HostState.RunQueued();
+                Assert.Equal(2, new IsoDraft().State);
+                state.Set("SNAPSTYL", 0);
                 // Only isoplanes 1 to 3 are taken.
                 command.Execute((short)4);
                 Assert.Empty(HostState.TakeQueued());
@@ -77,6 +82,25 @@ namespace Tests.UiLayer
                 Assert.Equal(3, new IsoDraft().State);
                 command.Execute((short)1);
                 Assert.Equal(new[] { "_.ISODRAFT", "_Orthographic" }, HostState.TakeQueued());
+            }
+        }
+
+        [Fact]
+        public void ObjectSnapMenuMacroSetsTheSnapModesInTheHost()
+        {
+            using (new UiState(withDrawing: true).Set("OSMODE", 35))
+            {
+                // An item of the status bar's object snap menu runs its macro as a menu macro (Util's MacroCommand).
+                var midpoint = Utils.GetStatusBarOsnapMenu(false, false).Find(item => item.Text == "Midpoint");
+                Assert.True(midpoint.IsChecked);
+                RibbonUtil.SendStringToExecute(midpoint.Macro, null, Autodesk.Internal.Windows.RibbonItemHost.StatusBar, true);
+                HostState.RunQueued();
+                Assert.Equal((short)33, CoreApplication.GetSystemVariable("OSMODE"));
+
+                // A value that is no number is refused; the modes stay.
+                RibbonUtil.SendStringToExecute("'_OSMODE x ", null, Autodesk.Internal.Windows.RibbonItemHost.StatusBar, true);
+                HostState.RunQueued();
+                Assert.Equal((short)33, CoreApplication.GetSystemVariable("OSMODE"));
             }
         }
 

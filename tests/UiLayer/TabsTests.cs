@@ -1,6 +1,9 @@
+using System.Collections.Generic;
 using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.ViewModel;
 using Autodesk.AutoCAD.ViewModel.DocumentSwitch;
 using Autodesk.AutoCAD.ViewModel.LayoutSwitch;
 using Tests.Plugins;
@@ -98,8 +101,76 @@ namespace Tests.UiLayer
         }
 
         [Fact]
+        public void LayoutTabDraggedWithCopyMakesACopyInTheDrawingAndKeepsTheTabs()
+        {
+            using (var state = new UiState(withDrawing: true))
+            {
+                var tabs = new LayoutTabsData();
+                LayoutData layout1 = tabs.FindLayoutWithGlobalName("Layout1");
+                tabs.DragStarted();
+                tabs.DropTab(new List<TabItemData> { layout1 }, 2, false);
+                HostState.RunQueued();
+
+                Assert.Equal(new[] { "Model", "Layout1", "Layout1 (2)" }, tabs.TabsDropDownCollection.Select(l => l.GlobalName));
+                Assert.Same(layout1, tabs.FindLayoutWithGlobalName("Layout1"));
+                using (Transaction tr = state.Document.Database.TransactionManager.StartTransaction())
+                    Assert.NotEqual(layout1.BlockId, LayoutTabsData.ReadLayouts(state.Document.Database, tr)[2].BlockTableRecordId);
+
+                // A click on the copy makes it the current layout; the tabs follow CTAB.
+                tabs.CurrentLayout = tabs.FindLayoutWithGlobalName("Layout1 (2)");
+                Assert.Equal("Layout1 (2)", CoreApplication.GetSystemVariable("CTAB"));
+                Assert.Same(tabs.FindLayoutWithGlobalName("Layout1 (2)"), tabs.CurrentLayout);
+            }
+        }
+
+        [Fact]
+        public void FileTabsNewActivateAndCloseRunTheHostsCommandsOnItsDocuments()
+        {
+            HostApplicationServices services = HostApplicationServices.Current;
+            HostApplicationServices.Current = new CadHost.HostServices();
+            using (var state = new UiState(withDrawing: true))
+            {
+                var tabs = new FileTabsData();
+                WindowData first = tabs.CurrentWindow;
+                tabs.MenuItems.Single(m => m.Name == "New").Command.Execute(null);
+                HostState.RunQueued();
+                WindowData added = tabs.CurrentWindow;
+                Assert.NotEqual(state.Document, added.Document);
+                Assert.False(added.IsModified);
+
+                // A click on a tab: its drawing is the active document and the working database.
+                tabs.CurrentWindow = first;
+                tabs.ActivatePendingTab();
+                Assert.Same(state.Document, CoreApplication.DocumentManager.MdiActiveDocument);
+                Assert.Equal(state.Document.Database.UnmanagedObject, HostApplicationServices.WorkingDatabase.UnmanagedObject);
+
+                // A line drawn in it: the drawing is modified, so its Close is the host's CLOSE, which asks about saving.
+                using (Transaction tr = added.Document.Database.TransactionManager.StartTransaction())
+                {
+                    var blocks = (BlockTable)tr.GetObject(added.Document.Database.BlockTableId, OpenMode.ForRead);
+                    var model = (BlockTableRecord)tr.GetObject(blocks[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                    var line = new Line(Point3d.Origin, new Point3d(1, 0, 0));
+                    model.AppendEntity(line);
+                    tr.AddNewlyCreatedDBObject(line, true);
+                    tr.Commit();
+                }
+                Assert.True(added.IsModified);
+                added.Close();
+                added.Document.SendStringToExecute("N\n", false, false, false);
+                HostState.RunQueued();
+                Assert.True(added.Document.IsDisposed);
+                Assert.DoesNotContain(tabs.TabsDropDownCollection, w => w == added);
+                Assert.Equal(CoreApplication.DocumentManager.MdiActiveDocument.Database.UnmanagedObject, HostApplicationServices.WorkingDatabase.UnmanagedObject);
+            }
+            HostApplicationServices.Current = services;
+        }
+
+        [Fact]
         public void FileTabsFlagSaveAllAndCloseOthersFromTheOpenDrawings()
         {
+            // Only the test's drawings are open.
+            foreach (Document open in CoreApplication.DocumentManager.Cast<Document>().ToList())
+                open.CloseAndDiscard();
             using (var first = new UiState(withDrawing: true))
             {
                 var tabs = new FileTabsData();

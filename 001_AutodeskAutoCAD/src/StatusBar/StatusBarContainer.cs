@@ -259,7 +259,8 @@ namespace Autodesk.AutoCAD.StatusBar
                 return;
             }
 
-            if (this.IsLayoutTabsDisabled)
+            // Where the layout tabs have their own palette set (LayoutSwitchServices), they show there.
+            if (this.IsLayoutTabsDisabled || ViewModel.LayoutSwitch.LayoutSwitchServices.LayoutPaletteSet != null)
             {
                 bShow = false;
             }

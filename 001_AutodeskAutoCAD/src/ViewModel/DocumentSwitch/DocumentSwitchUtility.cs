@@ -158,10 +158,7 @@ namespace Autodesk.AutoCAD.ViewModel.DocumentSwitch
         {
             base.OnMouseLeftButtonDown(e);
             if (!IsEditing && e.ClickCount == 1 && MouseSingleClicked != null)
-            {
                 MouseSingleClicked(this, e);
-                e.Handled = true;
-            }
         }
     }
 }

@@ -6,6 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Interop;
@@ -163,6 +165,17 @@ namespace Autodesk.AutoCAD.ViewModel.DocumentSwitch
         }
 
         public bool IsIconView { get; set; }
+
+        /// <summary>The drawing's icon and the image of its pin button in the overflow list (images of the host).</summary>
+        public ImageSource Icon
+        {
+            get { return new BitmapImage(new Uri("pack://application:,,,/Resources/Default/Admin/icon_drawing.png")); }
+        }
+
+        public ImageSource LockIcon
+        {
+            get { return new BitmapImage(new Uri("pack://application:,,,/Resources/Default/Admin/icon_lock.png")); }
+        }
 
         public virtual bool HasThumbnail
         {

@@ -248,20 +248,27 @@ namespace Autodesk.AutoCAD.ViewModel.LayoutSwitch
             return layouts.OrderBy(l => l.TabOrder).ToList();
         }
 
-        /// <summary>Reads the active drawing's layouts again, keeping the selection, and finds the current one.</summary>
+        /// <summary>
+        /// Reads the active drawing's layouts again, keeping the tabs (and their selection) of the
+        /// layouts that are as they were, and finds the current one.
+        /// </summary>
         private void Refresh()
         {
             Doc = Application.DocumentManager.MdiActiveDocument;
-            var selected = new HashSet<string>(TabsDropDownCollection.Where(l => l.IsSelected).Select(l => l.GlobalName), StringComparer.OrdinalIgnoreCase);
-            TabsDropDownCollection.Clear();
+            var layouts = new List<LayoutData>();
             mCurrentLayout = null;
-            if (Doc == null || Doc.IsDisposed)
-                return;
-            using (Transaction tr = Doc.Database.TransactionManager.StartTransaction())
+            if (Doc != null && !Doc.IsDisposed)
+                using (Transaction tr = Doc.Database.TransactionManager.StartTransaction())
+                {
+                    foreach (Layout layout in ReadLayouts(Doc.Database, tr))
+                        layouts.Add(TabsDropDownCollection.FirstOrDefault(l => l.LayoutId == layout.ObjectId && l.GlobalName == layout.LayoutName) ?? new LayoutData(this, layout.LayoutName, layout.ObjectId, layout.BlockTableRecordId));
+                    tr.Commit();
+                }
+            if (!layouts.SequenceEqual(TabsDropDownCollection))
             {
-                foreach (Layout layout in ReadLayouts(Doc.Database, tr))
-                    TabsDropDownCollection.Add(new LayoutData(this, layout.LayoutName, layout.ObjectId, layout.BlockTableRecordId) { IsSelected = selected.Contains(layout.LayoutName) });
-                tr.Commit();
+                TabsDropDownCollection.Clear();
+                foreach (LayoutData layout in layouts)
+                    TabsDropDownCollection.Add(layout);
             }
             mCurrentLayout = FindLayoutWithGlobalName(Util.GetSysVarSafely("CTAB", "Model")) ?? TabsDropDownCollection.FirstOrDefault();
             if (mCurrentLayout != null)
