@@ -266,9 +266,18 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
 
         public static void ShowAlertDialog(string message) => Console.WriteLine(message);
 
-        public static void ShowModelessWindow(System.Windows.Window window) => window.Show();
+        /// <summary>Shows the window over the host's main window.</summary>
+        public static void ShowModelessWindow(System.Windows.Window window)
+        {
+            new System.Windows.Interop.WindowInteropHelper(window).Owner = MainWindow.Handle;
+            window.Show();
+        }
 
-        public static bool? ShowModalWindow(System.Windows.Window window) => window.ShowDialog();
+        public static bool? ShowModalWindow(System.Windows.Window window)
+        {
+            new System.Windows.Interop.WindowInteropHelper(window).Owner = MainWindow.Handle;
+            return window.ShowDialog();
+        }
     }
 }
 

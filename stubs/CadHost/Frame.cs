@@ -14,6 +14,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Markup;
+using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Windows;
 using Autodesk.Windows;
 using CoreApplication = Autodesk.AutoCAD.ApplicationServices.Core.Application;
@@ -28,19 +29,21 @@ namespace CadHost
         {
             // AcWindows.dll beside the host, else in part 001's build folder of the same configuration.
             string beside = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AcWindows.dll");
-            Assembly ui = Assembly.LoadFrom(File.Exists(beside) ? beside : Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("stubs", "CadHost"), "001_AutodeskAutoCAD"), "AcWindows.dll"));
+            s_ui = Assembly.LoadFrom(File.Exists(beside) ? beside : Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("stubs", "CadHost"), "001_AutodeskAutoCAD"), "AcWindows.dll"));
             // Made first: pack URIs need it, and the content explorer uses it rather than making its own.
             var application = new System.Windows.Application { ShutdownMode = ShutdownMode.OnMainWindowClose };
             // The UI layer's default styles (its assembly can't declare ThemeInfo, README): the status bar's progress bar, the point-cloud tree's items.
             application.Resources.MergedDictionaries.Add(new ResourceDictionary { Source = new Uri("pack://application:,,,/AcWindows;component/Themes/Generic.xaml") });
-            Type Ui(string name) => ui.GetType("Autodesk.AutoCAD." + name, true);
-            object Make(string name) => Activator.CreateInstance(Ui(name), true);
+            // The point-cloud controls' resources, with the ribbon controls' base styles and tooltips that they take in.
+            application.Resources.MergedDictionaries.Add((ResourceDictionary)Make("UserControls.PointCloudGeneric"));
             // Commands read their answers from the window's command line, not the console: one that finds none takes its default.
             Console.SetIn(TextReader.Null);
             var window = new Window { Title = Product, Width = CoreApplication.MainWindow.DeviceIndependentSize.Width, Height = CoreApplication.MainWindow.DeviceIndependentSize.Height };
             CoreApplication.MainWindow.Handle = new WindowInteropHelper(window).EnsureHandle();
             var dock = new DockPanel();
-            var commandLine = new TextBox();
+            var commandLine = s_commandLine = new TextBox();
+            commandLine.MouseEnter += (sender, e) => commandLine.Opacity = s_rolloverOpacity;
+            commandLine.MouseLeave += (sender, e) => commandLine.Opacity = s_opacity;
             commandLine.KeyDown += (sender, e) =>
             {
                 if (e.Key != Key.Enter)
@@ -56,7 +59,7 @@ namespace CadHost
             // The host's status bar panes with their menus: object snap (2D and 3D), polar tracking (its angle is POLARANG),
             // hardware acceleration, and the customisation menu, which lists the others.
             var panes = (IList)Ui("StatusBar.StatusBar").GetProperty("Panes").GetValue(Ui("StatusBar.StatusBarService").GetProperty("StatusBar").GetValue(null));
-            object Pane(object pane, string name, object items) => With(pane, ("Name", name), ("Text", name), ("ItemsProvider", items));
+            object Pane(object pane, string name, object items) => With(pane, ("Name", name), ("Text", name), ("ItemsProvider", items), ("IsSplitPane", items != null));
             panes.Add(With(Pane(Make("StatusBar.PopupPane"), "Object Snap", Make("Windows.ObjectSnapItemsProvider")), ("RegistryKey", "OSnap")));
             panes.Add(With(Pane(Make("StatusBar.PopupPane"), "3D Object Snap", With(Make("Windows.ObjectSnapItemsProvider"), ("Is3DOSnap", true))), ("RegistryKey", "3DOSnap")));
             object polar = With(Pane(Make("StatusBar.PopupPane"), "Polar Tracking", Make("Windows.PolarTrackingItemsProvider")), ("RegistryKey", "Polar"), ("SelectionMode", SelectionMode.Single), ("SelectedValuePath", "Value"),
@@ -145,6 +148,41 @@ namespace CadHost
         }
 
         private static string Product => Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.Current.Product;
+
+        /// <summary>The UI layer (part 001), once the frame loaded it.</summary>
+        private static Assembly s_ui;
+
+        private static TextBox s_commandLine;
+
+        /// <summary>The command line's opacity, and while the mouse is over it.</summary>
+        private static double s_opacity = 1, s_rolloverOpacity = 1;
+
+        /// <summary>A type of the UI layer by its name under Autodesk.AutoCAD.</summary>
+        private static Type Ui(string name) => (s_ui ?? throw new InvalidOperationException("The UI layer is not loaded: WPF is not available here.")).GetType("Autodesk.AutoCAD." + name, true);
+
+        private static object Make(string name) => Activator.CreateInstance(Ui(name), true);
+
+        /// <summary>The point-cloud colour mapping of the cloud selected in the manager (else the drawing's defaults).</summary>
+        [CommandMethod("POINTCLOUDCOLORMAP")]
+        private static void PointCloudColorMapping() => Ui("Features.PointCloud.PointCloudColorMapping.PointCloudColorMappingDlg").GetMethod("LaunchPointCloudColorMappingDlg").Invoke(null, new object[] { PointClouds.SelectedCloud() });
+
+        /// <summary>The settings of the messages the user chose not to see again.</summary>
+        [CommandMethod("HIDDENMESSAGESETTINGS")]
+        private static void HiddenMessageSettings() => CoreApplication.ShowModalWindow((Window)Make("Ribbon.HideableDialogSettingsDialog"));
+
+        /// <summary>The command line's transparency, shown while the dialog's Preview is held and kept on OK.</summary>
+        [CommandMethod("COMMANDLINETRANSPARENCY")]
+        private static void CommandLineTransparency()
+        {
+            var dialog = (Window)Activator.CreateInstance(Ui("ViewModel.CommandLine.TransparencyDialog"), s_opacity, s_rolloverOpacity);
+            double Chosen(string opacity) => (double)dialog.GetType().GetProperty(opacity).GetValue(dialog);
+            dialog.GetType().GetEvent("PreviewStart").AddEventHandler(dialog, new EventHandler((sender, e) => s_commandLine.Opacity = Chosen("GeneralOpacity")));
+            dialog.GetType().GetEvent("PreviewEnd").AddEventHandler(dialog, new EventHandler((sender, e) => s_commandLine.Opacity = s_opacity));
+            if (CoreApplication.ShowModalWindow(dialog) != true)
+                return;
+            s_commandLine.Opacity = s_opacity = Chosen("GeneralOpacity");
+            s_rolloverOpacity = Chosen("RolloverOpacity");
+        }
 
         /// <summary>The object with the properties set (the UI layer's types are known by name only).</summary>
         private static object With(object target, params (string Property, object Value)[] values)

@@ -35,7 +35,11 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
     public sealed partial class DocumentCollection
     {
-        /// <summary>A document's drawing that changes (an object added or opened for write) is modified: DBMOD 1.</summary>
+        /// <summary>
+        /// A document's drawing that changes (an object added or opened for write) is modified:
+        /// DBMOD 1. The point-cloud manager's items follow the active document and, at the next
+        /// Idle, a change of its drawing.
+        /// </summary>
         internal DocumentCollection()
         {
             NativeCore.DatabaseEvents.Changed += db =>
@@ -43,6 +47,13 @@ namespace Autodesk.AutoCAD.ApplicationServices
                 foreach (Document document in m_documents)
                     if (document.Database.UnmanagedObject == db)
                         document.Variables["DBMOD"] = (short)1;
+                CadHost.PointClouds.Changed |= db == m_active?.Database.UnmanagedObject;
+            };
+            DocumentActivated += (sender, e) => CadHost.PointClouds.Fill();
+            Core.Application.Idle += (sender, e) =>
+            {
+                if (CadHost.PointClouds.Changed)
+                    CadHost.PointClouds.Fill();
             };
         }
 

@@ -12,6 +12,26 @@ namespace Autodesk.AutoCAD.StatusBar
 		}
 
 		/// <summary>
+		/// The pane's menu opened: the pane takes its items from its provider and keeps its tooltip
+		/// closed until the menu closes.
+		/// </summary>
+		private void PART_Popup_Opened(object sender, System.EventArgs e)
+		{
+			PopupPane pane = ((FrameworkElement)sender).DataContext as PopupPane;
+			if (pane == null)
+				return;
+			pane.IsPopupOpened = true;
+			pane.OnPopupOpened();
+		}
+
+		private void PART_Popup_Closed(object sender, System.EventArgs e)
+		{
+			PopupPane pane = ((FrameworkElement)sender).DataContext as PopupPane;
+			if (pane != null)
+				pane.IsPopupOpened = false;
+		}
+
+		/// <summary>
 		/// Shared by both pane templates; a right-click on a non-split pane is first passed to the
 		/// item as a mouse-down, then the popup opens.
 		/// </summary>

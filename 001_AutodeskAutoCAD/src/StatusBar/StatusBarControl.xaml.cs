@@ -94,26 +94,6 @@ namespace Autodesk.AutoCAD.StatusBar
 		}
 
 		/// <summary>
-		/// A popup pane's menu opened: the pane takes its items from its provider and keeps its
-		/// tooltip closed until the menu closes.
-		/// </summary>
-		private void PART_Popup_Opened(object sender, System.EventArgs e)
-		{
-			PopupPane pane = ((FrameworkElement)sender).DataContext as PopupPane;
-			if (pane == null)
-				return;
-			pane.IsPopupOpened = true;
-			pane.OnPopupOpened();
-		}
-
-		private void PART_Popup_Closed(object sender, System.EventArgs e)
-		{
-			PopupPane pane = ((FrameworkElement)sender).DataContext as PopupPane;
-			if (pane != null)
-				pane.IsPopupOpened = false;
-		}
-
-		/// <summary>
 		/// Returns keyboard focus to the drawing view when the pointer leaves while focus is inside
 		/// the bar.
 		/// </summary>

@@ -20,7 +20,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         /// <summary>The native id.</summary>
-        internal IntPtr OldIdPtr
+        public IntPtr OldIdPtr
         {
             get { return m_id; }
         }

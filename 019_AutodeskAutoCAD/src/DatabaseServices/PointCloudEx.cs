@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
@@ -14,6 +15,28 @@ namespace Autodesk.AutoCAD.DatabaseServices
             : base(unmanagedObjPtr, autoDelete)
         {
         }
+
+        /// <summary>A new point cloud, to be appended to a block; its parts are added with AddItem.</summary>
+        public PointCloudEx() : base(NativeMethods.ObjectNew("AcDbPointCloudEx"), true)
+        {
+        }
+
+        /// <summary>The cloud's name, as the point-cloud manager lists it.</summary>
+        public string Name { get => ObjectGet("PointCloudEx.Name", string.Empty); set => ObjectSet("PointCloudEx.Name", value); }
+
+        /// <summary>The names of the cloud's parts of the kind (its scans, its regions), in the order they were added.</summary>
+        public string[] GetItems(PointCloudItemType type)
+        {
+            string names = ObjectGet("PointCloudEx.Items[" + type + "]", string.Empty);
+            return names.Length == 0 ? new string[0] : names.Split('\n');
+        }
+
+        /// <summary>Adds a part of the kind; it shows until SetItemVisibility hides it.</summary>
+        public void AddItem(PointCloudItemType type, string name) => ObjectSet("PointCloudEx.Items[" + type + "]", string.Join("\n", GetItems(type).Concat(new[] { name })));
+
+        public bool GetItemVisibility(PointCloudItemType type, string name) => !ObjectGet("PointCloudEx.Hidden[" + type + ":" + name + "]", false);
+
+        public void SetItemVisibility(PointCloudItemType type, string name, bool visible) => ObjectSet("PointCloudEx.Hidden[" + type + ":" + name + "]", !visible);
 
         public Tuple<int, int> MinMaxIntensity
         {
