@@ -156,6 +156,10 @@ namespace Connect.Client.ContentServiceClient
 
         private void Provider_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            // Once a search's hits are in, their thumbnails are asked of the server's image store
+            // while the client is idle (the provider's low-priority task).
+            if (e.PropertyName == Provider.SearchingPropertyName && !m_provider.Searching)
+                System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ApplicationIdle, m_provider.LowPriorityTaskHandler);
             if (PropertyChanged == null)
                 return;
             PropertyChanged(this, e);

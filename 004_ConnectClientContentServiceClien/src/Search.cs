@@ -324,7 +324,12 @@ namespace Connect.Client.ContentServiceClient
 
                     extraInfo.Add("ContentExplorer.SearchHits", gcmRequest.Result.TotalHits.ToString());
 
-                    ContentExplorerSharedApplication.CIP.RecordCommand("UserSearch", extraInfo);
+                    // A failure of the usage log is dropped, so that it never ends the search.
+                    try
+                    {
+                        ContentExplorerSharedApplication.CIP.RecordCommand("UserSearch", extraInfo);
+                    }
+                    catch { }
                 }
             }
 

@@ -64,11 +64,7 @@ namespace Connect.Client.ClientApplication
 
 				ClientLog.HostName = Host.Name;
                 
-                String configFilename = "Connect.Client.config";
-                Assembly entryAssembly = Assembly.GetExecutingAssembly();
-                string binFolder = Path.GetDirectoryName(entryAssembly.Location);
-                String configFilePath = Path.Combine(binFolder, configFilename);
-                ConfigUtil.SetConfigurationFile(configFilePath);
+                ClientConfiguration.Load();
 
                 // Both paths are rooted at the AppDomain base directory, unlike the config file,
                 // which sits beside this assembly.

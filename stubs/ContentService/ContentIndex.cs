@@ -109,7 +109,8 @@ namespace ContentService
             entry.Set("Class", entityClass);
             entry.Set("SubClass", subClass);
             entry.Set("Name", name);
-            entry.Set("Path", path);
+            // A folder's Path is its own; a file's, and its elements', is the folder that holds the file.
+            entry.Set("Path", entityClass == Conversion.CLASSNAME_FOLDER ? path : System.IO.Path.GetDirectoryName(path));
             entry.Set("DateIndexed", DateTime.UtcNow);
             entries.Add(entry.Id, entry);
             return entry;

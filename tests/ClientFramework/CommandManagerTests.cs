@@ -111,6 +111,7 @@ namespace Tests.ClientFramework
         {
             string dir = TempFiles.Folder("cip");
             CIPManager.UPIInfoFilePath = Path.Combine(dir, "upiconfig.xml");
+            File.WriteAllText(CIPManager.UPIInfoFilePath, "<upi/>");
             CIPManager.MapFilePath = Path.Combine(dir, "usage", "Connect.Client.mapfile.mlm");
             try
             {
@@ -125,6 +126,10 @@ namespace Tests.ClientFramework
                 Assert.Equal(new object[] { "hit" }, browse.Executed);
                 string[] lines = File.ReadAllLines(CIPManager.MapFilePath).Select(l => l.Substring(l.IndexOf('\t') + 1)).ToArray();
                 Assert.Equal(new[] { "Command\tTests.ClientFramework.ProviderCommand", "WayPoint\tWizard\tPage2\tFiles=3" }, lines);
+
+                // A map file that can't be written (its folder is a file): the record is dropped, the caller goes on.
+                CIPManager.MapFilePath = Path.Combine(CIPManager.UPIInfoFilePath, "Connect.Client.mapfile.mlm");
+                CIPManager.RecordClientCommand("Dropped");
             }
             finally
             {

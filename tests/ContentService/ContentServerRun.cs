@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using Connectivity.Request.Runtime.Util;
 
 namespace Tests.ContentService
 {
@@ -12,9 +11,10 @@ namespace Tests.ContentService
     /// </summary>
     sealed class ContentServerRun : IDisposable
     {
+        /// <summary>The client's configuration, loaded as the client's start loads it.</summary>
         static ContentServerRun()
         {
-            ConfigUtil.SetConfigurationFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Connect.Client.config"));
+            Connect.Client.ClientApplication.Helpers.ClientConfiguration.Load();
         }
 
         private readonly bool m_ownsData;

@@ -182,7 +182,7 @@ namespace Tests.ContentService
                     var hit = Assert.Single(client.Search(new Query { Conditions = new[] { Condition("Lines@notes", QueryCondition.OperatorType.GTEQ, 2, QueryCondition.RuleType.Must) } }).Results);
                     Assert.Equal("notes", hit.PropertyProviderId);
                     Assert.Equal("Check the stair", hit.Properties.Single(p => p.Id == "Title@notes").Value);
-                    Assert.Equal(note, hit.Properties.Single(p => p.Id == "Path@system").Value);
+                    Assert.Equal(Path.GetDirectoryName(note), hit.Properties.Single(p => p.Id == "Path@system").Value);
                     string thumbnail = (string)hit.Properties.Single(p => p.Id == "Thumbnail@system").Value;
                     Assert.True(File.Exists(Path.Combine(client.GetConfiguration().ImageStoreLocation, thumbnail)));
                 }

@@ -91,6 +91,60 @@ namespace Tests.ContentServiceProvider
             }
         }
 
+        /// <summary>Runs the query through the provider's Search, pumping its answers on the test thread; the hits of its first page.</summary>
+        static Entity[] Hits(string host, SearchParameter query)
+        {
+            var ui = new UiThreadContext();
+            SynchronizationContext.SetSynchronizationContext(ui);
+            Entity[] hits = null;
+            Exception error = null;
+            try
+            {
+                new Search(host).AsyncSearch(query, results => hits = results.SearchResult.Hits, (status, isInternal) => hits = hits ?? new Entity[0], (ex, isInternal) => error = ex);
+                ui.Pump(() => hits != null || error != null);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(null);
+            }
+            Assert.Null(error);
+            return hits;
+        }
+
+        static string Value(Entity hit, string id) => (string)hit.Properties.Single(p => p.Id == id).Value;
+
+        [Fact]
+        public void SearchInAFolderFindsTheDrawingItsFolderAndTheCardsProperties()
+        {
+            // The client's configuration is loaded as the client's start loads it (ContentServerRun).
+            using (var run = new ContentServerRun())
+            {
+                string drawings = run.NewFolder("drawings");
+                string details = Directory.CreateDirectory(Path.Combine(drawings, "details")).FullName;
+                File.WriteAllText(Path.Combine(details, "Stair detail.dwg"), "");
+                File.WriteAllText(Path.Combine(drawings, "Stair plan.dwg"), "");
+                var client = new ClientContent(run.Host);
+                client.SetManagedLocation(drawings, "", "");
+                Guid drawingsId = client.GetManagedFolderId(drawings);
+
+                // "stair" in the watched folder, as the provider asks it: what the folder holds and what its subfolders hold.
+                var scope = new BreadcrumbData(drawingsId, "drawings", drawings, drawings, new FileSystemBreadcrumbData(drawings, FileSystemBreadcrumbDataType.Folder, drawingsId));
+                Entity[] hits = Hits(run.Host, HomeViewModel.BuildQuery(scope, "stair", true));
+                Assert.Equal(new[] { "Stair detail.dwg", "Stair plan.dwg" }, hits.Select(h => Value(h, "Name@system")).OrderBy(n => n));
+
+                // Go to folder: a file's Path is the folder that holds it, which the server finds.
+                Entity detail = hits.Single(h => Value(h, "Name@system") == "Stair detail.dwg");
+                Assert.Equal(details, Value(detail, "Path@system"));
+                var find = new Connectivity.Request.VDrive.Request.FindFolderRequest(Value(detail, "Path@system"), run.Host);
+                Connectivity.Request.VDrive.VDriveRequestManager.Instance.Execute(find);
+                Assert.Equal(Value(detail, "ParentId@system"), find.Result.ToString());
+
+                // The properties card lists what the client configuration doesn't leave out.
+                var card = detail.Properties.Where(p => !Connect.Client.ContentServiceClient.Configuration.ContentServiceConfig.Instance.ExcludedProperties.ContainsKey(p.Id));
+                Assert.Contains(card, p => p.Id == "Name@system");
+            }
+        }
+
         [Fact]
         public void FileSystemBreadcrumbDataBuildsTheTrailOfAFolderPath()
         {

@@ -309,12 +309,20 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         internal static SearchParameter BuildQuery(BreadcrumbData scope, string searchString, bool showFolders)
         {
             var conditions = new System.Collections.Generic.List<QueryCondition>();
+            Query.Group[] groups = null;
             FileSystemBreadcrumbData data = scope.Tag as FileSystemBreadcrumbData;
             if (!string.IsNullOrEmpty(searchString))
             {
                 conditions.Add(Condition(Properties.SysProp_Name_PropertyID, searchString, QueryCondition.OperatorType.Has, QueryCondition.RuleType.Must));
                 if (data != null && data.DataType == FileSystemBreadcrumbDataType.Folder)
-                    conditions.Add(Condition(Properties.SysProp_Path_PropertyID, data.FullPath + Path.DirectorySeparatorChar + "*", QueryCondition.OperatorType.EQ, QueryCondition.RuleType.Must));
+                {
+                    // Below the folder, not the folder itself: what it holds (a file's Path is the
+                    // folder that holds it) and what lies in its subfolders.
+                    groups = new[] { new Query.Group { Rule = Query.Group.RuleType.Must, Conditions = new[] {
+                        Condition(Properties.SysProp_Path_PropertyID, data.FullPath, QueryCondition.OperatorType.EQ, QueryCondition.RuleType.May),
+                        Condition(Properties.SysProp_Path_PropertyID, data.FullPath + Path.DirectorySeparatorChar + "*", QueryCondition.OperatorType.EQ, QueryCondition.RuleType.May) } } };
+                    conditions.Add(Condition(Properties.SysProp_Id_PropertyID, scope.Id.ToString(), QueryCondition.OperatorType.EQ, QueryCondition.RuleType.MustNot));
+                }
                 else if (data != null)
                     conditions.Add(Condition(Properties.SysProp_ParentId_PropertyID, scope.Id.ToString(), QueryCondition.OperatorType.EQ, QueryCondition.RuleType.Must));
             }
@@ -330,6 +338,7 @@ namespace Connect.Client.ContentServiceClient.ViewModels
             return new SearchParameter
             {
                 Conditions = conditions.ToArray(),
+                Groups = groups,
                 Sort = new[] { new Query.SortProperty { Name = Properties.SysProp_Class_PropertyID, Direction = Query.SortProperty.DirectionType.Descending }, new Query.SortProperty { Name = Properties.SysProp_Name_PropertyID } },
                 SearchType = string.IsNullOrEmpty(searchString) ? SearchParameter.SearchTypeEnum.Unchanged : SearchParameter.SearchTypeEnum.Basic,
             };

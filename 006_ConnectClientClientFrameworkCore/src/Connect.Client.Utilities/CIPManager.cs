@@ -7,9 +7,10 @@ namespace Connect.Client.Utilities
 {
     /// <summary>
     /// Records which commands the user ran and which steps of a wizard were reached, for the
-    /// usage statistics. Nothing is recorded until the client application has set both paths;
-    /// then each record is one line appended to the map file: time, kind, name, then the state
-    /// and its details, separated by tabs.
+    /// usage statistics of the installation's usage program. Nothing is recorded unless that
+    /// program's information file is there; then each record is one line appended to the map
+    /// file: time, kind, name, then the state and its details, separated by tabs. A record that
+    /// can't be written is dropped: the usage log never stops its caller.
     /// </summary>
     public static class CIPManager
     {
@@ -43,7 +44,7 @@ namespace Connect.Client.Utilities
         private static void Record(string kind, string name, string state, Dictionary<string, string> stateDetails)
         {
             string mapFile = MapFilePath;
-            if (string.IsNullOrEmpty(UPIInfoFilePath) || string.IsNullOrEmpty(mapFile))
+            if (string.IsNullOrEmpty(UPIInfoFilePath) || !File.Exists(UPIInfoFilePath) || string.IsNullOrEmpty(mapFile))
                 return;
 
             StringBuilder line = new StringBuilder();
@@ -59,8 +60,14 @@ namespace Connect.Client.Utilities
 
             lock (s_lock)
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(mapFile)));
-                File.AppendAllText(mapFile, line.ToString());
+                try
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(mapFile)));
+                    File.AppendAllText(mapFile, line.ToString());
+                }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is NotSupportedException || e is System.Security.SecurityException)
+                {
+                }
             }
         }
     }
