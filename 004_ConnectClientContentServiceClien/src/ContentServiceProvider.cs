@@ -22,10 +22,12 @@ namespace Connect.Client.ContentServiceClient
     /// Provider for the content server named by the client configuration's
     /// "ContentExplorer.ContentService.Host" ("host" or "host:port"; this machine when unset).
     /// </summary>
-    public class ContentServiceProvider : IProvider
+    public class ContentServiceProvider : IProvider, ISavedSearchSupport
     {
         private Provider m_provider;
         private IContentExplorerProviderApplication m_app;
+        private SavedSearches m_savedSearches;
+        private IConfigurationView m_configurationView;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -58,7 +60,33 @@ namespace Connect.Client.ContentServiceClient
             string host = ConfigUtil.GetApplicationSettingEXEWins("ContentExplorer.ContentService.Host");
             m_provider = new Provider(new ContentSource(string.IsNullOrEmpty(host) ? "127.0.0.1" : host), ContentExplorerSharedApplication.HandleException, application);
             m_provider.PropertyChanged += Provider_PropertyChanged;
+            m_savedSearches = new SavedSearches(application.SettingsManager, m_provider.ComposeFavoriteXml, favorite => m_provider.RestoreFavorite(favorite, true));
             m_provider.DoTopLevelFolderSearch(true);
+        }
+
+        public ObservableCollection<IDisplayableObject> SavedSearches
+        {
+            get { return ((ISavedSearchSupport)m_savedSearches).SavedSearches; }
+        }
+
+        public IDisplayableObject AddCurrentStateToSavedSearches()
+        {
+            return m_savedSearches.AddCurrentStateToSavedSearches();
+        }
+
+        public void SaveCurrentStateAsSavedSearch(IDisplayableObject savedSearch)
+        {
+            m_savedSearches.SaveCurrentStateAsSavedSearch(savedSearch);
+        }
+
+        public void ExecuteSavedSearch(IDisplayableObject savedSearch)
+        {
+            m_savedSearches.ExecuteSavedSearch(savedSearch);
+        }
+
+        public void DeleteSavedSearch(IDisplayableObject savedSearch)
+        {
+            m_savedSearches.DeleteSavedSearch(savedSearch);
         }
 
         public void Uninitialize()
@@ -66,6 +94,7 @@ namespace Connect.Client.ContentServiceClient
             m_provider.PropertyChanged -= Provider_PropertyChanged;
             m_provider.Dispose();
             m_provider = null;
+            m_configurationView = null;
         }
 
         public void DoSearch(string searchString)
@@ -108,10 +137,10 @@ namespace Connect.Client.ContentServiceClient
             m_provider.SwitchTo(true);
         }
 
-        /// <summary>The provider shows its breadcrumbs in its own control.</summary>
+        /// <summary>The trail of the search scope (the root, then each folder down), the one its own breadcrumb bar shows.</summary>
         public ObservableCollection<IBreadcrumb> Breadcrumbs
         {
-            get { return new ObservableCollection<IBreadcrumb>(); }
+            get { return m_provider.BreadcrumbNavigator.BreadcrumbCollection; }
         }
 
         public string CurrentSearchScopeName
@@ -131,7 +160,8 @@ namespace Connect.Client.ContentServiceClient
 
         public IConfigurationView ConfigurationView
         {
-            get { return new Views(new AdminControl(m_provider, m_app)); }
+            // One administration control (its server calls run when it is made) for the provider.
+            get { return m_configurationView ?? (m_configurationView = new Views(new AdminControl(m_provider, m_app))); }
         }
 
         public IResultsView ResultsView
@@ -151,7 +181,7 @@ namespace Connect.Client.ContentServiceClient
 
         public IViewOptionsView ViewOptionsView
         {
-            get { return new Views(new ViewOptionsControl(m_provider.ViewOptions)); }
+            get { return new Views(new ViewOptionsControl(m_provider.ViewOptions), m_provider); }
         }
 
         private void Provider_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -203,8 +233,11 @@ namespace Connect.Client.ContentServiceClient
             {
             }
 
+            /// <summary>Shows the next of the views the current one supports (after the last, the first).</summary>
             public void NextOption()
             {
+                ViewIdentifierEnum[] views = m_provider.CurrentViewSupportedViewOptions.ViewIdentifiers;
+                m_provider.ViewOptions.ActiveProviderView = views[(Array.IndexOf(views, m_provider.CurrentView) + 1) % views.Length];
             }
         }
     }

@@ -837,18 +837,11 @@ namespace Connect.Client.ContentServiceClient
       set { m_filteringActive = value; }
     }
 
-    private Connect.Client.ContentServiceClient.Controls.FilterControl fp;
-
     Control IClientProviderFilterable.GetClientControl()
     {
-      // Created lazily once and then reused, so every caller gets the same filter control, bound
-      // to the shared filters view model.
-      if (this.fp == null)
-      {
-        this.fp = new Connect.Client.ContentServiceClient.Controls.FilterControl(this.m_filtersViewModel);
-      }
-
-      return this.fp;
+      // A new control on each call, bound to the shared filters view model: a control has one
+      // parent, and a closed filter dialog keeps the one it showed.
+      return new Connect.Client.ContentServiceClient.Controls.FilterControl(this.m_filtersViewModel);
     }
 
     #endregion //IClientProviderFilterable Members

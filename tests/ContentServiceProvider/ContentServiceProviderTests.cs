@@ -146,6 +146,24 @@ namespace Tests.ContentServiceProvider
         }
 
         [Fact]
+        public void BrowsingTwoFoldersDownLeavesTheTrailAndUpCutsItBack()
+        {
+            string sep = Path.DirectorySeparatorChar.ToString();
+            BreadcrumbData Folder(string path) => new BreadcrumbData(Guid.NewGuid(), path, path, path, new FileSystemBreadcrumbData(path, FileSystemBreadcrumbDataType.Folder, Guid.Empty));
+            BreadcrumbData plans = Folder(sep + "plans"), level = Folder(sep + "plans" + sep + "level 1");
+
+            // As HomeViewModel.SetScope does at each browse: the navigator is the provider's Breadcrumbs.
+            var navigator = new BreadcrumbNavigator();
+            foreach (BreadcrumbData scope in new[] { plans, level })
+                navigator.Initialize(HomeViewModel.Trail(navigator.BreadcrumbCollection, scope), false, false);
+            Assert.Equal(new[] { Guid.Empty, plans.Id, level.Id }, navigator.BreadcrumbCollection.Cast<BreadcrumbData>().Select(b => b.Id));
+
+            // Up (the crumb before the last), then a browse there: the trail ends at it.
+            navigator.Initialize(HomeViewModel.Trail(navigator.BreadcrumbCollection, plans), false, false);
+            Assert.Equal(new[] { Guid.Empty, plans.Id }, navigator.BreadcrumbCollection.Cast<BreadcrumbData>().Select(b => b.Id));
+        }
+
+        [Fact]
         public void FileSystemBreadcrumbDataBuildsTheTrailOfAFolderPath()
         {
             string sep = Path.DirectorySeparatorChar.ToString();
@@ -179,6 +197,70 @@ namespace Tests.ContentServiceProvider
             sorter.AddSort("Name", ListSortDirection.Descending);
             Array.Sort(props, sorter);
             Assert.Equal(new[] { "Name", "Width", "Area" }, props.Select(p => ((PropertiesViewModel.Property)p).Name));
+        }
+
+        [Fact]
+        public void FiltersTypesAndDatesGoIntoTheSearch()
+        {
+            using (var run = new ContentServerRun())
+            {
+                string drawings = run.NewFolder("drawings");
+                Directory.CreateDirectory(Path.Combine(drawings, "stair folder"));
+                File.WriteAllText(Path.Combine(drawings, "Stair a.dwg"), "");
+                File.WriteAllText(Path.Combine(drawings, "Stair b.dwt"), "");
+                File.SetLastWriteTimeUtc(Path.Combine(drawings, "Stair a.dwg"), DateTime.UtcNow.AddDays(-10));
+                var client = new ClientContent(run.Host);
+                client.SetManagedLocation(drawings, "", "");
+                Guid id = client.GetManagedFolderId(drawings);
+                var scope = new BreadcrumbData(id, "drawings", drawings, drawings, new FileSystemBreadcrumbData(drawings, FileSystemBreadcrumbDataType.Folder, id));
+                string[] Found(string types, DateTime? from, DateTime? to)
+                {
+                    SearchParameter query = HomeViewModel.BuildQuery(scope, "stair", true);
+                    HomeViewModel.AddFilters(query, types, "DateModified", from, to);
+                    return Hits(run.Host, query).Select(h => Value(h, "Name@system")).OrderBy(n => n).ToArray();
+                }
+
+                // The types as FiltersViewModel.FilterQueryString writes them: drawings and folders.
+                Assert.Equal(new[] { "Stair a.dwg", "stair folder" }, Found("((Class:=connect.filesystem.file AND (SubClass:=dwg)) OR (Class:=connect.filesystem.folder AND (SubClass:=)))", null, null));
+                // The dates: changed in the past week; changed ten days ago (a custom range).
+                Assert.Equal(new[] { "Stair b.dwt", "stair folder" }, Found("", DateTime.Now.AddDays(-7), null));
+                Assert.Equal(new[] { "Stair a.dwg" }, Found("", DateTime.Today.AddDays(-11), DateTime.Today.AddDays(-9)));
+            }
+        }
+
+        /// <summary>The provider's user settings, in memory.</summary>
+        sealed class MemorySettings : Connect.Client.ProviderFramework.Currency.FrameworkInterfaces.ISettingsManager
+        {
+            readonly Dictionary<string, string> m_values = new Dictionary<string, string>();
+            public string GetValue(Connect.Client.ClientFramework.Currency.Enums.SettingScope scope, string name) => m_values.TryGetValue(name, out string value) ? value : null;
+            public void SetValue(Connect.Client.ClientFramework.Currency.Enums.SettingScope scope, string name, string value) => m_values[name] = value;
+            public void RemoveValue(Connect.Client.ClientFramework.Currency.Enums.SettingScope scope, string name) => m_values.Remove(name);
+            public void RemoveAllValues(Connect.Client.ClientFramework.Currency.Enums.SettingScope scope) => m_values.Clear();
+            public string ExpandReplacementVariables(string sourceString) => sourceString;
+        }
+
+        [Fact]
+        public void SavedSearchIsKeptInTheProvidersSettingsAndRunsAgain()
+        {
+            string path = Path.DirectorySeparatorChar + "plans";
+            var folder = new FileSystemBreadcrumbData(path, FileSystemBreadcrumbDataType.Folder, Guid.NewGuid());
+            var search = new NavigateAndSearchContext(new BreadcrumbData(folder.Id, folder.GetDisplayName(), path, path, folder), "stair");
+            var settings = new MemorySettings();
+            string restored = null;
+            Connect.Client.ProviderFramework.Currency.Interfaces.ISavedSearchSupport saved = new SavedSearches(settings, () => HomeViewModel.ComposeFavoriteXml(search), favorite => restored = favorite);
+            var stair = saved.AddCurrentStateToSavedSearches();
+            Assert.Equal("stair", stair.Name);
+            stair.Name = "Stairs";
+
+            // The provider made again finds it by its new name; running it restores the search.
+            saved = new SavedSearches(settings, () => null, favorite => restored = favorite);
+            var kept = Assert.Single(saved.SavedSearches);
+            Assert.Equal("Stairs", kept.Name);
+            saved.ExecuteSavedSearch(kept);
+            Assert.Equal(search, HomeViewModel.ReadFavoriteXml(restored));
+
+            saved.DeleteSavedSearch(kept);
+            Assert.Empty(((Connect.Client.ProviderFramework.Currency.Interfaces.ISavedSearchSupport)new SavedSearches(settings, () => null, favorite => restored = favorite)).SavedSearches);
         }
 
         [Fact]

@@ -31,6 +31,7 @@ namespace Connect.Client.ContentServiceClient.Controls
             InitializeComponent();
 
             FolderStatsCtrl.m_viewmodel = m_ViewModel;
+            FolderStatsCtrl.m_onError = SetError;
 
             bool findSupport = false;
 

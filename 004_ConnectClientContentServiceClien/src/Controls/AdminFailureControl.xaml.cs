@@ -58,7 +58,7 @@ namespace Connect.Client.ContentServiceClient.Controls
                 RetryButton.Visibility = Visibility.Collapsed;
             }
 
-            ConnectionFailureDetailsCtrl.Visibility = Visibility.Collapsed;
+            ConnectionFailureDetailsCtrl.Visibility = (m_connEx == null || m_enterConnectingMode) ? Visibility.Collapsed : Visibility.Visible;
         }
 
         public void SetRetryFunction(Func<bool> retryFunc)

@@ -13,7 +13,8 @@ namespace Connect.Client.ContentServiceClient.Controls
         {
             InitializeComponent();
             DataContext = viewModel;
-            viewModel.PrepUncommittedFilterSettings();
+            // Shown, it edits the applied filters; made only to apply or reset them, it changes nothing.
+            Loaded += (sender, e) => viewModel.PrepUncommittedFilterSettings();
         }
     }
 }

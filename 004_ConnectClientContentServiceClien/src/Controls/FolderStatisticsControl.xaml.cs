@@ -24,6 +24,8 @@ namespace Connect.Client.ContentServiceClient.Controls
         }
 
         public AdminControlViewModel m_viewmodel;
+        /// <summary>Where a failed request goes: the administration's error display (AdminControl.SetError).</summary>
+        public Action<Exception> m_onError;
         private Action<FindErrorsData> m_findErrors;
 
         public FolderStatisticsControl()
@@ -41,9 +43,16 @@ namespace Connect.Client.ContentServiceClient.Controls
 
         private void Update()
         {
-            StatisticsRequest request = new StatisticsRequest(m_viewmodel.NetworkName);
-            VDriveRequestManager.Instance.Execute(request);
-            StatisticsList.ItemsSource = request.Result;
+            try
+            {
+                StatisticsRequest request = new StatisticsRequest(m_viewmodel.NetworkName);
+                VDriveRequestManager.Instance.Execute(request);
+                StatisticsList.ItemsSource = request.Result;
+            }
+            catch (Exception ex)
+            {
+                m_onError(ex);
+            }
         }
 
         private void FindErrorsButton_Click(object sender, RoutedEventArgs e)

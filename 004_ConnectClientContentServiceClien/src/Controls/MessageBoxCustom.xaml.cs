@@ -18,6 +18,8 @@ namespace Connect.Client.ContentServiceClient.Controls
             Owner = owner;
             Title = title;
             MessageText.Text = message;
+            if (detailsText != null)
+                MessageText.Text += System.Environment.NewLine + System.Environment.NewLine + detailsText;
         }
     }
 }

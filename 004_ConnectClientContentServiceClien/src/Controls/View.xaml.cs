@@ -1,4 +1,7 @@
 using System.Windows.Controls;
+using System.Windows.Input;
+using Connect.Client.ContentServiceClient.Currencies;
+using Connect.Client.ContentServiceClient.ViewModels;
 using Connect.Client.ClientContract;
 using Connect.Client.ProviderFramework.Currency.FrameworkInterfaces;
 
@@ -13,6 +16,12 @@ namespace Connect.Client.ContentServiceClient.Controls
         public View(IContentExplorerProviderApplication app)
         {
             InitializeComponent();
+        }
+
+        /// <summary>A double click on a hit runs its default command (explore for a folder or a block).</summary>
+        private void SearchHit_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            ((HomeViewModel)DataContext).RunDefaultCommand((SearchHit)((ListViewItem)sender).DataContext);
         }
 
         /// <summary>"Home.ThumbnailView" or "Home.DetailView".</summary>

@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using Connect.Client.ClientContract;
 using Connect.Client.ClientContract.Helpers;
 using Connect.Client.ClientContract.ViewModels;
+using Connect.Client.ClientFramework.Currency.Interfaces;
 using Connect.Client.ContentServiceClient.Commands;
 using Connect.Client.ContentServiceClient.Currencies;
 using Connect.Client.ProviderFramework;
@@ -42,6 +43,10 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         private SortDescription m_groupByDescription = new SortDescription(string.Empty, ListSortDirection.Ascending);
         private NavigateAndSearchContext m_lastNavAndSearchCtxt;
         private SearchHit m_selectedSearchHit;
+        private ViewIdentifierEnum m_currentView;
+        private double m_viewIconSize;
+        private bool m_viewTextLabels = true;
+        private bool m_viewColumnHeaders = true;
 
         internal HomeViewModel(FiltersViewModel filters, AdminControlViewModel admin, EntityClass[] serverEntityClasses,
                                Provider.ParentWindowDelegate parentWindow, IContentExplorerProviderApplication app,
@@ -64,12 +69,16 @@ namespace Connect.Client.ContentServiceClient.ViewModels
             BreadcrumbNavigatorViewModel = new BreadcrumbNavigator();
             BreadcrumbNavigatorViewModel.BreadcrumbPathChanged += BreadcrumbNavigator_PathChanged;
             PageNavigator = new PageNavigator();
-            PageNavigator.NextPageAction = (step, flag) => { Searching = true; m_search.GetNextPageOfResults(); };
-            PageNavigator.PreviousPageAction = (step, flag) => { Searching = true; m_search.GetPreviousPageOfResults(); };
+            PageNavigator.NextPageAction = (step, flag) => { if (m_search.CanNavigateToNextPage) { Searching = true; m_search.GetNextPageOfResults(); } };
+            PageNavigator.PreviousPageAction = (step, flag) => { if (m_search.CanNavigateToPreviousPage) { Searching = true; m_search.GetPreviousPageOfResults(); } };
+            RunCommand = new CommandRouter(o => o is IClientCommand && SelectedSearchHit != null && ((IClientCommand)o).CanExecute(SelectedSearchHit),
+                                           o => ((IClientCommand)o).Execute(SelectedSearchHit), ContentExplorerSharedApplication.HandleException);
 
             // The provider's commands on the hits (context menu of the view).
             if (app != null && app.CommandManager != null)
             {
+                // Those of a provider of this id made before (one that failed to start is never disposed) go first.
+                app.CommandManager.RemoveProvider();
                 app.CommandManager.AddProviderCommand(new ExploreFolder(this), true);
                 app.CommandManager.AddProviderCommand(new GoToFolder(this, "connect.filesystem.file"), false);
                 app.CommandManager.AddProviderCommand(new GoToFolder(this, "connect.filesystem.fileelement"), false);
@@ -93,6 +102,9 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         public PageNavigator PageNavigator { get; private set; }
 
         public SearchHistory SearchHistory { get; set; }
+
+        /// <summary>Runs a command of the hits' context menu (the parameter) on the hit selected, the one the menu is for.</summary>
+        public System.Windows.Input.ICommand RunCommand { get; private set; }
 
         public ObservableCollectionEx<SearchHit> SearchHits { get; private set; }
 
@@ -182,7 +194,11 @@ namespace Connect.Client.ContentServiceClient.ViewModels
             }
         }
 
-        public ViewIdentifierEnum CurrentView { get; set; }
+        public ViewIdentifierEnum CurrentView
+        {
+            get { return m_currentView; }
+            set { ChangeProperty("CurrentView", ref m_currentView, ref value); }
+        }
 
         public bool CanDisableTextLabels
         {
@@ -194,13 +210,25 @@ namespace Connect.Client.ContentServiceClient.ViewModels
             get { return CurrentView == ViewIdentifierEnum.DetailView; }
         }
 
-        public double ViewIconSize { get; set; }
+        public double ViewIconSize
+        {
+            get { return m_viewIconSize; }
+            set { ChangeProperty("ViewIconSize", ref m_viewIconSize, ref value); }
+        }
 
         public long ViewTextLabelsMaxSize { get; set; }
 
-        public bool ViewTextLabels { get; set; }
+        public bool ViewTextLabels
+        {
+            get { return m_viewTextLabels; }
+            set { ChangeProperty("ViewTextLabels", ref m_viewTextLabels, ref value); }
+        }
 
-        public bool ViewColumnHeaders { get; set; }
+        public bool ViewColumnHeaders
+        {
+            get { return m_viewColumnHeaders; }
+            set { ChangeProperty("ViewColumnHeaders", ref m_viewColumnHeaders, ref value); }
+        }
 
         public string ViewColumnHeaderOrder { get; set; }
 
@@ -212,6 +240,8 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         public void DoSearch(string searchString, bool resetGlobalCfg)
         {
             LastSearchString = searchString ?? string.Empty;
+            // Within the last breadcrumb: Back may have put another trail back.
+            SetScope(BreadcrumbNavigatorViewModel.Current ?? SearchScopePath);
             RunQuery(SearchScopePath, LastSearchString, SearchParameter.SearchTypeEnum.Basic);
         }
 
@@ -245,10 +275,10 @@ namespace Connect.Client.ContentServiceClient.ViewModels
                 DoBrowse(FolderBreadcrumb(folderId, displayPath), resetGlobalCfg);
         }
 
+        /// <summary>Runs the last search or browse again, with the filters as they are now.</summary>
         public void RedoLastSearch()
         {
-            Searching = true;
-            m_search.AsyncSearchCurrent(true);
+            RunQuery(SearchScopePath, LastSearchString, SearchParameter.SearchTypeEnum.Unchanged);
         }
 
         public void CancelSearch(bool clearResults)
@@ -277,6 +307,14 @@ namespace Connect.Client.ContentServiceClient.ViewModels
             m_parentWindow(window);
         }
 
+        /// <summary>Runs the default command of the hit's class and sub class, as a double click on it does.</summary>
+        internal void RunDefaultCommand(SearchHit hit)
+        {
+            IClientCommand command = m_app == null || m_app.CommandManager == null ? null : m_app.CommandManager.GetDefaultCommand(hit.Class.ToLower(), hit.SubClass.ToLower());
+            if (command != null && command.CanExecute(hit))
+                command.Execute(hit);
+        }
+
         /// <summary>Loads the thumbnails of the hits shown, one at a time in the background.</summary>
         public void LowPriorityTaskHandlerImpl()
         {
@@ -292,7 +330,7 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         private void SetScope(BreadcrumbData scope)
         {
             SearchScopePath = scope;
-            BreadcrumbNavigatorViewModel.Initialize(scope.Id == Guid.Empty ? new[] { scope } : new[] { RootBreadcrumb(), scope }, false, false);
+            BreadcrumbNavigatorViewModel.Initialize(Trail(BreadcrumbNavigatorViewModel.BreadcrumbCollection, scope), false, false);
         }
 
         private void BreadcrumbNavigator_PathChanged(object sender, EventArgs e)
@@ -349,9 +387,90 @@ namespace Connect.Client.ContentServiceClient.ViewModels
             return new QueryCondition { Property = new Property(propertyId, propertyId.Split('@')[0], value, true), Operator = op, Rule = rule };
         }
 
+        /// <summary>
+        /// The group of the bracket at <paramref name="at"/> of a filter string as
+        /// FiltersViewModel.FilterQueryString makes it, leaving <paramref name="at"/> past the
+        /// bracket: "(Class:=c AND (SubClass:=x OR SubClass:=y))" is a group whose condition
+        /// (Class is c) and group (SubClass is x or y) must hold; of parts joined by OR, one must.
+        /// </summary>
+        private static Query.Group ParseFilter(string filter, ref int at)
+        {
+            var conditions = new System.Collections.Generic.List<QueryCondition>();
+            var groups = new System.Collections.Generic.List<Query.Group>();
+            bool or = false;
+            for (at++; at < filter.Length && filter[at] != ')'; )
+            {
+                if (filter[at] == '(')
+                    groups.Add(ParseFilter(filter, ref at));
+                else if (filter[at] == ' ')
+                {
+                    // " OR " or " AND "
+                    or |= string.CompareOrdinal(filter, at, " OR ", 0, 4) == 0;
+                    at = filter.IndexOf(' ', at + 1) + 1;
+                }
+                else
+                {
+                    // "Name:=value": the system property Name is value ("" for none).
+                    int sign = filter.IndexOf(":=", at), end = filter.IndexOfAny(new[] { ' ', ')' }, sign);
+                    conditions.Add(Condition(filter.Substring(at, sign - at) + "@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID, filter.Substring(sign + 2, end - sign - 2), QueryCondition.OperatorType.EQ, QueryCondition.RuleType.Must));
+                    at = end;
+                }
+            }
+            at++;
+            conditions.ForEach(c => c.Rule = or ? QueryCondition.RuleType.May : QueryCondition.RuleType.Must);
+            groups.ForEach(g => g.Rule = or ? Query.Group.RuleType.May : Query.Group.RuleType.Must);
+            return new Query.Group { Conditions = conditions.ToArray(), Groups = groups.ToArray() };
+        }
+
+        /// <summary>
+        /// The applied filters of a search: the types of FilterQueryString must hold, and the
+        /// chosen date property must lie in the date range (none for any time).
+        /// </summary>
+        private void AddFilters(SearchParameter query)
+        {
+            DateTime? from = null, to = null;
+            if (m_filters.IsCustomDateRangeOnPersisted)
+            {
+                from = m_filters.SelectedCustomFromDatePersisted;
+                to = m_filters.SelectedCustomToDatePersisted;
+            }
+            else
+            {
+                switch (m_filters.SelectedPreDefinedDateRangePersisted.Query)
+                {
+                    case Connect.Client.QueryParser.Resource.Past24Hours: from = DateTime.Now.AddHours(-24); break;
+                    case Connect.Client.QueryParser.Resource.Past48Hours: from = DateTime.Now.AddHours(-48); break;
+                    case Connect.Client.QueryParser.Resource.Past7Days: from = DateTime.Now.AddDays(-7); break;
+                    case Connect.Client.QueryParser.Resource.Past30Days: from = DateTime.Now.AddDays(-30); break;
+                }
+            }
+            AddFilters(query, m_filters.FilterQueryString, m_filters.SelectedDatePropertyPersisted.PropertyName, from, to);
+        }
+
+        /// <summary>Adds the types (a FilterQueryString) and the range of the date property to the query.</summary>
+        internal static void AddFilters(SearchParameter query, string types, string dateProperty, DateTime? from, DateTime? to)
+        {
+            if (types.Length > 0)
+            {
+                int at = 0;
+                Query.Group group = ParseFilter(types, ref at);
+                group.Rule = Query.Group.RuleType.Must;
+                query.Groups = (query.Groups ?? new Query.Group[0]).Concat(new[] { group }).ToArray();
+            }
+            string date = dateProperty + "@" + Providers.SYSTEM_PROPERTY_PROVIDER_ID;
+            var conditions = query.Conditions.ToList();
+            if (from != null)
+                conditions.Add(Condition(date, from.Value.ToUniversalTime().ToString("o", System.Globalization.CultureInfo.InvariantCulture), QueryCondition.OperatorType.GTEQ, QueryCondition.RuleType.Must));
+            if (to != null)
+                conditions.Add(Condition(date, to.Value.ToUniversalTime().ToString("o", System.Globalization.CultureInfo.InvariantCulture), QueryCondition.OperatorType.LTEQ, QueryCondition.RuleType.Must));
+            query.Conditions = conditions.ToArray();
+        }
+
         private void RunQuery(BreadcrumbData scope, string searchString, SearchParameter.SearchTypeEnum searchType)
         {
             SearchParameter query = BuildQuery(scope, searchString, string.IsNullOrEmpty(searchString) || m_filters.IsFolderTypeSelected);
+            if (!string.IsNullOrEmpty(searchString))
+                AddFilters(query);
             query.SearchType = searchType;
             query.Tag = scope;
             Searching = true;
@@ -407,6 +526,19 @@ namespace Connect.Client.ContentServiceClient.ViewModels
             return new BreadcrumbData(id, data.GetDisplayName(), data.FullPath, data.FullPath, data);
         }
 
+        /// <summary>
+        /// The breadcrumbs of a scope: the root, those shown that hold the scope (the folders browsed
+        /// down through, in order; a crumb's Name is its full path), then the scope; the root alone for the root.
+        /// </summary>
+        internal static BreadcrumbData[] Trail(System.Collections.IEnumerable shown, BreadcrumbData scope)
+        {
+            if (scope.Id == Guid.Empty)
+                return new[] { scope };
+            return new[] { RootBreadcrumb() }
+                .Concat(shown.OfType<BreadcrumbData>().Where(b => b.Id != Guid.Empty && scope.Name.StartsWith(b.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)))
+                .Concat(new[] { scope }).ToArray();
+        }
+
         /// <summary>The search text and scope as a favourite: &lt;Favorite SearchString="" ScopeId="" ScopePath=""/&gt;.</summary>
         internal static string ComposeFavoriteXml(NavigateAndSearchContext context)
         {
@@ -447,6 +579,8 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         {
             m_search.CancelAsync();
             BreadcrumbNavigatorViewModel.BreadcrumbPathChanged -= BreadcrumbNavigator_PathChanged;
+            if (m_app != null && m_app.CommandManager != null)
+                m_app.CommandManager.RemoveProvider();
         }
     }
 }
