@@ -1,17 +1,5 @@
-// Stand-in for the CAD host's ribbon and UI framework (README, "Stand-ins"): the info center's
-// toolbar and its sign-in button, the theme of palettes, and where a ribbon command comes from.
-// Plain: each holds what it is given.
-using System;
-
-namespace Autodesk.Windows
-{
-    public static partial class ComponentManager
-    {
-        /// <summary>The info center's toolbar; null until the host has created it.</summary>
-        public static Autodesk.Internal.InfoCenter.InfoCenterToolBar InfoCenterToolBar { get; internal set; }
-    }
-}
-
+// Stand-in for the CAD host's ribbon and UI framework (README, "Stand-ins"): the theme of palettes,
+// and where a ribbon command comes from. Plain: each holds what it is given.
 namespace Autodesk.Windows.Themes
 {
     /// <summary>The theme of the host's palettes; the host sets it from its colour theme.</summary>
@@ -55,47 +43,5 @@ namespace Autodesk.Internal.Windows
         ApplicationMenu = 3,
         Palette = 4,
         StatusBar = 5,
-    }
-}
-
-namespace Autodesk.Internal.InfoCenter
-{
-    /// <summary>The info center's toolbar.</summary>
-    public class InfoCenterToolBar
-    {
-        public WebServicesLoginButton WebServicesLoginButton { get; } = new WebServicesLoginButton();
-    }
-
-    /// <summary>The animations of the sign-in button.</summary>
-    public enum WebServicesAnimationType
-    {
-        None = 0,
-        Sync = 1,
-    }
-
-    /// <summary>The sign-in button: whether the user is signed in, and its drop-down of items.</summary>
-    public class WebServicesLoginButton
-    {
-        public bool IsLoggedIn { get; set; }
-
-        /// <summary>The items of the drop-down; handlers of DropDownOpened add theirs.</summary>
-        public Autodesk.Windows.RibbonItemCollection Items { get; } = new Autodesk.Windows.RibbonItemCollection();
-
-        /// <summary>The animation playing, None when none.</summary>
-        public WebServicesAnimationType Animation { get; private set; }
-
-        public event EventHandler DropDownOpened;
-
-        /// <summary>Opens the drop-down: raises DropDownOpened.</summary>
-        public void OpenDropDown() => DropDownOpened?.Invoke(this, EventArgs.Empty);
-
-        public void StartAnimation(WebServicesAnimationType animation) => Animation = animation;
-
-        /// <summary>Stops the animation if it is the one playing.</summary>
-        public void StopAnimation(WebServicesAnimationType animation)
-        {
-            if (Animation == animation)
-                Animation = WebServicesAnimationType.None;
-        }
     }
 }

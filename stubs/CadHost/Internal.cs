@@ -201,20 +201,6 @@ namespace Autodesk.AutoCAD.Internal
             return Convert.ToInt32(CoreApplication.GetSystemVariable("BLOCKEDITOR")) == 1 ? CadHost.HostUI.CurrentEditBlock : ObjectId.Null;
         }
 
-        /// <summary>Opens the block editor on the block (BEDIT): BLOCKEDITOR becomes 1.</summary>
-        public static void OpenBlockEditor(ObjectId blockId)
-        {
-            CadHost.HostUI.CurrentEditBlock = blockId;
-            CoreApplication.SetSystemVariable("BLOCKEDITOR", 1);
-        }
-
-        /// <summary>Closes the block editor (BCLOSE): BLOCKEDITOR becomes 0.</summary>
-        public static void CloseBlockEditor()
-        {
-            CadHost.HostUI.CurrentEditBlock = ObjectId.Null;
-            CoreApplication.SetSystemVariable("BLOCKEDITOR", 0);
-        }
-
         /// <summary>Whether the host's feature flag is on; defaultValue for a flag the host doesn't set.</summary>
         public static bool IsFlagOn(uint flag, bool defaultValue)
         {
@@ -235,9 +221,6 @@ namespace Autodesk.AutoCAD.Internal
             CadHost.HostUI.LastInsertHadScale = scaleIsPresent;
             CadHost.HostUI.LastInsertHadRotation = rotateIsPresent;
         }
-
-        /// <summary>Whether settings are synchronised with an online account; the stand-in has no account.</summary>
-        public static bool IsCustSyncEnabled() => false;
 
         /// <summary>A new native tray item (the managed tray item pairs itself with it).</summary>
         public static IntPtr CreateNativeTrayItemInstance()
@@ -574,7 +557,10 @@ namespace Autodesk.AutoCAD.Internal.Reactors
 
 namespace Autodesk.AutoCAD.Internal.Windows
 {
-    /// <summary>The menu macro behind a ribbon item: the id of its element in the customisation and its macro.</summary>
+    /// <summary>
+    /// The menu macro behind a ribbon item: the id of its element in the customisation and its
+    /// macro. Kept because the UI layer's ViewModel/Converters.cs imports this namespace.
+    /// </summary>
     public class RibbonMenuMacro
     {
         public string ElementID { get; set; }

@@ -100,11 +100,6 @@ namespace ContentService
             return index < 0 ? null : context.IncomingMessageHeaders.GetHeader<string>(index);
         }
 
-        private static FaultException NotSupported(string operation)
-        {
-            return ServiceFaults.Create(ServiceFaults.OperationNotSupported, operation);
-        }
-
         #endregion
 
         #region Content source

@@ -9,7 +9,6 @@ namespace ContentService
 {
     public static class ServiceFaults
     {
-        public const string OperationNotSupported = "ContentServiceErrCode:2:OperationNotSupported";
         public const string FolderNotFound = "ContentServiceErrCode:3:FolderNotFound";
         public const string LocationNotManaged = "ContentServiceErrCode:4:LocationNotManaged";
         public const string LocationOverlaps = "ContentServiceErrCode:5:LocationOverlaps";

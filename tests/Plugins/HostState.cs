@@ -51,21 +51,4 @@ namespace Tests.Plugins
             return words;
         }
     }
-
-    /// <summary>The host's services with a product registry key of the test's own.</summary>
-    sealed class TestHostServices : HostApplicationServices
-    {
-        public TestHostServices(string productKey)
-        {
-            ProductKey = productKey;
-        }
-
-        public string ProductKey { get; }
-
-        public override string UserRegistryProductRootKey => ProductKey;
-
-        public override string Program => "cadhost";
-
-        public override string FindFile(string fileName, Database database, FindFileHint hint) => fileName;
-    }
 }
