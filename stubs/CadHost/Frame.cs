@@ -41,7 +41,8 @@ namespace CadHost
             var window = new Window { Title = Product, Width = CoreApplication.MainWindow.DeviceIndependentSize.Width, Height = CoreApplication.MainWindow.DeviceIndependentSize.Height };
             CoreApplication.MainWindow.Handle = new WindowInteropHelper(window).EnsureHandle();
             var dock = new DockPanel();
-            var commandLine = s_commandLine = new TextBox();
+            var commandLine = new TextBox();
+            s_showOpacity = opacity => commandLine.Opacity = opacity;
             commandLine.MouseEnter += (sender, e) => commandLine.Opacity = s_rolloverOpacity;
             commandLine.MouseLeave += (sender, e) => commandLine.Opacity = s_opacity;
             commandLine.KeyDown += (sender, e) =>
@@ -152,7 +153,8 @@ namespace CadHost
         /// <summary>The UI layer (part 001), once the frame loaded it.</summary>
         private static Assembly s_ui;
 
-        private static TextBox s_commandLine;
+        /// <summary>Shows the command line at an opacity (no field of a WPF type: the host loads this class where WPF is missing).</summary>
+        private static Action<double> s_showOpacity;
 
         /// <summary>The command line's opacity, and while the mouse is over it.</summary>
         private static double s_opacity = 1, s_rolloverOpacity = 1;
@@ -176,11 +178,11 @@ namespace CadHost
         {
             var dialog = (Window)Activator.CreateInstance(Ui("ViewModel.CommandLine.TransparencyDialog"), s_opacity, s_rolloverOpacity);
             double Chosen(string opacity) => (double)dialog.GetType().GetProperty(opacity).GetValue(dialog);
-            dialog.GetType().GetEvent("PreviewStart").AddEventHandler(dialog, new EventHandler((sender, e) => s_commandLine.Opacity = Chosen("GeneralOpacity")));
-            dialog.GetType().GetEvent("PreviewEnd").AddEventHandler(dialog, new EventHandler((sender, e) => s_commandLine.Opacity = s_opacity));
+            dialog.GetType().GetEvent("PreviewStart").AddEventHandler(dialog, new EventHandler((sender, e) => s_showOpacity(Chosen("GeneralOpacity"))));
+            dialog.GetType().GetEvent("PreviewEnd").AddEventHandler(dialog, new EventHandler((sender, e) => s_showOpacity(s_opacity)));
             if (CoreApplication.ShowModalWindow(dialog) != true)
                 return;
-            s_commandLine.Opacity = s_opacity = Chosen("GeneralOpacity");
+            s_showOpacity(s_opacity = Chosen("GeneralOpacity"));
             s_rolloverOpacity = Chosen("RolloverOpacity");
         }
 
