@@ -1,8 +1,9 @@
 // Stand-in for the CAD host (README, "Stand-ins"): its main window where WPF is available. The
 // ribbon, file tabs, document area, command line and the UI layer's status bar container; the
 // palette sets made so far (the ribbon's, the layout tabs', the point-cloud manager), docked on
-// their side; the content explorer in its own window and the welcome screen. The UI layer (part
-// 001) references this program, so it is loaded at run time from its folder, like a plug-in.
+// their side; the content explorer in its own window and the welcome screen; the host's status
+// bar panes, and the commands that open the UI layer's dialogs. The UI layer (part 001)
+// references this program, so it is loaded at run time from its folder, like a plug-in.
 using System;
 using System.Collections;
 using System.IO;
