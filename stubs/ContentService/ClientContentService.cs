@@ -158,7 +158,9 @@ namespace ContentService
                 {
                     SystemName = Conversion.CLASSNAME_FILEELEMENT,
                     FriendlyName = "File element",
-                    SubClasses = new SubEntityClass[0]
+                    SubClasses = m_server.Extraction.GetAllFileTypeExtractionSettings().Where(s => s.Enabled)
+                        .SelectMany(s => s.DeepIndexObjectTypeExtractionStatuses).GroupBy(o => o.SystemName.ToLowerInvariant()).Select(g => g.First())
+                        .Select(o => SubClass(o.SystemName, o.FriendlyName, o.Category, o.IsContainer)).ToArray()
                 }
             });
         }

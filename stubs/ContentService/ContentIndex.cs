@@ -191,7 +191,7 @@ namespace ContentService
             entry.Set("IndexStatusError", e.Message);
         }
 
-        /// <summary>The extractor's properties under its provider id, and the thumbnail's place in the image store.</summary>
+        /// <summary>The extractor's properties under its provider id, and the thumbnail's address (a file URI) in the image store.</summary>
         private static void AddExtracted(Entry entry, Connect.Extraction.Property[] properties, byte[] thumbnail)
         {
             foreach (Connect.Extraction.Property property in properties ?? new Connect.Extraction.Property[0])
@@ -206,7 +206,7 @@ namespace ContentService
                 ImageStore.DeleteImagesByEntity(entry.Id);
                 Uri image = ImageStore.StoreImage(entry.Id, thumbnail);
                 if (image != null)
-                    entry.Set("Thumbnail", image.ToString());
+                    entry.Set("Thumbnail", new Uri(Path.Combine(ImageStore.GetImageStoreLocation(), image.OriginalString)).AbsoluteUri);
             }
         }
 

@@ -48,6 +48,7 @@ namespace Tests.ContentService
         }
     }
 
+    [Collection("Extraction")]
     public class IndexTests
     {
         /// <summary>A managed location: two drawings, a template and a note; a sub-folder "stairs" with a drawing.</summary>
@@ -183,8 +184,11 @@ namespace Tests.ContentService
                     Assert.Equal("notes", hit.PropertyProviderId);
                     Assert.Equal("Check the stair", hit.Properties.Single(p => p.Id == "Title@notes").Value);
                     Assert.Equal(Path.GetDirectoryName(note), hit.Properties.Single(p => p.Id == "Path@system").Value);
-                    string thumbnail = (string)hit.Properties.Single(p => p.Id == "Thumbnail@system").Value;
-                    Assert.True(File.Exists(Path.Combine(client.GetConfiguration().ImageStoreLocation, thumbnail)));
+                    // The thumbnail's address, as the client loads it (GetImageByUriRequest), is the image in the store.
+                    var thumbnail = new Uri((string)hit.Properties.Single(p => p.Id == "Thumbnail@system").Value);
+                    Assert.StartsWith(client.GetConfiguration().ImageStoreLocation, thumbnail.LocalPath);
+                    using (var image = Image.FromFile(thumbnail.LocalPath))
+                        Assert.Equal(4, image.Width);
                 }
                 finally
                 {

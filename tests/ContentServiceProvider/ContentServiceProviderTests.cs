@@ -18,6 +18,7 @@ namespace Tests.ContentServiceProvider
     using Connectivity.Request.VDrive.Currency;
     using Tests.ContentService;
 
+    [Collection("Extraction")]
     public class ContentServiceProviderTests
     {
         /// <summary>

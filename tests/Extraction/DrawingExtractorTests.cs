@@ -4,11 +4,16 @@ using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
+using Connect.Client.Service;
 using Connect.Extraction.Extractors.AutoCADExtractor;
+using Tests.ContentService;
 using Xunit;
+using Currency = Connect.Service.Contracts.Currency;
 
 namespace Tests.Extraction
 {
+    /// <summary>The drawing runtime and the servers' extraction manager are one a process: the tests that use them take turns.</summary>
+    [Collection("Extraction")]
     public class DrawingExtractorTests : IDisposable
     {
         private readonly HostApplicationServices m_previous = HostApplicationServices.Current;
@@ -31,7 +36,7 @@ namespace Tests.Extraction
         }
 
         /// <summary>A drawing with a layer, a block with an attribute and its reference, a text, an MText and a dimension.</summary>
-        static string Drawing()
+        internal static string Drawing()
         {
             string path = Path.Combine(Path.GetTempPath(), "extract-" + Guid.NewGuid().ToString("N") + ".dwg");
             using (var db = new Database(true, true))
@@ -87,6 +92,47 @@ namespace Tests.Extraction
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void ServerAdvertisesTheDrawingExtractorsElementTypesSoABlockHitIsAContainer()
+        {
+            using (var run = new ContentServerRun())
+            {
+                // Drawing templates go to the drawing extractor, with all its element types.
+                var client = new ClientContent(run.Host);
+                var before = client.GetCurrentFileTypeExtractionSettings().Single(s => s.FileExtension == "DWT");
+                Connect.Extraction.DeepIndexObjectType[] declared = m_extractor.GetFileExtensionConfigs(new[] { "DWT" })[0].DeepIndexObjectTypes;
+                client.SetFileTypeExtractionSettings(new Currency.FileTypeExtractionSettings
+                {
+                    FileExtension = "DWT",
+                    Enabled = true,
+                    ExtractorRegistration = new Currency.ExtractorRegistration { ExtractorTypeName = typeof(Extractor).AssemblyQualifiedName },
+                    DeepIndexStatus = Currency.FileTypeExtractionSettings.IndexingCapabilityStatus.Enabled,
+                    DeepIndexObjectTypeExtractionStatuses = declared.Select(t => new Currency.DeepIndexObjectTypeExtractionStatus { SystemName = t.SystemName, Enabled = true }).ToArray(),
+                    FullContentsStatus = Currency.FileTypeExtractionSettings.IndexingCapabilityStatus.Disabled
+                });
+                try
+                {
+                    string drawings = run.NewFolder("drawings");
+                    File.Move(Drawing(), Path.Combine(drawings, "Doors.dwt"));
+                    client.SetManagedLocation(drawings, "", "");
+
+                    var elements = client.GetSupportedEntityClasses().Single(c => c.SystemName == "Connect.FileSystem.FileElement").SubClasses;
+                    Assert.Equal(declared.Select(t => t.SystemName + " " + t.FriendlyName + " " + t.IsContainer).OrderBy(n => n),
+                        elements.Select(s => s.SystemName + " " + s.FriendlyName + " " + s.IsContainer).OrderBy(n => n));
+
+                    var block = client.Search(new Currency.Query { Conditions = new[] { new Currency.QueryCondition
+                        { Property = new Currency.Property("Name@system", "Name", "Door", true), Operator = Currency.QueryCondition.OperatorType.EQ, Rule = Currency.QueryCondition.RuleType.Must } } }).Results
+                        .Single(h => (string)h.Properties.Single(p => p.Id == "SubClass@system").Value == "acdbblocktablerecord");
+                    Assert.Equal("Connect.FileSystem.FileElement", block.Properties.Single(p => p.Id == "Class@system").Value);
+                    Assert.True(elements.Single(s => s.SystemName == "acdbblocktablerecord").IsContainer);
+                }
+                finally
+                {
+                    client.SetFileTypeExtractionSettings(before);
+                }
             }
         }
 

@@ -1,4 +1,6 @@
+using System.ComponentModel;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 using Connect.Client.ContentServiceClient.Currencies;
 using Connect.Client.ContentServiceClient.ViewModels;
@@ -16,6 +18,26 @@ namespace Connect.Client.ContentServiceClient.Controls
         public View(IContentExplorerProviderApplication app)
         {
             InitializeComponent();
+            DataContextChanged += (sender, e) =>
+            {
+                var model = e.NewValue as HomeViewModel;
+                if (model == null)
+                    return;
+                model.PropertyChanged += (o, args) => { if (args.PropertyName == "GroupByDescription") ShowGroups(model); };
+                ShowGroups(model);
+            };
+        }
+
+        /// <summary>The hits in groups (GroupByName), in their groups' order, while a Group By is chosen.</summary>
+        private static void ShowGroups(HomeViewModel model)
+        {
+            ICollectionView hits = CollectionViewSource.GetDefaultView(model.SearchHits);
+            hits.GroupDescriptions.Clear();
+            hits.SortDescriptions.Clear();
+            if (string.IsNullOrEmpty(model.GroupByDescription.PropertyName))
+                return;
+            hits.SortDescriptions.Add(new SortDescription("GroupBySortOrder", ListSortDirection.Ascending));
+            hits.GroupDescriptions.Add(new PropertyGroupDescription(SearchHit.GroupByNamePropertyName));
         }
 
         /// <summary>A double click on a hit runs its default command (explore for a folder or a block).</summary>

@@ -186,11 +186,10 @@ namespace Connect.Client.ContentServiceClient.ViewModels
                     default: name = value.PropertyName ?? string.Empty; break;
                 }
                 SortDescription grouping = new SortDescription(name, value.Direction);
-                if (ChangeProperty("GroupByDescription", ref m_groupByDescription, ref grouping))
-                {
-                    foreach (SearchHit hit in SearchHits)
-                        m_groupByData.SetSearchHitGroupByInfo(hit, name, grouping.Direction == ListSortDirection.Ascending);
-                }
+                // The hits have their groups before the view, told of the change, shows them.
+                foreach (SearchHit hit in SearchHits)
+                    m_groupByData.SetSearchHitGroupByInfo(hit, name, grouping.Direction == ListSortDirection.Ascending);
+                ChangeProperty("GroupByDescription", ref m_groupByDescription, ref grouping);
             }
         }
 

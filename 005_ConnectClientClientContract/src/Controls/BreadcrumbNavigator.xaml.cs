@@ -15,6 +15,15 @@ namespace Connect.Client.ClientContract.Controls
         }
 
         /// <summary>
+        /// A press on a crumb is the crumb's: a window that drags on a press nothing handled
+        /// (SelfHostWindow) would otherwise swallow the release that browses to it.
+        /// </summary>
+        private void Crumb_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            e.Handled = true;
+        }
+
+        /// <summary>
         /// The bound item is stored in Tag, so the clicked text yields the same breadcrumb entry as
         /// its image.
         /// </summary>
