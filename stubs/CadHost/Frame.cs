@@ -58,15 +58,20 @@ namespace CadHost
             Docked(dock, (UIElement)Make("StatusBar.StatusBarContainer"), Dock.Bottom);
             Docked(dock, commandLine, Dock.Bottom);
 
-            // The host's status bar panes with their menus: object snap (2D and 3D), polar tracking (its angle is POLARANG),
-            // hardware acceleration, and the customisation menu, which lists the others.
+            // The host's status bar panes with their menus: object snap (2D and 3D), polar tracking (on when bit 8 of AUTOSNAP
+            // is, its angle is POLARANG: through the UI layer's converters), hardware acceleration, and the customisation menu,
+            // which lists the others.
             var panes = (IList)Ui("StatusBar.StatusBar").GetProperty("Panes").GetValue(Ui("StatusBar.StatusBarService").GetProperty("StatusBar").GetValue(null));
             object Pane(object pane, string name, object items) => With(pane, ("Name", name), ("Text", name), ("ItemsProvider", items), ("IsSplitPane", items != null));
             panes.Add(With(Pane(Make("StatusBar.PopupPane"), "Object Snap", Make("Windows.ObjectSnapItemsProvider")), ("RegistryKey", "OSnap")));
             panes.Add(With(Pane(Make("StatusBar.PopupPane"), "3D Object Snap", With(Make("Windows.ObjectSnapItemsProvider"), ("Is3DOSnap", true))), ("RegistryKey", "3DOSnap")));
             object polar = With(Pane(Make("StatusBar.PopupPane"), "Polar Tracking", Make("Windows.PolarTrackingItemsProvider")), ("RegistryKey", "Polar"), ("SelectionMode", SelectionMode.Single), ("SelectedValuePath", "Value"),
                 ("ItemTemplate", XamlReader.Parse("<DataTemplate xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation'><TextBlock><Run Text='{Binding Header, Mode=OneWay}'/><Run Text='{Binding Sample, Mode=OneWay}'/></TextBlock></DataTemplate>")));
-            BindingOperations.SetBinding((DependencyObject)polar, (DependencyProperty)Ui("StatusBar.PopupPane").GetField("SelectedValueProperty").GetValue(null), new Binding("Value") { Source = Autodesk.AutoCAD.ApplicationServices.Application.UIBindings.SystemVariables["POLARANG"] });
+            var variables = Autodesk.AutoCAD.ApplicationServices.Application.UIBindings.SystemVariables;
+            BindingOperations.SetBinding((DependencyObject)polar, (DependencyProperty)Ui("StatusBar.Pane").GetField("IsCheckedProperty").GetValue(null),
+                new Binding("Value") { Source = variables["AUTOSNAP"], Converter = (IValueConverter)Make("Windows.AutoSnapToPolarTrackConverter") });
+            BindingOperations.SetBinding((DependencyObject)polar, (DependencyProperty)Ui("StatusBar.PopupPane").GetField("SelectedValueProperty").GetValue(null),
+                new Binding("Value") { Source = variables["POLARANG"], Converter = (IValueConverter)With(Make("ViewModel.PolarAngleSysvarConverter"), ("AutoTurnOnPolarTracking", true)) });
             panes.Add(polar);
             object hardware = Pane(Make("StatusBar.HardwareAccelerationPane"), "Hardware Acceleration", null);
             hardware.GetType().GetMethod("GoToState", new[] { typeof(string) }).Invoke(hardware, new object[] { "Init" });

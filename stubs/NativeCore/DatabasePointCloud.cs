@@ -1,7 +1,7 @@
 // Stand-in for the CAD host's native core (README, "Stand-ins"): the point clouds' colour map. The
 // drawing's colour map is an entry of its named-objects dictionary; each colour scheme is stored in
 // the map as the values of a colour ramp under its GUID; a colour ramp is a native object of stored
-// values.
+// values. A new map holds the host's stock schemes, which the drawing's defaults name.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,15 +11,36 @@ internal static unsafe partial class NativeMethods
 {
     private const string PointCloudColorMapEntry = "ACAD_POINTCLOUD_COLORMAP";
 
-    // The id of the drawing's colour map; the map is made the first time it is asked for.
+    // The id of the drawing's colour map; the map is made, with the stock schemes, the first time it is asked for.
     internal static IntPtr PointCloudColorMapId(AcDbDatabase* db)
     {
         IntPtr named = DatabaseTableId(db, "NamedObjects");
         SortedDictionary<string, IntPtr> entries = ObjectTable.Map(ObjectTable.StubObject(named), "Dictionary.Entries");
         IntPtr stub;
         if (!entries.TryGetValue(PointCloudColorMapEntry, out stub) || ObjectTable.StubErased(stub))
+        {
             entries[PointCloudColorMapEntry] = stub = ObjectTable.NewObjectIn((IntPtr)db, "AcDbPointCloudColorMap", named);
+            NativeState map = NativeHeap.State(ObjectTable.StubObject(stub));
+            map.Set("PointCloudColorMap.DefaultIntensityColorScheme", AddStockScheme(map, "ColorScheme", "Grayscale", 0x000000, 0xFFFFFF));
+            map.Set("PointCloudColorMap.DefaultElevationColorScheme", AddStockScheme(map, "ColorScheme", "Rainbow", 0x0000FF, 0x00FFFF, 0x00FF00, 0xFFFF00, 0xFF0000));
+            AddStockScheme(map, "ColorScheme", "Earth", 0x2E8B57, 0xD2B48C, 0x8B4513, 0xFFFFFF);
+            // A colour a class of the LAS classification: never classified, unclassified, ground, low, medium and high
+            // vegetation, building, noise, key point, water, two reserved, overlap.
+            map.Set("PointCloudColorMap.DefaultClassificationColorScheme", AddStockScheme(map, "ClassificationScheme", "Classification",
+                0xA0A0A0, 0xC0C0C0, 0x8B4513, 0x90EE90, 0x32CD32, 0x006400, 0xFF0000, 0xFF00FF, 0xFFFF00, 0x0000FF, 0x808080, 0x808080, 0xFFA500));
+        }
         return stub;
+    }
+
+    // A stock scheme of the map: its name and its colours (0xRRGGBB, kept as true colours); its new GUID.
+    private static string AddStockScheme(NativeState map, string kind, string name, params int[] colors)
+    {
+        string guid = Guid.NewGuid().ToString(), prefix = SchemeKey(kind, guid);
+        map.Set(prefix + "Ramp.Name", name);
+        map.Set(prefix + "Ramp.NumColors", colors.Length);
+        for (int i = 0; i < colors.Length; i++)
+            map.Set(prefix + "Ramp.Color[" + i + "]", unchecked((int)0xC2000000) | colors[i]);
+        return guid;
     }
 
     // The prefix of a scheme's stored values in the map: "PointCloudColorMap.ColorScheme[guid].".

@@ -155,17 +155,28 @@ namespace Tests.Drawing
         }
 
         [Fact]
-        public void PointCloudColorSchemeIsSavedWithTheDrawingAndReadBack()
+        public void NewDrawingsColorMapHoldsTheStockSchemesAndACopyIsSavedAndReadBack()
         {
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pc-" + System.Guid.NewGuid().ToString("N") + ".dwg");
-            string guid = System.Guid.NewGuid().ToString("B");
+            string guid = System.Guid.NewGuid().ToString();
+            int colors;
             using (var db = new Database(true, true))
             {
                 using (Transaction tr = db.TransactionManager.StartTransaction())
-                using (var ramp = new PointCloudColorRamp { Name = "Sunset", NumColors = 2 })
                 {
+                    // What the colour-mapping dialog loads (PointCloudMap.Load): the schemes, with a default for each tab.
                     var map = (PointCloudColorMap)tr.GetObject(PointCloudColorMap.GetColorMapId(db), OpenMode.ForWrite);
-                    ramp.SetColor(0, new Autodesk.AutoCAD.Colors.EntityColor(255, 128, 0));
+                    Assert.True(map.ColorSchemeGUIDs.Length > 1);
+                    Assert.Contains(map.DefaultIntensityColorScheme, map.ColorSchemeGUIDs);
+                    Assert.Contains(map.DefaultElevationColorScheme, map.ColorSchemeGUIDs);
+                    Assert.Contains(map.DefaultClassificationColorScheme, map.ClassificationSchemeGUIDs);
+                    Assert.True(map.ClassificationScheme(map.DefaultClassificationColorScheme, out PointCloudClassificationColorRamp classes));
+                    Assert.True(classes.NumColors > 9 && classes.Visibility(0));
+
+                    // The dialog's New... on the elevation tab: a copy of its default, renamed and edited, is the default.
+                    Assert.True(map.ColorScheme(map.DefaultElevationColorScheme, out PointCloudColorRamp ramp));
+                    colors = ramp.NumColors;
+                    ramp.Name = "Sunset";
                     ramp.SetColor(1, new Autodesk.AutoCAD.Colors.EntityColor(0, 0, 64));
                     map.SetColorScheme(guid, ramp);
                     map.DefaultElevationColorScheme = guid;
@@ -183,9 +194,9 @@ namespace Tests.Drawing
                     Assert.Equal(guid, map.DefaultElevationColorScheme);
                     Assert.True(map.ColorScheme(guid, out PointCloudColorRamp ramp));
                     Assert.Equal("Sunset", ramp.Name);
-                    Assert.Equal(2, ramp.NumColors);
-                    Assert.Equal(128, ramp.Color(0).Green);
+                    Assert.Equal(colors, ramp.NumColors);
                     Assert.Equal(64, ramp.Color(1).Blue);
+                    Assert.Equal(0, ramp.Color(1).Green);
                 }
             }
         }
