@@ -231,8 +231,8 @@ namespace NativeCore
 
         /// <summary>
         /// The text form of a stored value: primitives, strings, enums, structs of doubles, arrays of
-        /// doubles, object references by handle, lists and maps of references. Other values are not
-        /// saved.
+        /// doubles, object references by handle, lists and maps of references, byte arrays and bitmaps
+        /// (as PNG) in base64. Other values are not saved.
         /// </summary>
         private static bool Encode(object value, out string type, out string text)
         {
@@ -258,6 +258,14 @@ namespace NativeCore
                     type = "doubles"; text = string.Join(" ", doubles.Select(v => v.ToString("R", CultureInfo.InvariantCulture))); return true;
                 case SortedDictionary<string, IntPtr> map when map.Values.All(IsStub):
                     type = "refmap"; text = string.Join("\n", map.Select(e => Hex(StubHandle(e.Value)) + " " + e.Key)); return true;
+                case byte[] bytes:
+                    type = "bytes"; text = Convert.ToBase64String(bytes); return true;
+                case System.Drawing.Bitmap bitmap:
+                    using (var stream = new MemoryStream())
+                    {
+                        bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                        type = "bitmap"; text = Convert.ToBase64String(stream.ToArray()); return true;
+                    }
             }
             Type t = value.GetType();
             if (t.IsEnum)
@@ -371,6 +379,8 @@ namespace NativeCore
                             map[line.Substring(space + 1)] = stub;
                     }
                     return map;
+                case "bytes": return Convert.FromBase64String(text);
+                case "bitmap": return new System.Drawing.Bitmap(new MemoryStream(Convert.FromBase64String(text)));
             }
             if (type.StartsWith("enum:", StringComparison.Ordinal))
                 return Enum.ToObject(Type.GetType(type.Substring(5), true), long.Parse(text, CultureInfo.InvariantCulture));

@@ -35,7 +35,7 @@ namespace Tests.Extraction
             }
         }
 
-        /// <summary>A drawing with a layer, a block with an attribute and its reference, a text, an MText and a dimension.</summary>
+        /// <summary>A drawing with a 6 x 5 preview, a layer, a block with an attribute and its reference, a text, an MText and a dimension.</summary>
         internal static string Drawing()
         {
             string path = Path.Combine(Path.GetTempPath(), "extract-" + Guid.NewGuid().ToString("N") + ".dwg");
@@ -64,6 +64,7 @@ namespace Tests.Extraction
                     tr.AddNewlyCreatedDBObject(width, true);
                     tr.Commit();
                 }
+                db.ThumbnailBitmap = new System.Drawing.Bitmap(6, 5);
                 db.SaveAs(path);
             }
             return path;
@@ -96,7 +97,7 @@ namespace Tests.Extraction
         }
 
         [Fact]
-        public void ServerAdvertisesTheDrawingExtractorsElementTypesSoABlockHitIsAContainer()
+        public void ServerAdvertisesTheDrawingExtractorsElementTypesSoABlockHitIsAContainerAndPublishesTheDrawingsPreview()
         {
             using (var run = new ContentServerRun())
             {
@@ -128,6 +129,11 @@ namespace Tests.Extraction
                         .Single(h => (string)h.Properties.Single(p => p.Id == "SubClass@system").Value == "acdbblocktablerecord");
                     Assert.Equal("Connect.FileSystem.FileElement", block.Properties.Single(p => p.Id == "Class@system").Value);
                     Assert.True(elements.Single(s => s.SystemName == "acdbblocktablerecord").IsContainer);
+
+                    var file = client.Search(new Currency.Query { Conditions = new[] { new Currency.QueryCondition
+                        { Property = new Currency.Property("Name@system", "Name", "Doors.dwt", true), Operator = Currency.QueryCondition.OperatorType.EQ, Rule = Currency.QueryCondition.RuleType.Must } } }).Results.Single();
+                    using (var image = System.Drawing.Image.FromFile(new Uri((string)file.Properties.Single(p => p.Id == "Thumbnail@system").Value).LocalPath))
+                        Assert.Equal(new System.Drawing.Size(6, 5), image.Size);
                 }
                 finally
                 {
