@@ -61,7 +61,7 @@ namespace Tests.ContentService
             return drawings;
         }
 
-        static QueryCondition Condition(string id, QueryCondition.OperatorType op, object value, QueryCondition.RuleType rule)
+        internal static QueryCondition Condition(string id, QueryCondition.OperatorType op, object value, QueryCondition.RuleType rule)
         {
             return new QueryCondition { Property = new Property(id, id, value, true), Operator = op, Rule = rule };
         }

@@ -124,14 +124,12 @@ namespace Tests.Extraction
                     Assert.Equal(declared.Select(t => t.SystemName + " " + t.FriendlyName + " " + t.IsContainer).OrderBy(n => n),
                         elements.Select(s => s.SystemName + " " + s.FriendlyName + " " + s.IsContainer).OrderBy(n => n));
 
-                    var block = client.Search(new Currency.Query { Conditions = new[] { new Currency.QueryCondition
-                        { Property = new Currency.Property("Name@system", "Name", "Door", true), Operator = Currency.QueryCondition.OperatorType.EQ, Rule = Currency.QueryCondition.RuleType.Must } } }).Results
+                    var block = client.Search(new Currency.Query { Conditions = new[] { IndexTests.Condition("Name@system", Currency.QueryCondition.OperatorType.EQ, "Door", Currency.QueryCondition.RuleType.Must) } }).Results
                         .Single(h => (string)h.Properties.Single(p => p.Id == "SubClass@system").Value == "acdbblocktablerecord");
                     Assert.Equal("Connect.FileSystem.FileElement", block.Properties.Single(p => p.Id == "Class@system").Value);
                     Assert.True(elements.Single(s => s.SystemName == "acdbblocktablerecord").IsContainer);
 
-                    var file = client.Search(new Currency.Query { Conditions = new[] { new Currency.QueryCondition
-                        { Property = new Currency.Property("Name@system", "Name", "Doors.dwt", true), Operator = Currency.QueryCondition.OperatorType.EQ, Rule = Currency.QueryCondition.RuleType.Must } } }).Results.Single();
+                    var file = client.Search(new Currency.Query { Conditions = new[] { IndexTests.Condition("Name@system", Currency.QueryCondition.OperatorType.EQ, "Doors.dwt", Currency.QueryCondition.RuleType.Must) } }).Results.Single();
                     using (var image = System.Drawing.Image.FromFile(new Uri((string)file.Properties.Single(p => p.Id == "Thumbnail@system").Value).LocalPath))
                         Assert.Equal(new System.Drawing.Size(6, 5), image.Size);
                 }
