@@ -634,13 +634,15 @@ namespace Autodesk.AutoCAD.Features.PointCloud.PointCloudColorMapping
                         }
 
                         // The default GUIDs are written only when their list has entries. A null
-                        // default slot at this point throws.
+                        // default slot at this point is skipped.
                         if (l1.Count > 0)
                         {
-                            colormap.DefaultIntensityColorScheme = data.getProp<MObject>("DefaultScheme1").getProp<string>("GUID");
-                            colormap.DefaultElevationColorScheme = data.getProp<MObject>("DefaultScheme2").getProp<string>("GUID");
+                            if (data.getProp<MObject>("DefaultScheme1") != null)
+                                colormap.DefaultIntensityColorScheme = data.getProp<MObject>("DefaultScheme1").getProp<string>("GUID");
+                            if (data.getProp<MObject>("DefaultScheme2") != null)
+                                colormap.DefaultElevationColorScheme = data.getProp<MObject>("DefaultScheme2").getProp<string>("GUID");
                         }
-                        if (l2.Count > 0)
+                        if (l2.Count > 0 && data.getProp<MObject>("DefaultScheme3") != null)
                             colormap.DefaultClassificationColorScheme = data.getProp<MObject>("DefaultScheme3").getProp<string>("GUID");
                     }
                     var cloud = data.getProp<PointCloud>("PC");
@@ -692,12 +694,12 @@ namespace Autodesk.AutoCAD.Features.PointCloud.PointCloudColorMapping
                             // supports.
                             if (l1.Count > 0)
                             {
-                                if (cloud.getProp<bool>("SupportIntensity") == true)
+                                if (cloud.getProp<bool>("SupportIntensity") == true && data.getProp<MObject>("DefaultScheme1") != null)
                                     pcex.SetColorSchemeForStylization(data.getProp<MObject>("DefaultScheme1").getProp<string>("GUID"), PointCloudStylizationType.IntensityRamp);
-                                if (cloud.getProp<bool>("SupportElevation") == true)
+                                if (cloud.getProp<bool>("SupportElevation") == true && data.getProp<MObject>("DefaultScheme2") != null)
                                     pcex.SetColorSchemeForStylization(data.getProp<MObject>("DefaultScheme2").getProp<string>("GUID"), PointCloudStylizationType.HeightRamp);
                             }
-                            if (l2.Count > 0 && cloud.getProp<bool>("SupportClassification") == true)
+                            if (l2.Count > 0 && cloud.getProp<bool>("SupportClassification") == true && data.getProp<MObject>("DefaultScheme3") != null)
                             {
                                 pcex.SetColorSchemeForStylization(data.getProp<MObject>("DefaultScheme3").getProp<string>("GUID"), PointCloudStylizationType.ClassificationRamp);
                             }
