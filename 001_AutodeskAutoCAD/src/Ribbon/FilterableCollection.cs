@@ -142,7 +142,10 @@ namespace Autodesk.AutoCAD.Ribbon
 
         private void BlockEditFilter(object sender, FilterEventArgs e)
         {
-            e.Accepted = true;
+            if (!e.Accepted)
+            {
+                return;
+            }
 
             if (blockEditor != null && !currentEditBlock.IsNull && (short)blockEditor.Value == 1)
             {
