@@ -303,14 +303,13 @@ namespace Autodesk.AutoCAD.StatusBar
 			{
 				int nFlags = 0;
 
-				// Equality with KeyStates.Down fails when the key is also toggled (Down|Toggled),
-				// so a held key whose toggle bit is set is not reported.
-				if (Keyboard.GetKeyStates(Key.LeftCtrl) == KeyStates.Down ||
-					Keyboard.GetKeyStates(Key.RightCtrl) == KeyStates.Down)
+				// A held key is reported whether or not its toggle bit is also set.
+				if (Keyboard.IsKeyDown(Key.LeftCtrl) ||
+					Keyboard.IsKeyDown(Key.RightCtrl))
 					nFlags |= 8;   // MK_CONTROL
 
-				if (Keyboard.GetKeyStates(Key.LeftShift) == KeyStates.Down ||
-					Keyboard.GetKeyStates(Key.RightShift) == KeyStates.Down)
+				if (Keyboard.IsKeyDown(Key.LeftShift) ||
+					Keyboard.IsKeyDown(Key.RightShift))
 					nFlags |= 4;   // MK_SHIFT
 
 				// The modifier bits are combined; for example Ctrl+Shift with the left button held
