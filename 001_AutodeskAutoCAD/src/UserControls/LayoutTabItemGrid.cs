@@ -74,7 +74,7 @@ namespace Autodesk.AutoCAD.UserControls
 						mStoryboard.Begin(target, true);					
 					}
 				}
-				else
+				else if (mStoryTarget != null)
 				{
 					mStoryboard.Stop(mStoryTarget);
 				}
