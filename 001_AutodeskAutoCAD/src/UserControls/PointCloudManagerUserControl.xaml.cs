@@ -332,8 +332,11 @@ namespace Autodesk.AutoCAD.UserControls
                 if (item != null && this.tv_pointcloud.SelectedItem != item)
                 {
                     MTreeViewItem treeItem = GetTreeViewItem(this.tv_pointcloud, oo => oo == item);
-                    treeItem.IsSelected = true;
-                    treeItem.BringIntoView();
+                    if (treeItem != null)
+                    {
+                        treeItem.IsSelected = true;
+                        treeItem.BringIntoView();
+                    }
                 }
                 if (item != null)
                 {
