@@ -375,8 +375,8 @@ namespace Autodesk.AutoCAD.Windows
             {
                 mIsInDropArea = false;
                 HideDragArrow();
-                // Outside the drop area the cursor shows "no drop". DragStarted restores the arrow
-                // cursor when the drag ends.
+                // Outside the drop area the cursor shows "no drop". DragStarted clears the
+                // cursor override when the drag ends.
                 Mouse.OverrideCursor = Cursors.No;
             }
 
@@ -556,7 +556,7 @@ namespace Autodesk.AutoCAD.Windows
                 HideDragArrow();
                 mIsInDropArea = false;
                 mDragStarted = false;
-                Mouse.OverrideCursor = Cursors.Arrow;
+                Mouse.OverrideCursor = null;
                 mCurrentOrderTabCollection = null;
                 mDraggedElements = null;
             }
