@@ -146,8 +146,9 @@ namespace Connect.Client.ClientUI.Controls
                 }
                 catch (System.Exception exp)
                 {
-                    // A failing retry handler is only traced. No timer starts and Retry stays
-                    // enabled.
+                    // A failing retry handler is traced and its exception stays counted. No timer
+                    // starts and Retry stays enabled.
+                    Interlocked.Increment(ref exceptionCount);
                     Trace.WriteLine(exp.Message);
                 }
             }
