@@ -40,8 +40,7 @@ namespace Connect.Client.ClientUI.Controls
 
         /// <summary>
         /// Only the hide transition is handled. SubmenuPopup_Loaded subscribes to PropertyChanged
-        /// each time, so leaving the handler attached while hidden would stack duplicate
-        /// subscriptions.
+        /// when it loads, so the handler is released here while the control is hidden.
         /// </summary>
         void ViewOptionsControl_IsVisibleChanged( object sender, DependencyPropertyChangedEventArgs e )
         {
@@ -325,8 +324,9 @@ namespace Connect.Client.ClientUI.Controls
                 // GroupByProperty is a SortDescription struct, it is never null.
                 ApplyGroupBySettings( viewOptions.GroupByProperty );
 
-                // This subscribes on every load, and the only removal is when the control is
-                // hidden.
+                // This subscribes on every load, removing any earlier subscription first so only
+                // one handler stays attached.
+                viewOptions.PropertyChanged -= Provider_PropertyChanged;
                 viewOptions.PropertyChanged += Provider_PropertyChanged;
             }
             catch( Exception ex )
