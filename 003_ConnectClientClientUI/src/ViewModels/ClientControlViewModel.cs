@@ -248,8 +248,11 @@ namespace Connect.Client.ClientUI.ViewModels
 
             if (m_ActiveProvider == null && Providers.Count > 0)
             {
-                // Goes through the setter, so the framework raises OnActiveProviderChanged and the
-                // handler activates it.
+                // The field is set and activated here, then the setter tells the framework; the
+                // handler is not yet subscribed at this point.
+                m_ActiveProvider = Providers[0];
+                m_ActiveProvider.ProviderWrapper.Provider.Activate();
+                FirePropertyChanged("ActiveProvider");
                 ActiveProvider = Providers[0];
             }
         }
@@ -351,7 +354,8 @@ namespace Connect.Client.ClientUI.ViewModels
         void DoConfigureProviders(object o)
         {
             //deactivate the existing provider.
-            m_ActiveProvider.ProviderWrapper.Provider.Deactivate();
+            if (m_ActiveProvider != null)
+                m_ActiveProvider.ProviderWrapper.Provider.Deactivate();
             // Unsubscribed while the admin window runs so changes made there do not fire the
             // handler; UpdateProviders reconciles afterwards.
             Application.Instance.ProviderFramework.OnActiveProviderChanged -= new EventHandler<ActiveProviderChangedEventArgs>(ProviderFramework_OnProviderChanged);
@@ -363,9 +367,10 @@ namespace Connect.Client.ClientUI.ViewModels
             Application.Instance.ProviderFramework.OnActiveProviderChanged += new EventHandler<ActiveProviderChangedEventArgs>(ProviderFramework_OnProviderChanged);
 
             UpdateProviders();
-            // Throws if no providers remain after administration, since ActiveProvider is then
+            // Skipped if no providers remain after administration, since ActiveProvider is then
             // null.
-            ActiveProvider.RefreshCurrentState();
+            if (ActiveProvider != null)
+                ActiveProvider.RefreshCurrentState();
         }
 
         void DoFilters(object o)
