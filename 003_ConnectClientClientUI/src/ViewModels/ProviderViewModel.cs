@@ -30,11 +30,26 @@ namespace Connect.Client.ClientUI.ViewModels
         #endregion
 
         /// <summary>
-        /// Only history recording is turned off; it applies, as in the constructor, only when the
-        /// application is a ContentExplorer.
+        /// Detaches from the provider and the wrapper's reload callbacks. History recording is
+        /// turned off, as in the constructor, only when the application is a ContentExplorer.
         /// </summary>
         public void Dispose()
         {
+            var provider = ProviderWrapper.Provider;
+            if (provider != null)
+            {
+                provider.PropertyChanged -= Provider_PropertyChanged;
+            }
+
+            if (ProviderWrapper.BeforeReloadDone != null && ProviderWrapper.BeforeReloadDone.Target == this)
+            {
+                ProviderWrapper.BeforeReloadDone = null;
+            }
+            if (ProviderWrapper.AfterReloadDone != null && ProviderWrapper.AfterReloadDone.Target == this)
+            {
+                ProviderWrapper.AfterReloadDone = null;
+            }
+
             var p = ProviderWrapper.ProviderApplication as ContentExplorer;
             if (p != null)
             {
