@@ -141,8 +141,9 @@ namespace Connect.Client.ClientUI.ViewModels
             get
             {
                 // A new view model is built on every read, so two reads never return the same
-                // instance.
-                return new ProviderViewModel(Application.Instance.ProviderFramework.ActiveProvider, false);
+                // instance; null while no provider is active.
+                var active = Application.Instance.ProviderFramework.ActiveProvider;
+                return active == null ? null : new ProviderViewModel(active, false);
             }
         }
 

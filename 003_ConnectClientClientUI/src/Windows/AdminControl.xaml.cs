@@ -171,6 +171,10 @@ namespace Connect.Client.ClientUI.Windows
             var vm = this.DataContext as AdminControlViewModel;
             var control = sender as FrameworkElement;
             var menu = control.ContextMenu;
+            if (vm.CurrentProvider == null)
+            {
+                return;
+            }
             if (vm.CurrentProvider.IsEnabled)
             {
                 (menu.Items[1] as MenuItem).IsEnabled = false;
@@ -183,7 +187,8 @@ namespace Connect.Client.ClientUI.Windows
             }
             // The current provider counts as active when both wrap the same provider object; it
             // cannot be set active again.
-            if (vm.CurrentProvider.ProviderWrapper.Provider == vm.ActiveProvider.ProviderWrapper.Provider)
+            var activeProvider = vm.ActiveProvider;
+            if (activeProvider != null && vm.CurrentProvider.ProviderWrapper.Provider == activeProvider.ProviderWrapper.Provider)
             {
                 (menu.Items[0] as MenuItem).IsEnabled = false;
             }
