@@ -115,7 +115,7 @@ namespace Connect.Client.ContentServiceClient.Controls
                         // A group named GroupByName_Other is forced after the other groups
                         // whatever the sort direction, because the direction-aware compare above
                         // is overwritten.
-                        if (item == "GroupBySortOrder")
+                        if (item == "GroupBySortOrder" && shx.GroupByName != shy.GroupByName)
                         {
                             if (shx.GroupByName == Resources.Resources.GroupByName_Other)
                             {
@@ -353,9 +353,12 @@ namespace Connect.Client.ContentServiceClient.Currencies
             Id = location.Id;
 
             // dig into local path and grab folder name
-            System.IO.DirectoryInfo info = new System.IO.DirectoryInfo( LocalPath );
-            // Last path segment, e.g. "C:\Vault\Docs" gives "Docs".
-            FolderName = info.Name;
+            if( !string.IsNullOrEmpty( LocalPath ) )
+            {
+                System.IO.DirectoryInfo info = new System.IO.DirectoryInfo( LocalPath );
+                // Last path segment, e.g. "C:\Vault\Docs" gives "Docs".
+                FolderName = info.Name;
+            }
         }
         public string Description { get; set; }
         public string LocalPath { get; set; }
