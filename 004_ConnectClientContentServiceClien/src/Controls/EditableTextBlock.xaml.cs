@@ -116,7 +116,7 @@ namespace Connect.Client.ContentServiceClient.Controls
             {
                 // With no search term, the whole text goes in the left part and nothing is
                 // highlighted.
-                if (string.IsNullOrEmpty(searchTermValue))
+                if (string.IsNullOrEmpty(searchTermValue) || textValue == null)
                 {
                     editableTextBlock.RightPartText = string.Empty;
                     editableTextBlock.MiddlePartText = string.Empty;

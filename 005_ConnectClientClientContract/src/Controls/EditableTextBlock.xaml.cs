@@ -237,8 +237,7 @@ namespace Connect.Client.ClientContract.Controls
         /// <summary>
         /// Only the first match is bolded, and matching ignores case. The bold part keeps the
         /// casing of Text. Example: Text "Hello World", term "wor": index 6 gives "Hello ", "Wor"
-        /// and "ld", where the right part is 11 - 6 - 3 = 2 characters long. Text must not be null
-        /// when a term is set.
+        /// and "ld", where the right part is 11 - 6 - 3 = 2 characters long.
         /// </summary>
         private static void UpdateDisplayText(
             EditableTextBlock editableTextBlock, string textValue, string searchTermValue)
@@ -247,7 +246,7 @@ namespace Connect.Client.ClientContract.Controls
             {
                 // With no search term, or no match, the whole text goes in the left part and
                 // nothing is bold.
-                if (string.IsNullOrEmpty(searchTermValue))
+                if (string.IsNullOrEmpty(searchTermValue) || textValue == null)
                 {
                     editableTextBlock.RightPartText = string.Empty;
                     editableTextBlock.MiddlePartText = string.Empty;
