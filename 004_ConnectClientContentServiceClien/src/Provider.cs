@@ -915,9 +915,9 @@ namespace Connect.Client.ContentServiceClient
         {
           case SearchHit.EntityClassEnum.Folder:
             properties.Add(new Property(SystemPropertyNames.FileSystemFullPath, searchHit.Location));
-            // For folders, Location is the full path, so the entity name is taken from its parent
-            // directory portion. For example, C:\a\b gives C:\a.
-            properties.Add(new Property(SystemPropertyNames.FileSystemEntityName, Path.GetDirectoryName(searchHit.Location)));
+            // For folders, Location is the full path, so the entity name is taken from its last
+            // path component. For example, C:\a\b gives b.
+            properties.Add(new Property(SystemPropertyNames.FileSystemEntityName, Path.GetFileName(searchHit.Location)));
             break;
           case SearchHit.EntityClassEnum.File:
             // For files, Location is the containing folder and Name the file name. For example,
@@ -1001,9 +1001,14 @@ namespace Connect.Client.ContentServiceClient
 
       try
       {
-        // Reading CreationTime forces the file system to resolve the path. Access or IO failures
-        // are rewrapped as an ApplicationException whose message is the path.
+        // Reading CreationTime resolves the path, which need not exist, so a missing path is
+        // rejected too. Access or IO failures and a missing path are rewrapped as an
+        // ApplicationException whose message is the path.
         DateTime current = info.CreationTime;
+        if (!info.Exists)
+        {
+          throw new IOException(fullPath);
+        }
       }
       catch (Exception e)
       {
