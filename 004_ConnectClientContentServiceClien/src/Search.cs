@@ -229,6 +229,7 @@ namespace Connect.Client.ContentServiceClient
             if (resetBookmark)
             {
                 ResetBookmarksList();
+                m_query.SearchParameter.Bookmark = m_bookmarks.First();
             }
 
             // The parameter object is shared, not copied, so bookmark changes made by paging also
