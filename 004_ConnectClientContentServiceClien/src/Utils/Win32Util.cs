@@ -67,7 +67,7 @@ namespace Connect.Client.ContentServiceClient.Utils
         private struct SHFILEINFO
         {
             public IntPtr hIcon;            // out: icon
-            public IntPtr iIcon;            // out: icon index
+            public int iIcon;               // out: icon index
             public uint dwAttributes;       // out: SFGAO_ flags
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_PATH)]
             public string szDisplayName;    // out: display name (or path)
@@ -222,6 +222,7 @@ namespace Connect.Client.ContentServiceClient.Utils
         {
             String path;
             uncPath = uncPath.Trim();
+            String trimmedPath = uncPath;
 
             try
             {
@@ -277,7 +278,7 @@ namespace Connect.Client.ContentServiceClient.Utils
             }
             catch (Exception)
             {
-                path = uncPath;
+                path = trimmedPath;
             }
 
             return path;
