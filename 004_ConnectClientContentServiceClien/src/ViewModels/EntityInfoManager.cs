@@ -261,6 +261,8 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         /// </summary>
         ImageData GetClosestGenericImage(string entityClass, string entitySubclass, int size, bool exactSizeOnly)
         {
+            lock (_genericImages)
+            {
             // NOTE: Only searching based on WIDTH
 
             // FIND EXACT MATCH
@@ -287,6 +289,7 @@ namespace Connect.Client.ContentServiceClient.ViewModels
             }
 
             return exactMatchImage;
+            }
         }
 
         int Compare(ImageData x, ImageData y)
@@ -308,11 +311,13 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         internal void GetInstanceImage(string imageURL, out System.Windows.Media.ImageSource image, out Exception ex)
         {
             // A failed fetch is not cached, so it is tried again on the next call.
-            if (_instanceImages.ContainsKey(imageURL))
+            lock (_instanceImages)
             {
-                image   = _instanceImages[imageURL];
-                ex      = null;
-                return;
+                if (_instanceImages.TryGetValue(imageURL, out image))
+                {
+                    ex      = null;
+                    return;
+                }
             }
 
             var request = new GetImageByUriRequest(imageURL, null);
@@ -332,7 +337,10 @@ namespace Connect.Client.ContentServiceClient.ViewModels
 
         internal bool IsInstanceImageInCache(string imageURL)
         {
-            return _instanceImages.ContainsKey(imageURL);
+            lock (_instanceImages)
+            {
+                return _instanceImages.ContainsKey(imageURL);
+            }
         }
 
         /// <summary>
