@@ -237,7 +237,7 @@ namespace Connect.Client.ContentServiceClient.ViewModels
                         else if (parentOfB)
                         {
                             // this path is a parent of our pathfilter, lets only load the necessary paths further down the tree
-                            string remainingPath = SharedFilterPath.Substring(localPath.Length);
+                            string remainingPath = SharedFilterPath.Substring(localPath.TrimEnd(System.IO.Path.DirectorySeparatorChar).Length);
                             path = path + remainingPath;
                         }
                     }
@@ -255,8 +255,8 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         public static bool IsPathAParentofPathB(string pathA, string pathB)
         {
             //clean up paths
-            pathA.TrimEnd(System.IO.Path.DirectorySeparatorChar);
-            pathB.TrimEnd(System.IO.Path.DirectorySeparatorChar);
+            pathA = pathA.TrimEnd(System.IO.Path.DirectorySeparatorChar);
+            pathB = pathB.TrimEnd(System.IO.Path.DirectorySeparatorChar);
 
             string [] Adirs = pathA.Split('\\');
             string [] Bdirs = pathB.Split('\\');
