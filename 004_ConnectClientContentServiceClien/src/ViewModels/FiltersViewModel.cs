@@ -234,8 +234,8 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         {
             get
             {
-                // Throws if more than one enabled folder item exists.
-                return this.OtherTypes.SingleOrDefault(fi =>
+                // True if at least one enabled folder item exists.
+                return this.OtherTypes.FirstOrDefault(fi =>
                     "connect.filesystem.folder".Equals(fi.EntityClass) 
                     && fi.EnabledPersisted) != null;
             }
