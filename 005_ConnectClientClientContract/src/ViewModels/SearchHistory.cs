@@ -39,9 +39,14 @@ namespace Connect.Client.ClientContract.ViewModels
 
         public override int GetHashCode()
         {
-            // Hashes the list reference, so two items that are equal by content can get different
-            // hashes.
-            return this.SearchString.GetHashCode() + this.Breadcrumb.GetHashCode();
+            // Hashes the breadcrumbs by content in order, matching the comparison in Equals.
+            unchecked
+            {
+                int hash = this.SearchString.GetHashCode();
+                foreach (IBreadcrumb crumb in this.Breadcrumb)
+                    hash = hash * 31 + (crumb == null ? 0 : crumb.GetHashCode());
+                return hash;
+            }
         }
     }
     /// <summary>

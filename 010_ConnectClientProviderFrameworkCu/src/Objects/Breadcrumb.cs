@@ -85,6 +85,14 @@ namespace Connect.Client.ProviderFramework.Currency.Objects
             return Equalsinternal(other);
         }
 
+        /// <summary>
+        /// Follows the UniqueID that Equals compares, so equal crumbs hash alike.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return UniqueID == null ? 0 : UniqueID.GetHashCode();
+        }
+
         #endregion
     }
 }
