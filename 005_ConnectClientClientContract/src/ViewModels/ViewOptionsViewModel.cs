@@ -195,6 +195,7 @@ namespace Connect.Client.ClientContract.ViewModels
                     options.Add(null); // separator
                     options.Add(new GroupByOption() { DisplayName = Resources.GroupByNoneMenuHeader, Name = "bynone", Tag = "by" });                    
                     m_supportedGroupByOptions = options.ToArray();
+                    m_currentViewName = ViewOptions.CurrentViewName;
                 }
                 return m_supportedGroupByOptions;
             }
