@@ -36,6 +36,7 @@ namespace Connect.Client.ClientFramework.Core.Commands
 			// wrapped command is shared by both.
 			WrappedCommand = source.WrappedCommand is ICloneable ? (IContentExplorerCommand)(source.WrappedCommand as ICloneable).Clone() : source.WrappedCommand;
 			IsDefault = source.IsDefault;
+			Owner = source.Owner;
 		}
 
 		#endregion
