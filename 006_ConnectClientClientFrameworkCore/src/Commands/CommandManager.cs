@@ -349,6 +349,8 @@ namespace Connect.Client.ClientFramework.Core.Commands
 
             // no return on purpose, since we want the exception.
             DateTime test = itemFS.CreationTime;
+            if (!itemFS.Exists)
+                throw (itemFS is DirectoryInfo) ? (IOException)new DirectoryNotFoundException(location) : new FileNotFoundException(null, location);
         }
 
         #region Private Helpers
