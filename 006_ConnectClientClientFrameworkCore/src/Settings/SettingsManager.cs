@@ -153,12 +153,12 @@ namespace Connect.Client.ClientFramework.Core.Settings
 
         public string GetValue(SettingScope scope, string categoryName, string name)
         {
-            // The load check runs outside _rwLock; LoadData checks again under its own lock so
+            // The load check releases _rwLock before loading; LoadData checks again under its own lock so
             // that concurrent first calls load the scope only once.
             CheckStarted();
 
             // load data
-            if (!data.ContainsKey(scope))
+            if (!IsScopeLoaded(scope))
                 LoadData(scope);
 
             lock (_rwLock)
@@ -195,7 +195,7 @@ namespace Connect.Client.ClientFramework.Core.Settings
         private void SetValueInternal(SettingScope scope, string categoryName, string name, string value)
         {
             // load data
-            if (!data.ContainsKey(scope))
+            if (!IsScopeLoaded(scope))
                 LoadData(scope);
 
             Dictionary<string, Dictionary<string, string>> scopeData;
@@ -245,7 +245,7 @@ namespace Connect.Client.ClientFramework.Core.Settings
             CheckStarted();
 
             // load data
-            if (!data.ContainsKey(scope))
+            if (!IsScopeLoaded(scope))
                 LoadData(scope);
 
             Dictionary<string, Dictionary<string, string>> scopeData;
@@ -272,6 +272,14 @@ namespace Connect.Client.ClientFramework.Core.Settings
             CheckStarted();
 
             SetValueInternal(scope, categoryName, name, null);
+        }
+
+        private bool IsScopeLoaded(SettingScope scope)
+        {
+            lock (_rwLock)
+            {
+                return data.ContainsKey(scope);
+            }
         }
 
         private void LoadData(SettingScope scope)
@@ -314,7 +322,10 @@ namespace Connect.Client.ClientFramework.Core.Settings
                 }
 
                 // add the new scope data.
-                this.data[scope] = contents;
+                lock (_rwLock)
+                {
+                    this.data[scope] = contents;
+                }
             }
         }
 
