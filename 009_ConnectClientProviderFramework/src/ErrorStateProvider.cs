@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media;
@@ -52,16 +53,18 @@ namespace Connect.Client.ProviderFramework
             get
             {
                 Bitmap bmp = new Bitmap(Resources.Warning_16);
+                IntPtr hBitmap = bmp.GetHbitmap();
                 // Converts the embedded warning icon from System.Drawing to a WPF image source. A
                 // new image is built on every get.
                 BitmapSource wpfBmp =
                     Imaging.CreateBitmapSourceFromHBitmap(
-                        bmp.GetHbitmap(),
+                        hBitmap,
                         IntPtr.Zero,
                         Int32Rect.Empty,
                         BitmapSizeOptions.FromEmptyOptions());
                 // Freezing makes the image immutable so WPF can share it across threads. The
                 // System.Drawing bitmap is no longer needed once the BitmapSource exists.
+                DeleteObject(hBitmap);
                 wpfBmp.Freeze(); bmp.Dispose(); bmp = null;
                 return wpfBmp;
             }
@@ -190,6 +193,9 @@ namespace Connect.Client.ProviderFramework
         Func<bool> _retry;
         string _Name;
         private PropertyChangedEventHandler propertyChanged;
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         #region IProvider event handling
 
