@@ -534,13 +534,33 @@ namespace Connect.Client.Service
             }
         }
 
+        private Contracts.R2012.IClientContentContract m_ServiceChannel = null;
+
         /// <summary>
-        /// Every access creates a new channel from the factory, so each operation below uses its
-        /// own channel, and nothing here closes it.
+        /// Reuses one channel from the factory while it is usable. A channel that has left the
+        /// Created or Opened state is aborted and replaced.
         /// </summary>
         private Contracts.R2012.IClientContentContract ServiceChannel
         {
-            get { return ChannelFactory.CreateChannel(); }
+            get
+            {
+                lock (lockobj)
+                {
+                    ICommunicationObject comm = m_ServiceChannel as ICommunicationObject;
+                    if (comm == null || (comm.State != CommunicationState.Opened && comm.State != CommunicationState.Created))
+                    {
+                        if (comm != null)
+                        {
+                            comm.Abort();
+                        }
+                        m_ServiceChannel = ChannelFactory.CreateChannel();
+                        // Opened once here, so the endpoint's behaviours are applied once and
+                        // not again on each call through a channel left in Created.
+                        ((ICommunicationObject)m_ServiceChannel).Open();
+                    }
+                    return m_ServiceChannel;
+                }
+            }
         }
             
 
