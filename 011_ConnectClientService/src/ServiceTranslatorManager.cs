@@ -91,11 +91,14 @@ namespace Connect.Client.Service
         public T GetTranslatorByHost(string hostname)
         {
             // find translatorobject if it already exist
-            if (Translators.ContainsKey(hostname))
+            lock (lockit)
             {
-                // This read is done without the lock, so the fast path skips any version query
-                // once a host is cached.
-                return Translators[hostname];
+                if (Translators.ContainsKey(hostname))
+                {
+                    // This read is done under the lock, and the fast path skips any version query
+                    // once a host is cached.
+                    return Translators[hostname];
+                }
             }
 
             // create new translator
@@ -111,7 +114,7 @@ namespace Connect.Client.Service
             lock (lockit)
             {
                 // This check is repeated under the lock because another thread may have created
-                // the translator after the unlocked check in GetTranslatorByHost.
+                // the translator after the check in GetTranslatorByHost.
                 if (Translators.ContainsKey(hostname))
                     return Translators[hostname];
 
@@ -149,7 +152,7 @@ namespace Connect.Client.Service
                 {
                     if (translatorversion == null || (ep > translatorversion))
                     {
-                        if (SupportedContracts.Keys.Contains(ep))
+                        if (ep != null && SupportedContracts.Keys.Contains(ep))
                         {
                             translatorversion = ep;
                         }
@@ -165,8 +168,8 @@ namespace Connect.Client.Service
                     {
                         // The host version is recorded before the instance is created. If
                         // Activator throws, HostVersion keeps the entry but Translators does not,
-                        // and the next attempt throws on this Add.
-                        this.HostVersion.Add(hostname, translatorversion);
+                        // and the next attempt overwrites that entry.
+                        this.HostVersion[hostname] = translatorversion;
 
                         // The registered type must have a public constructor that takes a single
                         // string hostname and must be assignable to T. Otherwise the cast or the
@@ -193,7 +196,10 @@ namespace Connect.Client.Service
         /// </summary>
         public string GetVersionByHost(string hostname)
         {
-            return (HostVersion.ContainsKey(hostname) ? HostVersion[hostname].ToString() : String.Empty);
+            lock (lockit)
+            {
+                return (HostVersion.ContainsKey(hostname) ? HostVersion[hostname].ToString() : String.Empty);
+            }
         }
     }
 
