@@ -16,6 +16,8 @@ namespace Connect.Client.Service
         private object lockobj = new object();
         string m_hostname;
         ServiceChannelFactory<IClientContentContract> m_ChannelFactory;
+        IClientContentContract m_Channel;
+        ServiceChannelFactory<IClientContentContract> m_ChannelOwner;
 
         public Translator2013(string hostname)
         {
@@ -50,14 +52,29 @@ namespace Connect.Client.Service
         }
 
         /// <summary>
-        /// Every read creates a new channel from the current factory, so no channel is shared
-        /// between calls.
+        /// The channel is created from the current factory and reused until it faults, closes
+        /// or the factory is replaced.
         /// </summary>
         private IClientContentContract ServiceChannel
         {
             get
             {
-                return ChannelFactory.CreateChannel();
+                lock (lockobj)
+                {
+                    ServiceChannelFactory<IClientContentContract> factory = ChannelFactory;
+                    ICommunicationObject current = m_Channel as ICommunicationObject;
+                    if (m_Channel == null || factory != m_ChannelOwner || (current != null && current.State != CommunicationState.Created && current.State != CommunicationState.Opening && current.State != CommunicationState.Opened))
+                    {
+                        if (current != null)
+                            current.Abort();
+                        m_Channel = factory.CreateChannel();
+                        // Opened once here, so the endpoint's behaviours are applied once and
+                        // not again on each call through a channel left in Created.
+                        ((ICommunicationObject)m_Channel).Open();
+                        m_ChannelOwner = factory;
+                    }
+                    return m_Channel;
+                }
             }
         }
 
