@@ -251,6 +251,11 @@ namespace Connectivity.Request.Runtime
             this.WriteManifest();
 
             // Not a 'Job' because we aren't modifying state
+            if (this.m_numRequests == 0)
+            {
+                this.WriteToRecordingStream(REQUESTS_START_ELEMENT + Environment.NewLine);
+            }
+
             this.WriteToRecordingStream(REQUESTS_END_ELEMENT);
             // The recording stream is closed before the summary is written to the package, and the
             // package is closed last.
@@ -291,8 +296,8 @@ namespace Connectivity.Request.Runtime
 
         internal void Record(RequestContext rc, IRequest req)
         {
-            // The start tag is written on the first recorded request only, so a session with no
-            // requests has no start tag.
+            // The start tag is written on the first recorded request only; for a session with no
+            // requests Close writes it.
             if (this.m_numRequests == 0)
             {
                 this.WriteToRecordingStream(REQUESTS_START_ELEMENT + Environment.NewLine);
