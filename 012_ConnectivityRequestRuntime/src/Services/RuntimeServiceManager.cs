@@ -44,8 +44,8 @@ namespace Connectivity.Request.Runtime.Services
         internal void LoadService(RuntimeServiceElement serviceElement)
         {
             Type serviceType = Type.GetType(serviceElement.Type);
-            // When Interface is not given, interfaceType is null and it becomes the registration
-            // key below.
+            // When Interface is not given, interfaceType is null and the service type becomes the
+            // registration key below.
             Type interfaceType = Type.GetType(serviceElement.Interface);
 
             if (interfaceType != null)
@@ -74,7 +74,7 @@ namespace Connectivity.Request.Runtime.Services
                 runtimeServiceInstance.RequestRuntime = this.m_requestRuntime;
             }
 
-            AddService(serviceInstance, interfaceType);
+            AddService(serviceInstance, interfaceType ?? serviceType);
         }
 
         internal void AddService(IRequestRuntimeService service, Type type)
