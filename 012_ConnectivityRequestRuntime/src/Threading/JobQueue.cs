@@ -60,26 +60,34 @@ namespace Connectivity.Request.Runtime.Threading
                 int eventIdx = WaitHandle.WaitAny(allEvents);
                 curEvent = allEvents[eventIdx];
 
-                // The lock is held while jobs run, so Submit waits until the current batch
-                // finishes.
-                lock (this.m_jobQueue)
+                // The lock is held only while a job is taken from the queue, so Submit does not
+                // wait for running jobs.
+                while (true)
                 {
-                    while (this.m_jobQueue.Count > 0)
+                    Job curJob;
+                    lock (this.m_jobQueue)
                     {
-                        Job curJob = this.m_jobQueue.Dequeue();
-                        try
+                        if (this.m_jobQueue.Count == 0)
                         {
-                            curJob.Execute();
+                            break;
                         }
-                        catch (System.Exception ex)
-                        {
-                            // A new processor is queued before rethrowing, so later jobs still run
-                            // after one job fails.
-                            ThreadPool.QueueUserWorkItem(JobProcessor);
 
-                            // Let the thread crash
-                            throw ex;
-                        }
+                        curJob = this.m_jobQueue.Dequeue();
+                    }
+
+                    try
+                    {
+                        curJob.Execute();
+                    }
+                    catch (System.Exception)
+                    {
+                        // A new processor is queued and woken before this one ends, so later jobs
+                        // still run after one job fails.
+                        ThreadPool.QueueUserWorkItem(JobProcessor);
+                        this.m_jobAvaliableEvent.Set();
+
+                        // Let this processor end
+                        return;
                     }
                 }
             }
