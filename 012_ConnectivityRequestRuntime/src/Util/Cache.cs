@@ -311,7 +311,13 @@ namespace Connectivity.Request.Runtime.Util
                     // deadlock situations due to lock ordering of CacheItems
                     if (this.m_cacheDictionary.ContainsKey(key))
                     {
-                        this.m_cacheDictionary.Remove(key);
+                        this.RemoveWithDependentsInternal(key);
+                    }
+
+                    // Drop any earlier links from other items to this key
+                    foreach (CacheItem cachedItem in this.m_cacheDictionary.Values)
+                    {
+                        cachedItem.Dependents.Remove(key);
                     }
 
                     this.m_cacheDictionary.Add(key, newItem);
@@ -330,6 +336,19 @@ namespace Connectivity.Request.Runtime.Util
         }
 
         // Private members
+        private void RemoveWithDependentsInternal(string key)
+        {
+            CacheItem curItem;
+            if (this.m_cacheDictionary.TryGetValue(key, out curItem))
+            {
+                this.m_cacheDictionary.Remove(key);
+                foreach (string childKey in curItem.Dependents)
+                {
+                    this.RemoveWithDependentsInternal(childKey);
+                }
+            }
+        }
+
         private CacheItem GetCacheItemInternal(string key)
         {
             CacheItem retItem = null;
