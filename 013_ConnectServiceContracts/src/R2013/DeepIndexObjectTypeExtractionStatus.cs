@@ -42,6 +42,7 @@ namespace Connect.Service.Contracts.R2013
                     SystemName = curr.SystemName,
                     FriendlyName = curr.FriendlyName,
                     Category = curr.Category,
+                    IsContainer = curr.IsContainer,
                     Enabled = curr.Enabled,
                     Icons = curr.Icons
                 };
@@ -62,6 +63,7 @@ namespace Connect.Service.Contracts.R2013
                     SystemName = ser.SystemName,
                     FriendlyName = ser.FriendlyName,
                     Category = ser.Category,
+                    IsContainer = ser.IsContainer,
                     Enabled = ser.Enabled,
                     Icons = ser.Icons
                 };

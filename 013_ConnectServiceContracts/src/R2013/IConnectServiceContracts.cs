@@ -247,6 +247,7 @@ namespace Connect.Service.Contracts.R2013
                     SystemName = c.SystemName,
                     FriendlyName = c.FriendlyName,
                     Category = c.Category,
+                    IsContainer = c.IsContainer,
                     Enabled = c.Enabled,
                     Icons = c.Icons
                 };
@@ -268,6 +269,7 @@ namespace Connect.Service.Contracts.R2013
                     SystemName = s.SystemName,
                     FriendlyName = s.FriendlyName,
                     Category = s.Category,
+                    IsContainer = s.IsContainer,
                     Enabled = s.Enabled,
                     Icons = s.Icons
                 };
