@@ -83,7 +83,7 @@ namespace Connect.Client.ContentServiceClient.ViewModels
                     // NOTE: We have to sort on SUB-CLASS name (since that is displayed in UI for SubClasses), NOT the default "Connect.xxx" names in ServerEntityClasses list.
                     sortedSupportedEntities.Add(seInfo.EntitySubClassName + Guid.NewGuid().ToString(), seInfo);
 
-                    foreach (Drawing.Bitmap icon in serverEntitySubclass.Icons)
+                    foreach (Drawing.Bitmap icon in serverEntitySubclass.Icons ?? new Drawing.Bitmap[0])
                     {
                         _genericImages.Add(new ImageData()
                         {

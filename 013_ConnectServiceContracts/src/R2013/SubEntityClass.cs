@@ -29,7 +29,7 @@ namespace Connect.Service.Contracts.R2013
         [DataMember]
         public Bitmap[] Icons { get; set; }
         /// <summary>
-        /// Icons must not be null, because Clone is called on it directly. The copy is shallow, so
+        /// Icons may be null, in which case the result's Icons is null too. The copy is shallow, so
         /// both objects share the same Bitmap instances, and disposing one disposes it for both.
         /// </summary>
         public object ToService(object currencyobj)
@@ -43,7 +43,7 @@ namespace Connect.Service.Contracts.R2013
                     FriendlyName = currencySubEntityClass.FriendlyName,
                     Category = currencySubEntityClass.Category,
                     IsContainer = currencySubEntityClass.IsContainer,
-                    Icons = (Bitmap[])currencySubEntityClass.Icons.Clone()
+                    Icons = currencySubEntityClass.Icons == null ? null : (Bitmap[])currencySubEntityClass.Icons.Clone()
                 };
             }
             return null;
@@ -64,7 +64,7 @@ namespace Connect.Service.Contracts.R2013
                     FriendlyName = serviceSubEntityClass.FriendlyName,
                     Category =  serviceSubEntityClass.Category,
                     IsContainer = serviceSubEntityClass.IsContainer,
-                    Icons = (Bitmap[])serviceSubEntityClass.Icons.Clone()
+                    Icons = serviceSubEntityClass.Icons == null ? null : (Bitmap[])serviceSubEntityClass.Icons.Clone()
                 };
             }
             return null;
