@@ -41,9 +41,9 @@ namespace Connect.Extraction
 
         public override int GetHashCode()
         {
-            // Throws NullReferenceException if Path, Properties or Thumbnail is null, which
-            // happens when BasicExtractor gets no thumbnail.
-            return (Path.GetHashCode() ^ Properties.GetHashCode() ^ Thumbnail.GetHashCode());
+            // Throws NullReferenceException if Path or Properties is null. A null Thumbnail,
+            // which happens when BasicExtractor gets no thumbnail, hashes as zero.
+            return (Path.GetHashCode() ^ Properties.GetHashCode() ^ (Thumbnail == null ? 0 : Thumbnail.GetHashCode()));
         }
     }
 
@@ -105,9 +105,8 @@ namespace Connect.Extraction
 
         public override int GetHashCode()
         {
-            // base.GetHashCode includes Thumbnail, and throws when it is null, even though Equals
-            // here ignores it.
-            return (base.GetHashCode() ^ Name.GetHashCode() ^ DirectoryName.GetHashCode() ^
+            // Thumbnail is left out of the hash, as it is in Equals.
+            return (Path.GetHashCode() ^ Properties.GetHashCode() ^ Name.GetHashCode() ^ DirectoryName.GetHashCode() ^
                 DateCreated.GetHashCode() ^ DateModified.GetHashCode() ^ FileSize.GetHashCode());
         }
     }
@@ -245,9 +244,13 @@ namespace Connect.Extraction
 
         public override int GetHashCode()
         {
-            // Throws if Filename or DirectoryName is null. The base hash covers Thumbnail, which
-            // Equals here leaves out.
-            return (base.GetHashCode() ^ Filename.GetHashCode() ^ DirectoryName.GetHashCode() ^
+            // Throws if Filename or DirectoryName is null. Thumbnail is left out of the hash, as
+            // it is in Equals.
+            return (HashHelper.CombineHashCode(HashHelper.CombineHashCode(HashHelper.CombineHashCode(
+                HashHelper.CombineHashCode(HashHelper.CombineHashCode(HashHelper.CombineHashCode(0, Id),
+                ObjectTypeSystemName), Name), ParentId), ApplicationData),
+                HashHelper.GetHashCodeForOrderNoMatterCollection<Property>(Properties))
+                ^ Filename.GetHashCode() ^ DirectoryName.GetHashCode() ^
                 DateCreated.GetHashCode() ^ DateModified.GetHashCode());
         }
     }
