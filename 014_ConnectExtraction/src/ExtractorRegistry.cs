@@ -112,9 +112,9 @@ namespace Connect.Extraction
             }
 
             ExtractorRegistration extractorRegistration = new ExtractorRegistration();
-            // Type.GetType returns null for an unresolvable name, and that null is stored
-            // unchecked; a bare type name resolves only in the calling assembly or mscorlib.
-            extractorRegistration.ExtractorType = Type.GetType(typeStr);
+            // An unresolvable name throws, so the caller logs it and skips the file; a bare type
+            // name resolves only in the calling assembly or mscorlib.
+            extractorRegistration.ExtractorType = Type.GetType(typeStr, true);
             extractorRegistration.InitializationData = initDataStr;
             return extractorRegistration;
         }
