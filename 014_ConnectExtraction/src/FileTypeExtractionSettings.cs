@@ -51,6 +51,7 @@ namespace Connect.Extraction
 
 		public FileTypeExtractionSettings()
 		{
+			DeepIndexObjectTypeExtractionStatusesBySystemName = new Dictionary<string, DeepIndexObjectTypeExtractionStatus>();
 		}
 
 		public static FileTypeExtractionSettings Build(string fileExtension, ExtractorRegistration extractorRegistration)
