@@ -294,13 +294,22 @@ namespace Connect.Extraction
             //New or modified setting to be added.
             DateTime utcNow = DateTime.UtcNow;
 
+            List<string> enabledDeepIndexObjectSystemNames = new List<string>();
+            foreach (string systemName in settings.DeepIndexObjectTypeExtractionStatusesBySystemName.Keys)
+            {
+                if (settings.DeepIndexObjectTypeExtractionStatusesBySystemName[systemName].Enabled)
+                {
+                    enabledDeepIndexObjectSystemNames.Add(systemName);
+                }
+            }
+
             // Built outside the lock; any capability mismatch throws here, before the dictionary
             // is touched.
             SupportedFileType newSupportedFileType = new SupportedFileType(
                 settings.FileExtension, settings.ExtractorRegistration,
                 settings.Enabled,
                 (settings.DeepIndexStatus == FileTypeExtractionSettings.IndexingCapabilityStatus.Enabled),
-                new List<string>(settings.DeepIndexObjectTypeExtractionStatusesBySystemName.Keys),
+                enabledDeepIndexObjectSystemNames,
                 (settings.FullContentsStatus == FileTypeExtractionSettings.IndexingCapabilityStatus.Enabled),
                 utcNow);
 

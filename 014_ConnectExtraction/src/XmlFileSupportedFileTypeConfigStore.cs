@@ -194,10 +194,11 @@ namespace Connect.Extraction
 			foreach (SupportedFileType supportedFileType in supportedFileTypes)
 			{
 				var deepIndexObjectConfigs = new List<DeepIndexObjectConfig>();
-				// Every known object type is written, whether or not its status is Enabled.
+				// Only the enabled object types are written, as reading enables each one listed.
 				foreach (DeepIndexObjectTypeExtractionStatus status in supportedFileType.FileTypeExtractionSettings.DeepIndexObjectTypeExtractionStatuses)
 				{
-					deepIndexObjectConfigs.Add(new DeepIndexObjectConfig{ SystemName = status.SystemName });
+					if (status.Enabled)
+						deepIndexObjectConfigs.Add(new DeepIndexObjectConfig{ SystemName = status.SystemName });
 				}
 				supportedFileTypesConfigItems.Add(new SupportedFileTypeConfig
 				                                  {
