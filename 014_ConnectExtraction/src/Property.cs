@@ -7,8 +7,8 @@ namespace Connect.Extraction
 		public object Value { get; set; }
 
 		/// <summary>
-		/// Value is compared with ==, which for object-typed values compares references, so equal
-		/// boxed numbers count as different.
+		/// Value is compared with object.Equals, which compares contents, so equal
+		/// boxed numbers count as equal.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
@@ -18,13 +18,13 @@ namespace Connect.Extraction
 			}
 
 			Property other = (Property)obj;
-			return Moniker == other.Moniker && Value == other.Value;
+			return Moniker == other.Moniker && object.Equals(Value, other.Value);
 		}
 
 		public override int GetHashCode()
 		{
-			// Throws when Moniker or Value is null.
-			return Moniker.GetHashCode() ^ Value.GetHashCode();
+			// A null Moniker or Value contributes zero.
+			return (Moniker == null ? 0 : Moniker.GetHashCode()) ^ (Value == null ? 0 : Value.GetHashCode());
 		}
 	}
 }
