@@ -396,7 +396,26 @@ namespace Connect.Extraction.Extractors.AutoCADExtractor
             }
 
             // convert the list of properties into the form used for the interface
-            return ConvertToDeepIndexObjectDatas(objProps);
+            DeepIndexObjectData[] allObjects = ConvertToDeepIndexObjectDatas(objProps);
+            if (typesToInclude == null)
+            {
+                return allObjects;
+            }
+
+            // keep only the objects whose type was requested
+            List<DeepIndexObjectData> included = new List<DeepIndexObjectData>();
+            foreach (DeepIndexObjectData objData in allObjects)
+            {
+                foreach (DeepIndexObjectType type in typesToInclude)
+                {
+                    if (type != null && string.Compare(type.SystemName, objData.ObjectTypeSystemName, true) == 0)
+                    {
+                        included.Add(objData);
+                        break;
+                    }
+                }
+            }
+            return included.ToArray();
         }
 
         /// <summary>
