@@ -90,8 +90,10 @@ namespace Connect.FileStore
             {
                 try
                 {
-                    var bitmap = new Bitmap(memoryStream);
-                    bitmap.Save(uripath.LocalPath, GetImageStoreFormat());
+                    using (var bitmap = new Bitmap(memoryStream))
+                    {
+                        bitmap.Save(uripath.LocalPath, GetImageStoreFormat());
+                    }
                     retVal = true;
                 }
                 catch
@@ -103,15 +105,17 @@ namespace Connect.FileStore
             // is not caught in this method and reaches StoreImage's handler.
             if (!retVal)
             {
-                Image oImage = GetImage(bytes);
-                try
+                using (Image oImage = GetImage(bytes))
                 {
-                    oImage.Save(uripath.LocalPath, GetImageStoreFormat());
-                    retVal = true;
-                }
-                catch (Exception e)
-                {
-                    Logger.Error("ImageStore.StoreImage() -> " + e);
+                    try
+                    {
+                        oImage.Save(uripath.LocalPath, GetImageStoreFormat());
+                        retVal = true;
+                    }
+                    catch (Exception e)
+                    {
+                        Logger.Error("ImageStore.StoreImage() -> " + e);
+                    }
                 }
             }
             return retVal;
@@ -143,8 +147,10 @@ namespace Connect.FileStore
                     binaryReader.ReadInt16();
                     // The Metafile is built from the stream's current position, which is just
                     // after the header.
-                    var mf = new Metafile(binaryReader.BaseStream);
-                    metafile = mf.GetThumbnailImage(width, height, GetThumbnailImageAbort, IntPtr.Zero);
+                    using (var mf = new Metafile(binaryReader.BaseStream))
+                    {
+                        metafile = mf.GetThumbnailImage(width, height, GetThumbnailImageAbort, IntPtr.Zero);
+                    }
                 }
                 return metafile;
             }
