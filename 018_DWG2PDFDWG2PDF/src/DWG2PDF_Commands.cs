@@ -322,10 +322,12 @@ namespace DWG2PDF.DWG2PDF
                                 i++;
                             }
                             DesFile += ".pdf";
-                            // Keeps retrying the move while the printer's file is still there, for
-                            // example while the printer still holds it locked. A successful move
-                            // removes the file and ends the loop. If GetPDFFileName returned "",
-                            // File.Exists is false and nothing is moved.
+                            // Keeps retrying the move while the printer's file is still there and
+                            // the move fails with a transient I/O error, for example while the
+                            // printer still holds it locked. An invalid target aborts the run. A
+                            // successful move removes the file and ends the loop. If
+                            // GetPDFFileName returned "", File.Exists is false and nothing is
+                            // moved.
                             while (File.Exists(TempFile))
                             {
                                 try
@@ -334,6 +336,7 @@ namespace DWG2PDF.DWG2PDF
                                 }
                                 catch (Exception ex)
                                 {
+                                    if (!(ex is IOException) || ex is DirectoryNotFoundException || ex is PathTooLongException) throw;
                                     continue;
                                 }
                             }
