@@ -207,6 +207,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
             AcDbCompoundObjectId* impObj2 = compoundId.GetImpObj();
             num = (int)DependencyAccessShims.AttachToObject(impObj, impObj2);
+            GC.KeepAlive(compoundId);
             if (num != 0)
             {
                 Interop.ThrowExceptionForErrorStatus(num);
@@ -264,6 +265,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
             AcDbCompoundObjectId* impObj2 = compoundId.GetImpObj();
             DependencyAccessShims.SetDependentOnObject(impObj, impObj2);
+            GC.KeepAlive(compoundId);
             GC.KeepAlive(this);
         }
 

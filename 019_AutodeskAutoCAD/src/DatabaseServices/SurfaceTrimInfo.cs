@@ -63,6 +63,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 			set
 			{
 				Module1.aete(GetImpObj(), value.GetImpObj());
+				GC.KeepAlive(value);
 				GC.KeepAlive(this);
 			}
 		}
