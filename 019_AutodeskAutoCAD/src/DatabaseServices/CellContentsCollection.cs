@@ -44,7 +44,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             {
                 // Native errors become exceptions. Both indexes are zero-based positions in this
                 // cell.
-                Runtime.Interop.ThrowExceptionForErrorStatus((int)Acdbmgd.AcDbTable_swapContents (this.m_cell.m_table.GetImpObj(), this.m_cell.Row, this.m_cell.Column, fromIndex, toIndex));
+                int step = fromIndex < toIndex ? 1 : -1;
+                for (int i = fromIndex; i != toIndex; i += step)
+                {
+                    Runtime.Interop.ThrowExceptionForErrorStatus((int)Acdbmgd.AcDbTable_swapContents (this.m_cell.m_table.GetImpObj(), this.m_cell.Row, this.m_cell.Column, i, i + step));
+                }
             }
             GC.KeepAlive (this);
         }
