@@ -205,9 +205,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             // The index is passed through unchecked; valid values are expected to run from zero to
             // AdapterProviderCount minus one.
             IntPtr unmanagedObjPtr = new IntPtr( NativeMethods.acdbGetAdapterProvider( GetImpObj(), index ) );
-            // The wrapper is created with autoDelete true, so disposing it releases the native
-            // object it points to.
-            return (DataAdapterProvider)Autodesk.AutoCAD.Runtime.RXObject.Create( unmanagedObjPtr, true );
+            // The wrapper is created with autoDelete false, since the native object stays owned
+            // by the manager.
+            return (DataAdapterProvider)Autodesk.AutoCAD.Runtime.RXObject.Create( unmanagedObjPtr, false );
         }
     }
 }
