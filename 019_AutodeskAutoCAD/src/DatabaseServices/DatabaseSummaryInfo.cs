@@ -394,9 +394,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     {
                         DictionaryEntry entry = (DictionaryEntry)legacy.Current;
                         // StringDictionary stores keys lowercased, so merged keys arrive in
-                        // lowercase. Dictionary.Add throws ArgumentException when the key already
-                        // exists, which includes a second call to this method.
-                        m_value.m_custom.Add((string)entry.Key, (string)entry.Value);
+                        // lowercase. A key that already exists takes the legacy value.
+                        m_value.m_custom[(string)entry.Key] = (string)entry.Value;
                     }
                 } 
                 finally
