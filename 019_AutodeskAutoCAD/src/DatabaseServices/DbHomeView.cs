@@ -130,8 +130,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public static unsafe bool operator ==(DbHomeView lhvw, DbHomeView rhvw)
         {
-            // The result comes entirely from the native isEqual applied to both operands' native
-            // objects.
+            // For two non-null operands, the result comes from the native isEqual applied to both
+            // operands' native objects.
+            if (ReferenceEquals(lhvw, rhvw))
+                return true;
+            if ((object)lhvw == null || (object)rhvw == null)
+                return false;
             return AcDbHomeView.isEqual(lhvw.GetImpObj(), rhvw.GetImpObj());
         }
 
