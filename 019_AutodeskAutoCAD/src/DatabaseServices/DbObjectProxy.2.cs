@@ -65,10 +65,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
                                                                          System.Dynamic.DynamicMetaObject arg)
     {
       // The two ids are cast but not compared here, so equality still goes to the base binding; a
-      // non-ObjectId operand makes the cast throw.
+      // non-ObjectId operand leaves other null.
       if (binder.Operation == ExpressionType.Equal)
       {
-        ObjectId other = (ObjectId) arg.Value;
+        ObjectId? other = arg.Value as ObjectId?;
         ObjectId objectId = (ObjectId) this.Value;
       }
 
@@ -161,7 +161,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         // This check runs for out and in parameters alike, so a marked out parameter is both
         // copied back and closed.
         if (parameters[i].GetCustomAttributes(typeof(DynamicMustCloseAttribute), false).Length > 0)
-          statements.Add(Expression.Call(args[i].Expression, typeof(DBObject).GetMethod("Close")));
+          statements.Add(Expression.Call(Expression.Convert(args[i].Expression, typeof(DBObject)), typeof(DBObject).GetMethod("Close")));
       }
 
       Expression [] invocationList = new Expression[1];
@@ -217,8 +217,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
       ObjectId objectId = (ObjectId)Value;
 
       System.Reflection.PropertyInfo pi = objectId.ObjectClass.GetRuntimeType().GetProperty(binder.Name);
-      // The value is converted to the property type, whereas the indexer setter below assigns it
-      // unconverted.
+      // The value is converted to the property type, as the indexer setter below also does.
       return CreateWrapper(Expression.Assign(Expression.MakeMemberAccess(Expression.Convert(obj, pi.DeclaringType), pi), 
                                              Expression.Convert(value.Expression, pi.PropertyType)), 
                            OpenMode.ForWrite);
@@ -234,7 +233,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
       Expression [] t = new Expression[indexes.Length];
       for (int i = 0; i < indexes.Length; ++i)
       {
-        t[i] = indexes[i].Expression;
+        t[i] = Expression.Convert(indexes[i].Expression, pi.GetIndexParameters()[i].ParameterType);
       }
       return CreateWrapper(Expression.MakeIndex(Expression.Convert(obj, pi.DeclaringType), pi, t), OpenMode.ForRead);
     }
@@ -248,11 +247,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
       Expression[] t = new Expression[indexes.Length];
       for (int i = 0; i < indexes.Length; ++i)
       {
-        t[i] = indexes[i].Expression;
+        t[i] = Expression.Convert(indexes[i].Expression, pi.GetIndexParameters()[i].ParameterType);
       }
 
       return CreateWrapper(Expression.Assign(Expression.MakeIndex(Expression.Convert(obj, pi.DeclaringType), pi, t), 
-                                             value.Expression), 
+                                             Expression.Convert(value.Expression, pi.PropertyType)), 
                            OpenMode.ForWrite);
     }
 
@@ -267,9 +266,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
       Type[] types = { typeof(ObjectId) };
       Expression[] args = { Expression.Convert(Expression, typeof(ObjectId)) };
       NewExpression newExpression = Expression.New(typeof(EnumerableProxy).GetConstructor(types), args);
-      // The restriction checks only that the expression is an ObjectId, so the rule also serves
-      // ids whose class is not enumerable.
-      BindingRestrictions restrictions = BindingRestrictions.GetTypeRestriction(Expression, typeof(ObjectId));
+      // The restriction checks that the expression is an ObjectId whose class is enumerable.
+      BindingRestrictions restrictions = BindingRestrictions.GetTypeRestriction(Expression, typeof(ObjectId))
+        .Merge(BindingRestrictions.GetExpressionRestriction(
+          Expression.Call(Expression.Constant(typeof(IEnumerable)), assignableFromMethod,
+                          Expression.Call(Expression.MakeMemberAccess(Expression.Convert(Expression, typeof(ObjectId)), objectClassProperty),
+                                          getRuntimeTypeMethod))));
       return new DynamicMetaObject(newExpression, restrictions);
     }
 

@@ -449,7 +449,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (setter)
             {
                 BindingRestrictions restriction = GetTypeRestriction(indexer.DeclaringType);
-                Expression assignExpression = value.Expression;
+                Expression assignExpression = Expression.Convert(value.Expression, indexer.PropertyType);
                 Expression[] convertedIndexes = GetConvertedIndexes(indexes, args);
                 var ret2 = CreateWrapper(Expression.Assign(
                             Expression.MakeIndex(Expression.Convert(objectToCall, indexer.DeclaringType), indexer, convertedIndexes),
