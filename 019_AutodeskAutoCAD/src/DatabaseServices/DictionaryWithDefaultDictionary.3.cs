@@ -12,7 +12,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class DictionaryWithDefaultDictionary : DBDictionary
     {
         public DictionaryWithDefaultDictionary() { }
-        protected internal DictionaryWithDefaultDictionary(System.IntPtr unmanagedPointer, bool autoDelete) { }
+        protected internal DictionaryWithDefaultDictionary(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
         /// <summary>
         /// Only a setter is exposed here, so the default entry can be assigned but not read back
         /// through this property.
