@@ -661,9 +661,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
 			{
 				// The native pointer is wrapped with autoDelete set to true, so the returned MText
 				// owns that native object and releases it when disposed. Each read yields a new
-				// wrapper.
+				// wrapper, or null when the native getter returns no object.
 				IntPtr intPtr = new IntPtr(MLeader.acdbMLeaderGetMText(base.UnmanagedObject));
-				MText result = new MText(intPtr, true);
+				MText result = intPtr == IntPtr.Zero ? null : new MText(intPtr, true);
 				GC.KeepAlive(this);
 				return result;
 			}
