@@ -57,8 +57,7 @@ class DatabaseProxy : DynamicMetaObject
         System.Linq.Expressions.Expression.TryFinally(
           callResult.Expression,
           dispose),
-        BindingRestrictions.GetExpressionRestriction(
-          System.Linq.Expressions.Expression.Constant(true)));
+        callResult.Restrictions);
       GC.KeepAlive(this);
       return result;
     }
@@ -321,9 +320,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public TextEditorColumn this[int index] {
       get {
         unsafe {
-          // Accepts 0 through MaxCount inclusive, checked against MaxCount rather than Count. Any
+          // Accepts 0 through Count - 1, checked against the current Count. Any
           // other index returns null instead of throwing.
-          if (index >= 0 && index <= GetMaxCountInternal()) {
+          if (index >= 0 && index < GetCountInternal(GetImpObj())) {
             IntPtr unmanagedReturnValue = (IntPtr)GetColumnInternal(GetImpObj(), index);
             // The new wrapper owns its native column (autoDelete is true). Disposing it runs
             // TextEditorColumn.DeleteUnmanagedObject.
