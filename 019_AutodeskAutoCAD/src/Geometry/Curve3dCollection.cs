@@ -11,6 +11,7 @@ namespace Autodesk.AutoCAD.Geometry;
 public sealed partial class Curve3dCollection : DisposableWrapper, IList, ICollection, IEnumerable
 {
 	internal Curve3dCollection(IntPtr unamanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete)
+		: base(unamanagedPointer, autoDelete)
 	{
 	}
 
