@@ -67,7 +67,7 @@ namespace Autodesk.AutoCAD.Geometry
       set
       {
         bool orientation2d = value.orientation2d;
-        this.Set(value.numElements, value.curve3ds, value.curve2ds, orientation2d, orientation2d);
+        this.Set(value.numElements, value.curve3ds, value.curve2ds, value.orientation3d, orientation2d);
       }
     }
 
