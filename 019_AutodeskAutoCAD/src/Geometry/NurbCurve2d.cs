@@ -223,6 +223,7 @@ namespace Autodesk.AutoCAD.Geometry
             AcGeNurbCurve2d* impObj = GetImpObj();
             AcGeNurbCurve2d* impObj2 = curve.GetImpObj();
             NativeMethods.NurbCurve2dJoinWith(impObj, impObj2);
+            GC.KeepAlive(curve);
             GC.KeepAlive(this);
         }
 
