@@ -92,11 +92,11 @@ namespace Autodesk.AutoCAD.Geometry
     }
 
     /// <summary>
-    /// Copies the whole backing array, including slots beyond Count.
+    /// Copies only the live items, so the target needs room for Count items from index.
     /// </summary>
     void ICollection.CopyTo(Array array, int index)
     {
-      m_imp.CopyTo(array, index);
+      Array.Copy(m_imp, 0, array, index, m_count);
     }
 
     object IList.this[int index]
