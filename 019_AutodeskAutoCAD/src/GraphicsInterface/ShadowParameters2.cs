@@ -89,9 +89,9 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 		/// </summary>
 		public sealed override int GetHashCode()
 		{
-			// The hash comes from the native pointer address, while Equals compares values. Two
-			// equal parameter sets at different addresses can therefore hash differently.
-			return ((IntPtr)UnmanagedObject).ToInt32();
+			// Equals compares values natively, so the hash is constant to keep equal parameter
+			// sets at different addresses hashing alike.
+			return 0;
 		}
 
 		#endregion // Operators
