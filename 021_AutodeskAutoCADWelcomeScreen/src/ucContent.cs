@@ -88,9 +88,9 @@ namespace Autodesk.AutoCAD.WelcomeScreen
                 links[i].Content = data.WindowProperties.LinkText[i];
 
                 string uri = data.WindowProperties.LinkUrl[i];
-                // Relative strings also pass this check, so a plain file name is stored as-is and
-                // never reaches the path branch below.
-                if (Uri.IsWellFormedUriString(uri, UriKind.RelativeOrAbsolute))
+                // Relative strings also pass the uri check, so a relative name that exists as a
+                // file in the data folder is sent to the path branch below to be resolved.
+                if (Uri.IsWellFormedUriString(uri, UriKind.RelativeOrAbsolute) && (Path.IsPathRooted(uri) || !File.Exists(FilePathsHelper.GetFullPath(uri))))
                 {
                     links[i].Tag = data.WindowProperties.LinkUrl[i]; //valid uri
                 }
