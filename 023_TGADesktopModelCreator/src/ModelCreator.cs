@@ -293,7 +293,7 @@ namespace TGADesktop.ModelCreator
                             }
 
                             // Rotate Y to direct flange towards x?
-                            BoundingBoxXYZ boundingClp = modelHighLevel.get_Geometry(new Options()).GetBoundingBox();
+                            BoundingBoxXYZ boundingClp = (modelHighLevel ?? modelMediumLevel ?? modelLoLevel).get_Geometry(new Options()).GetBoundingBox();
                             XYZ size = boundingClp.Max - boundingClp.Min;
                             Transform angleFlangeX = Transform.Identity;
                             if (size.Y > size.X)
@@ -507,7 +507,7 @@ namespace TGADesktop.ModelCreator
                     // Linking requires exactly two created connectors. They are linked when
                     // tecInsNameHz is "H_14", or when the normals are opposite and the family is a
                     // duct or pipe accessory.
-                    if (iConnectorCount == 2)
+                    if (iConnectorCount == 2 && connector0 != null && connector1 != null)
                     {
                         if (model.tecInsNameHz == "H_14")
                         {
