@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -20,9 +21,10 @@ namespace pelriVio.UtilsMirror.Revit.ResourceHandling
         /// <param name="familyName"></param>
         /// <param name="doc"></param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Family loadRevitFamilyFromSupportFolder(String familyName, Document doc)
         {
-            return loadRevitFamilyFromSupportFolder( familyName, doc, null );
+            return loadRevitFamilyFromSupportFolder( familyName, doc, null, Assembly.GetCallingAssembly() );
         }
 
         /// <summary>
@@ -31,7 +33,13 @@ namespace pelriVio.UtilsMirror.Revit.ResourceHandling
         /// <param name="familyName"></param>
         /// <param name="doc"></param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Family loadRevitFamilyFromSupportFolder(String familyName, Document doc, IFamilyLoadOptions familyLoadOptions)
+        {
+            return loadRevitFamilyFromSupportFolder( familyName, doc, familyLoadOptions, Assembly.GetCallingAssembly() );
+        }
+
+        private static Family loadRevitFamilyFromSupportFolder(String familyName, Document doc, IFamilyLoadOptions familyLoadOptions, Assembly callingAssembly)
         {
             // The name match is case-insensitive. A family already in the document wins over any
             // file on disk.
@@ -49,7 +57,7 @@ namespace pelriVio.UtilsMirror.Revit.ResourceHandling
 
 
             // Files are resolved next to the calling assembly, not next to this library.
-            String directory = Path.GetDirectoryName( Assembly.GetCallingAssembly().Location );
+            String directory = Path.GetDirectoryName( callingAssembly.Location );
             directory = Path.Combine( directory, "Support" );
             // The path is <dir>\Support\Revit Families\<version>\<name>.rfa. Only the current and
             // the previous version folders are tried.

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -65,19 +66,26 @@ namespace pelriVio.UtilsMirror.Revit.ResourceHandling
         /// <param name="templateName"></param>
         /// <param name="uiApp"></param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Document createFamilyDocumentViaTemplateFromSupportFolder(FamilyTemplate templateName,
             UIApplication uiApp)
         {
-            return createFamilyDocumentViaTemplateFromSupportFolder(getFileNamePrefix(templateName), uiApp);
+            return createFamilyDocumentViaTemplateFromSupportFolder(getFileNamePrefix(templateName), uiApp, Assembly.GetCallingAssembly());
         }
 
         //--------------------------------------------------------------------
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Document createFamilyDocumentViaTemplateFromSupportFolder(String sTemplateName, UIApplication uiApp)
+        {
+            return createFamilyDocumentViaTemplateFromSupportFolder(sTemplateName, uiApp, Assembly.GetCallingAssembly());
+        }
+
+        private static Document createFamilyDocumentViaTemplateFromSupportFolder(String sTemplateName, UIApplication uiApp, Assembly callingAssembly)
         {
             // uint.Parse throws if the version string is not numeric.
             uint iCurYear = uint.Parse(uiApp.Application.VersionNumber);
 
-            String sPluginTemplateDir = Path.GetDirectoryName( Assembly.GetCallingAssembly().Location );
+            String sPluginTemplateDir = Path.GetDirectoryName( callingAssembly.Location );
             // A "RevitMain" folder next to the plugin folder takes precedence as the template
             // source.
             String sPluginMainTemplateDir = Path.Combine(Path.GetDirectoryName(sPluginTemplateDir), "RevitMain");
