@@ -49,5 +49,15 @@ namespace Tests.Contracts
             Assert.Equal(Currency.QueryCondition.OperatorType.NE, inner.Conditions[0].Operator);
             Assert.Equal(Currency.QueryCondition.RuleType.Must, inner.Conditions[0].Rule);
         }
+
+        [Fact]
+        public void ContainerFlagOfAnElementTypeCrossesTheWire()
+        {
+            var blocks = new Currency.DeepIndexObjectTypeExtractionStatus { SystemName = "acdbblocktablerecord", IsContainer = true, Enabled = true };
+            var translator = DataMemberTranslator<R2013.DeepIndexObjectTypeExtractionStatus>.Instance();
+            var wire = translator.ToService<R2013.DeepIndexObjectTypeExtractionStatus>(blocks);
+            Assert.True(wire.IsContainer);
+            Assert.True(translator.ToCurrency<Currency.DeepIndexObjectTypeExtractionStatus>(wire).IsContainer);
+        }
     }
 }

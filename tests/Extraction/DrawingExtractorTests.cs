@@ -155,5 +155,17 @@ namespace Tests.Extraction
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void RegistryScanSkipsAnExtractorFileWhoseTypeIsMissing()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "extractors-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BasicExtractor.extractor"), Path.Combine(folder, "BasicExtractor.extractor"));
+            File.WriteAllText(Path.Combine(folder, "Missing.extractor"), "<extractor><type>No.Such.Extractor</type></extractor>");
+            var registrations = new Connect.Extraction.ExtractorRegistry(folder).GetAllRegsiteredExtractors();
+            Directory.Delete(folder, true);
+            Assert.Equal("Connect.Extraction.BasicExtractor", registrations.Single().ExtractorType.FullName);
+        }
     }
 }

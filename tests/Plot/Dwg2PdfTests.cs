@@ -116,6 +116,28 @@ namespace Tests.Plot
         }
 
         [Fact]
+        public void ConvertIntoAMissingFolderEndsTheRunInsteadOfRetryingTheMove()
+        {
+            string printer = Path.Combine(Path.GetTempPath(), "cadhost-pdf");
+            Directory.CreateDirectory(printer);
+            string drawing = Drawing(Box(0, 0, 420, 297));
+            var opened = CadApplication.DocumentManager.Open(drawing, true);
+
+            var command = new DWG2PDF_Commands { frm = new Form1() };
+            Assert.True(command.InitForm());
+            command.frm.ListBox1.Items.Add(drawing);
+            command.frm.TextBox1.Text = Path.Combine(Path.GetTempPath(), "pdf-missing-" + Guid.NewGuid().ToString("N"));
+            command.frm.TextBox2.Text = printer;
+            command.frm.ComboBox3.SelectedIndex = 0;
+            command.foxitPdfFolder = printer;
+            bool ended = System.Threading.Tasks.Task.Run(() => command.ExecuteConvert()).Wait(TimeSpan.FromSeconds(30));
+            opened.CloseAndDiscard();
+            foreach (string left in Directory.GetFiles(printer, "*.pdf"))
+                File.Delete(left);
+            Assert.True(ended);
+        }
+
+        [Fact]
         public void CommandStopsAtTheLicenceCheck()
         {
             var command = new DWG2PDF_Commands();

@@ -11,6 +11,7 @@ namespace Tests.RequestRuntime
     using Connect.Client.Service;
     using Connect.Service.Contracts.Currency;
     using Connectivity.Request.Runtime;
+    using Connectivity.Request.Runtime.Threading;
     using Connectivity.Request.VDrive;
     using Connectivity.Request.VDrive.Currency;
     using Connectivity.Request.VDrive.Request;
@@ -85,7 +86,35 @@ namespace Tests.RequestRuntime
                 Assert.Equal("True", (string)replay.Attribute("Success"));
                 Assert.Equal("3", (string)replay.Element("RequestClasses").Attribute("Executions"));
                 Assert.Equal(3, replay.Element("RequestExecutions").Elements().Count());
+
+                // A recording that holds no request replays as matching too.
+                string empty = Path.Combine(run.DataFolder, "empty.ize"), emptySummary = Path.Combine(run.DataFolder, "empty-replay.ize");
+                runtime.CreateRecorder(empty).Close();
+                runtime.CreatePlayer(empty, emptySummary).Play();
+                Assert.Equal("True", (string)ReplaySummary(emptySummary).Attribute("Success"));
             }
+        }
+
+        sealed class Step : Job
+        {
+            readonly Action m_step;
+            public Step(Action step) : base(null, null) { m_step = step; }
+            protected override void OnExecute(JobPercentCompleteHandler percentComplete) { m_step(); }
+        }
+
+        [Fact]
+        public void JobQueueTakesASubmitWhileAJobRuns()
+        {
+            var queue = new JobQueue();
+            bool submitted = false;
+            queue.Submit(new Step(() =>
+            {
+                var submitter = new System.Threading.Thread(() => queue.Submit(new Step(() => { })));
+                submitter.Start();
+                submitted = submitter.Join(5000);
+            }));
+            queue.Shutdown();
+            Assert.True(submitted);
         }
 
         [Fact]
