@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
 using Connect.Service.Contracts.Currency;
-using Proj = System.Drawing;
 
 namespace Connect.Service.Contracts.R2013
 {
@@ -230,7 +229,7 @@ namespace Connect.Service.Contracts.R2013
         /// the same array and Bitmap instances.
         /// </summary>
         [DataMember]
-        public Proj.Bitmap[] Icons { get; set; }
+        public System.Drawing.Bitmap[] Icons { get; set; }
 
         #region Implementation of IDataMemberTranslator
 
