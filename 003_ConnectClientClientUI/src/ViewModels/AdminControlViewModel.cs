@@ -101,8 +101,8 @@ namespace Connect.Client.ClientUI.ViewModels
                 }
             }
 
-            // Every listed provider gets IsActive set to true, not just the one that was
-            // activated.
+            // IsActive's setter only raises its change notification (the getter asks the
+            // framework), so every listed provider re-reads whether it is the active one.
             foreach (ProviderViewModel vm in Providers)
             {
                 vm.IsActive = true;
