@@ -263,32 +263,32 @@ namespace Connect.Client.ContentServiceClient.ViewModels
         {
             lock (_genericImages)
             {
-            // NOTE: Only searching based on WIDTH
+                // NOTE: Only searching based on WIDTH
 
-            // FIND EXACT MATCH
-            //
-            var exactMatchImage = _genericImages.FirstOrDefault(i => i.EntityClass == entityClass && i.EntitySubClass == entitySubclass && i.Width == size);
-
-            if (!exactSizeOnly)
-            {
-                // FIND THE NEAREST MATCH FOR GIVEN ENTITY-CLASS and then ascending order by SIZE
+                // FIND EXACT MATCH
                 //
-                if (exactMatchImage == null)
-                {
-                    var imagesForEntityClass = _genericImages.FindAll(i => (i.EntityClass == entityClass && i.EntitySubClass == entitySubclass));
-                    // Sorting ascending by width is what makes "first wider" the nearest larger
-                    // image and "last" the largest one.
-                    imagesForEntityClass.Sort(Compare);
+                var exactMatchImage = _genericImages.FirstOrDefault(i => i.EntityClass == entityClass && i.EntitySubClass == entitySubclass && i.Width == size);
 
-                    exactMatchImage = imagesForEntityClass.FirstOrDefault(x => x.Width > size);
+                if (!exactSizeOnly)
+                {
+                    // FIND THE NEAREST MATCH FOR GIVEN ENTITY-CLASS and then ascending order by SIZE
+                    //
                     if (exactMatchImage == null)
                     {
-                        exactMatchImage = imagesForEntityClass.LastOrDefault();
+                        var imagesForEntityClass = _genericImages.FindAll(i => (i.EntityClass == entityClass && i.EntitySubClass == entitySubclass));
+                        // Sorting ascending by width is what makes "first wider" the nearest larger
+                        // image and "last" the largest one.
+                        imagesForEntityClass.Sort(Compare);
+
+                        exactMatchImage = imagesForEntityClass.FirstOrDefault(x => x.Width > size);
+                        if (exactMatchImage == null)
+                        {
+                            exactMatchImage = imagesForEntityClass.LastOrDefault();
+                        }
                     }
                 }
-            }
 
-            return exactMatchImage;
+                return exactMatchImage;
             }
         }
 

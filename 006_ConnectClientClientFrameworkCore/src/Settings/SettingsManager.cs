@@ -153,8 +153,8 @@ namespace Connect.Client.ClientFramework.Core.Settings
 
         public string GetValue(SettingScope scope, string categoryName, string name)
         {
-            // The load check releases _rwLock before loading; LoadData checks again under its own lock so
-            // that concurrent first calls load the scope only once.
+            // The load check releases _rwLock before loading; LoadData checks again under its own
+            // lock so that concurrent first calls load the scope only once.
             CheckStarted();
 
             // load data
