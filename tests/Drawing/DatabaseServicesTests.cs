@@ -200,5 +200,30 @@ namespace Tests.Drawing
                 }
             }
         }
+
+        [Fact]
+        public void DynamicCallCopiesAnOutArgumentBack()
+        {
+            using (var db = new Database(true, true))
+            {
+                // A drawing object reached through dynamic binding, as a parameter set's parent is.
+                dynamic map = new DynamicObjectId(PointCloudColorMap.GetColorMapId(db));
+                string guid = map.DefaultElevationColorScheme;
+                PointCloudColorRamp ramp;
+                Assert.True(map.ColorScheme(guid, out ramp));
+                Assert.True(ramp.NumColors > 1);
+            }
+        }
+
+        [Fact]
+        public void VisualStyleNameConvertsOnlyAReservedName()
+        {
+            var converter = new DBVisualStyleNameConverter();
+            bool converted = false;
+            Assert.Equal("Realistic", converter.ConvertToGlobal(null, "Realistic", ref converted));
+            Assert.True(converted);
+            Assert.Equal("My style", converter.ConvertToGlobal(null, "My style", ref converted));
+            Assert.False(converted);
+        }
     }
 }

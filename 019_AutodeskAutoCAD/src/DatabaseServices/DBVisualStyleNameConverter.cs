@@ -27,8 +27,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         /// <summary>
-        /// Maps a localized name back to its language-independent form; any unmatched value yields
-        /// an empty string, not the input.
+        /// Maps a localized name back to its language-independent form; an unmatched value, such as
+        /// a user's own style name, is returned unchanged.
         /// </summary>
         public virtual string ConvertToGlobal(object o, string value, ref bool converted)
         {
@@ -44,7 +44,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     return Utilities.GetReservedString(item, false);
                 }
             }
-            return "";
+            return value;
         }
 
         public virtual string[] GetSpecialValues()

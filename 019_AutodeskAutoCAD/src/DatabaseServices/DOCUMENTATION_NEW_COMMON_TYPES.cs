@@ -25,11 +25,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
   {
     XrefAttachOperation = 0,
     XrefBindOperation = 1,
-    /// <summary>
-    /// This shares the value 1 with XrefBindOperation, so the two compare equal and cannot be told
-    /// apart at run time. Formatting or parsing may yield either name.
-    /// </summary>
-    XrefXBindOperation = 1,
+    XrefXBindOperation = 8,
     XrefDetachOperation = 2,
     XrefOverlayOperation = 3,
     XrefPathOperation = 4,

@@ -170,7 +170,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
       // the opened object.
       invocationList[0] = Expression.Call(Expression.Convert(obj, m.DeclaringType), m, outArguments);
 
-      BlockExpression body = Expression.Block(variableList, invocationList);
+      // The out variables are declared around the whole rule below, so the copy-back block sees
+      // the same variables as the call.
+      BlockExpression body = Expression.Block(invocationList);
 
       // Names starting with Get or Has open for read and every other name opens for write, unless
       // an OpenModeAttribute on the method overrides it. For example, GetBoundingBox reads and
@@ -187,7 +189,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
       // Null when no argument needs copying back or closing.
       BlockExpression block = statements.Count > 0 ? Expression.Block(statements) : null;
 
-      return CreateWrapper(body, block, openMode);
+      DynamicMetaObject rule = CreateWrapper(body, block, openMode);
+      return new DynamicMetaObject(Expression.Block(variableList, rule.Expression), rule.Restrictions);
     }
 
     public DynamicMetaObject CreateWrapper(Expression body, OpenMode openMode)

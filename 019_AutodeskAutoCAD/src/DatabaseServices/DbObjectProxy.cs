@@ -639,7 +639,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             bodyArgs[1] = Expression.Call(
                     Expression.Convert(objectToCall, calledMethod.DeclaringType), calledMethod, callArgs);
 
-            BlockExpression body = Expression.Block(vars, bodyArgs);
+            // The out and by-ref locals are declared around the whole rule below, so the epilogue
+            // that copies them back sees the same variables as the call.
+            BlockExpression body = Expression.Block(bodyArgs);
 
             // Open mode follows the name: property getters and methods whose names start with Get
             // or Has (ordinal, case-sensitive) open for read, and everything else opens for write.
@@ -670,6 +672,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 bodyepilogue = null;
             }
             var ret = CreateWrapper(Expression, body, bodyepilogue, openMode, restrictions);
+            ret = new DynamicMetaObject(Expression.Block(vars, ret.Expression), ret.Restrictions);
             GC.KeepAlive(this);
             return ret;
         }
