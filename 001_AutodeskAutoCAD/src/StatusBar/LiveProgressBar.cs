@@ -96,7 +96,7 @@ namespace Autodesk.AutoCAD.StatusBar
 		}
 
 		/// <summary>
-		/// The event is set before the bar is created, so mProgressBar may still be null when the
+		/// The bar is created and stored before the event is set, so mProgressBar is there when the
 		/// caller continues. Dispatcher.Run keeps this thread pumping until its dispatcher shuts
 		/// down.
 		/// </summary>
@@ -104,9 +104,10 @@ namespace Autodesk.AutoCAD.StatusBar
 		{
 			HostVisual hostVisual = (HostVisual)parameter;
 			VisualTargetPresentationSource source = new VisualTargetPresentationSource(hostVisual);
+			mProgressBar = CreateProgressBar();
 			mEvent.Set();
 
-			source.RootVisual = mProgressBar = CreateProgressBar();
+			source.RootVisual = mProgressBar;
 
 			// Prepare and run the message pump.
 			Dispatcher.Run();

@@ -227,15 +227,14 @@ namespace Connect.Client.ClientUI.Controls
                 // or "False" work. Null or unparseable input yields Hidden.
                 var _value = Boolean.Parse(value.ToString());
 
-                // Despite the name, true gives Hidden, which keeps the layout space, while false
-                // gives Collapsed, which gives it up.
+                // True gives Hidden, which keeps the layout space, while false gives Visible.
                 if (_value == true)
                 {
                     visibility = Visibility.Hidden;
                 }
                 else
                 {
-                    visibility = Visibility.Collapsed;
+                    visibility = Visibility.Visible;
                 }
             }
             catch (Exception)

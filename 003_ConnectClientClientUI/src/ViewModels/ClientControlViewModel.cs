@@ -203,8 +203,7 @@ namespace Connect.Client.ClientUI.ViewModels
             //deactivate the current provider            
             if (args.OldProvider != null)
             {
-                // Deactivates the provider this view model last recorded, not args.OldProvider.
-                m_ActiveProvider.ProviderWrapper.Provider.Deactivate();
+                args.OldProvider.Provider.Deactivate();
             }
 
             //activate the new provider

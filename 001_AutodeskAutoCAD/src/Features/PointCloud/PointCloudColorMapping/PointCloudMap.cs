@@ -162,12 +162,12 @@ namespace Autodesk.AutoCAD.Features.PointCloud.PointCloudColorMapping
                 {
                     string s = pc.getProp<string>("Scheme");
                     // The cloud's current scheme wins over the name-based pick when it is in the
-                    // same list. If that scheme is the one being deleted, it is still picked.
+                    // same list, unless it is the scheme being deleted.
                     if (s != null
                        && !s.Equals(string.Empty))
                     {
                         var f = l.Cast<Freezable>().SingleOrDefault(obj => obj.getProp<string>("GUID").Equals(s));
-                        if (f != null && f != rslt)
+                        if (f != null && f != rslt && f != o)
                             rslt = f;
                     }
                 }
