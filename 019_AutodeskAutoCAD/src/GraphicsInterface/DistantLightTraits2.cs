@@ -43,8 +43,8 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 	}
 
 	/// <summary>
-	/// This concrete type wraps native distant-light traits pointers. It adds no members, so all
-	/// properties stay abstract.
+	/// This concrete type wraps native distant-light traits pointers and implements all their
+	/// properties.
 	/// </summary>
 	internal sealed class ImpDistantLightTraits2 : DistantLightTraits2
 	{

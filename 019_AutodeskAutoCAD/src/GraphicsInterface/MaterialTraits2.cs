@@ -38,8 +38,8 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 	}
 
 	/// <summary>
-	/// This concrete type wraps native material traits pointers. It adds no members, so the ten
-	/// material properties stay abstract.
+	/// This concrete type wraps native material traits pointers and implements the ten material
+	/// properties.
 	/// </summary>
 	internal sealed class ImpMaterialTraits2 : MaterialTraits2
 	{

@@ -43,8 +43,8 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 	}
 
 	/// <summary>
-	/// This concrete type lets the runtime wrap native point-light traits pointers. It adds no
-	/// members, so every property stays abstract here.
+	/// This concrete type lets the runtime wrap native point-light traits pointers, and implements
+	/// every property.
 	/// </summary>
 	internal sealed class ImpPointLightTraits2 : PointLightTraits2
 	{

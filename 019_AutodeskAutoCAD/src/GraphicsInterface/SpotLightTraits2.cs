@@ -43,8 +43,8 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 	}
 
 	/// <summary>
-	/// This concrete type wraps native spot-light traits pointers. It declares no members, so all
-	/// properties stay abstract.
+	/// This concrete type wraps native spot-light traits pointers and implements all their
+	/// properties.
 	/// </summary>
 	internal sealed class ImpSpotLightTraits2 : SpotLightTraits2
 	{
